@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.Text;
-using LogDLL.PrintTracker;
 using QuaroTro.Properties;
 
 namespace QuaroTro

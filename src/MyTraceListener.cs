@@ -34,7 +34,7 @@ namespace QuaroTro
                 FileInfo fi = new FileInfo(_logFile);
 
                 // Integer kilobytes, so rotation starts at 1025 KB, i.e. 1,049,600 bytes or more.
-                if ((fi.Length / 1024) > 1024)
+                if (fi.Exists && (fi.Length / 1024) > 1024)
                 {
                     //we need to zip the file and start a new one
                     Close();
@@ -100,7 +100,7 @@ namespace QuaroTro
         {
             // Writes month/day, time with seven fractional digits, source, type, id and message,
             // separated by semicolons.
-            base.WriteLine(String.Format("{0}; {1};{2};{3}; {4}", DateTime.Now.ToString("MM/dd HH:mm:ss.fffffff"), source.ToString(),
+            WriteLine(String.Format("{0}; {1};{2};{3}; {4}", DateTime.Now.ToString("MM/dd HH:mm:ss.fffffff"), source.ToString(),
                                                              eventType.ToString(), id.ToString(), message)); 
 
         }

@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using System.Reflection;
+
+namespace QuaroTro.Tests
+{
+    /// <summary>
+    /// Folders the tests work in.
+    /// </summary>
+    internal static class TestPaths
+    {
+        public static string NewTempFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "quarotro-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>
+        /// The program's data folder, as its classes build it from the assembly attributes.
+        /// </summary>
+        public static string DataFolder()
+        {
+            Assembly program = typeof(TracerST).Assembly;
+            string dir = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\" +
+                program.GetCustomAttribute<AssemblyCompanyAttribute>().Company + "\\" +
+                program.GetCustomAttribute<AssemblyProductAttribute>().Product;
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+    }
+}
