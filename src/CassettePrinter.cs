@@ -1274,7 +1274,7 @@ namespace QuaroTro
             // byte must equal the 8-bit sum of every byte before it, with overflow wrapping.
             if (bytes.Length == statusLen && bytes[0] == 0x1b && chksum == bytes[statusLen - 1] )
             {
-                _cassettePrinterStatus = Torlafen.Command.UtilityFunctions.BytesToStruct<CassettePrinterStatus>(bytes);
+                _cassettePrinterStatus = UtilityFunctions.BytesToStruct<CassettePrinterStatus>(bytes);
                 // This field arrives in the opposite byte order to the host, so it is swapped
                 // right after marshalling. It must be swapped before SlidesPrinted is read from
                 // it.
@@ -1639,7 +1639,7 @@ namespace QuaroTro
                         // The struct is overwritten before the frame is checked, so Status can
                         // reflect a rejected frame. Unlike ParseStatusBytes, only the start byte
                         // and the length are checked here, not the checksum.
-                        _cassettePrinterStatus = Torlafen.Command.UtilityFunctions.BytesToStruct<CassettePrinterStatus>(buffer);
+                        _cassettePrinterStatus = UtilityFunctions.BytesToStruct<CassettePrinterStatus>(buffer);
                         _cassettePrinterStatus.PrintsTotal = DNA.Endian.SwapUInt32(_cassettePrinterStatus.PrintsTotal);
 
                         if (_cassettePrinterStatus.StartChar == 0x1b && bytesRead == 208)

@@ -12,10 +12,8 @@ using System.Xml.Serialization;
 using DevComponents.DotNetBar;
 using ICSharpCode.SharpZipLib.Zip;
 using BarcodeModule;
-using LblIDBarcode;
 using PTPluginInterface;
 using QuaroTro;
-using QuaroTro.Controls;
 
 #endregion
 

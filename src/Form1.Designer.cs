@@ -1018,14 +1018,7 @@ namespace QuaroTro
 
         #endregion
 
-        private QuaroTro.Machine machine;
-        private LeicaBond conn;
-        private QuaroTro.Interface.DMRDap dmrDap;
         private string[] args;
-        private Xml.Dom.XmlDocument doc;
-        private List<Xml.Dom.XmlDocument> queue;
-        private Xml.Dom.XmlElement root;
-        private Xml.Dom.XmlNode tree;
         private Thread threadScan;
         private SemaphoreSlim ReadQUAROTROSettings = null;
         private DevComponents.DotNetBar.StyleManager styleManager1;
@@ -1076,7 +1069,6 @@ namespace QuaroTro
         private DevComponents.DotNetBar.PanelEx panelExTop;
         private System.Windows.Forms.Timer timerMonitorStatus;
         private System.ComponentModel.BackgroundWorker backgroundWorkerCloseQuaroTro;
-        private DevComponents.DotNetBar.UpdatePanel updatePanelStatus;
         private DevComponents.DotNetBar.TabItem tabItem2;
         private DevComponents.DotNetBar.TabItem tabItem1;
         private System.Windows.Forms.Timer timerCheckLicense;

@@ -137,64 +137,6 @@ namespace QuaroTro
 		public string LaunchWithTemplate = "";
 		public string LaunchTemplatePrinter;
 
-		// controls
-		private System.ComponentModel.IContainer components;
-		private DevComponents.DotNetBar.StyleManager styleManager1;
-		private DevComponents.DotNetBar.LabelX labelXCopies;
-		private DevComponents.DotNetBar.PanelEx panelExTop;
-		private DevComponents.DotNetBar.PanelEx panelExBackground;
-		private DevComponents.DotNetBar.ButtonX buttonXClose;
-		private System.Windows.Forms.Timer timerMonitorStatus;
-		private DevComponents.DotNetBar.ButtonX buttonXSettings;
-		private SvgComponents.SvgPictureBox svgPictureBox3;
-		private DevComponents.DotNetBar.LabelX labelXSlidesLeft;
-		private DevComponents.DotNetBar.LabelX labelXRibbonsLeft;
-		private DevComponents.DotNetBar.PanelEx panelExSlides;
-		private DevComponents.DotNetBar.PanelEx panelExRibbon;
-		private DevComponents.DotNetBar.ButtonX buttonXUser;
-		private DevComponents.DotNetBar.PanelEx panelExInfo;
-		private DevComponents.DotNetBar.ExpandablePanel expandablePanelSWSettings;
-		private DevComponents.DotNetBar.LabelX labelXError;
-		private DevComponents.DotNetBar.ButtonX buttonXLogin;
-		private DevComponents.DotNetBar.LabelX labelX2;
-		private DevComponents.DotNetBar.Controls.TextBoxX textBoxXUserName;
-		private DevComponents.DotNetBar.PanelEx panelExInfoLabel;
-		private DevComponents.DotNetBar.LabelX labelXMessage;
-		private DevComponents.DotNetBar.ButtonX buttonXClearTemplate;
-		private DevComponents.DotNetBar.LabelX labelXTemplateWarning;
-		private DevComponents.DotNetBar.LabelX labelXSlideTypeRequired;
-		private DevComponents.DotNetBar.LabelX labelXSlideType;
-		private System.ComponentModel.BackgroundWorker backgroundWorkerCloseQuaroTro;
-		private DevComponents.DotNetBar.PanelEx panelExSetupBtn;
-		private DevComponents.DotNetBar.PanelEx panelExQueueBtn;
-		private DevComponents.DotNetBar.PanelEx panelExLogo;
-		private DevComponents.DotNetBar.TabItem tabItem2;
-		private DevComponents.DotNetBar.TabItem tabItem1;
-		private System.Windows.Forms.Timer timerCheckLicense;
-		private DevComponents.DotNetBar.LabelItem labelItem1;
-		private DevComponents.DotNetBar.PanelEx panelExInError;
-		private DevComponents.DotNetBar.LabelX labelXStatus;
-		private DevComponents.DotNetBar.ButtonX buttonXScanner;
-		private DevComponents.DotNetBar.ItemPanel itemPanelPendingJobs;
-		private DevComponents.DotNetBar.LabelX labelX1;
-		private DevComponents.DotNetBar.PanelEx panelEx1;
-		private DevComponents.DotNetBar.ButtonX buttonXRemovePending;
-		private DevComponents.DotNetBar.ItemPanel itemPanelPrinters;
-		private DevComponents.DotNetBar.PanelEx panelExSupplyStatus;
-		private DevComponents.DotNetBar.LabelX labelXPrinter;
-		private DevComponents.DotNetBar.ButtonX buttonX_refreshPrinters;
-		private DevComponents.DotNetBar.LabelX labelX3;
-		private DevComponents.DotNetBar.ButtonX buttonX_SetupPrinters;
-		private DevComponents.DotNetBar.SuperTooltip superTooltipHopperStatus;
-		private DevComponents.DotNetBar.PanelEx panelExCassettes;
-		private DevComponents.DotNetBar.LabelX labelXHopperNumber;
-		private DevComponents.DotNetBar.LabelX labelXHopperType;
-		private System.Windows.Forms.Timer timerHopperStatus;
-		private DevComponents.DotNetBar.LabelX labelXCassettesRemaining;
-		private DevComponents.DotNetBar.ButtonX buttonXLXPRNPrint;
-		private DevComponents.DotNetBar.LabelX labelXClientStatusLabel;
-		private System.Windows.Forms.Timer timerNetworkClientOnlyStatus;
-
 		// sets the label that acts as the scanner error dialog status bar
         public void ShowTemplateError(Errors err, string sMessage)
 		{

@@ -60,7 +60,6 @@ namespace QuaroTro
         private ExpandablePanel expandablePanelSoftwareInfo;
         private CheckBoxX checkBoxXClientOnlyMode;
         private ExpandablePanel expandablePanelAdvSettings;
-        private DevComponents.DotNetBar.Controls.DataGridViewX dataGridViewXFactoryUseOnly;
         private ButtonX buttonXRecoverDeletedTemplates;
         private ButtonX buttonXRemoveTemplates;
         private ButtonX buttonXAddTemplate;
@@ -123,7 +122,6 @@ namespace QuaroTro
         private DevComponents.Editors.ComboItem comboItem2;
         private CheckBox checkBoxShowInputEmpty;
         private CheckBox checkBoxShowOutputFull;
-        private DevComponents.DotNetBar.Controls.DataGridViewX dataGridViewXCassette;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column1;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column2;
         private ButtonX buttonXRestoreAutoloaderDefaults;

@@ -9,8 +9,6 @@ using DevComponents.DotNetBar;
 using System.IO;
 
 using ICSharpCode.SharpZipLib.Zip;
-using MfgTest;
-using BarcodeLib;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 
@@ -48,7 +46,6 @@ namespace QuaroTro
         private readonly TracerST _trace;
         private readonly StringHandlerST _myStringHandler;
 
-        public delegate void LanguageChangedEventHandler(bool language);
         public event LanguageChangedEventHandler LanguageChanged;
 
         /// <summary>
@@ -61,16 +58,13 @@ namespace QuaroTro
 
 		private readonly ClassUpdaterST _updater;
 
-        public delegate void TemplateDeletedEventHandler(Template template, int index);
         public event TemplateDeletedEventHandler TemplateDeleted;
 
         private bool _fLoadingForm;
         private string _printer;
         
-        public delegate void UpdateMainUIEventHandler();
         public event UpdateMainUIEventHandler UpdateMainUI;
 
-        public delegate void AddTemplateEventHandler();
         public event AddTemplateEventHandler AddingTemplate;
 
         
@@ -362,138 +356,6 @@ namespace QuaroTro
         #region Controls
 
         private System.ComponentModel.IContainer components;
-        private DevComponents.DotNetBar.LabelX labelXHorzOffset;
-        private DevComponents.DotNetBar.LabelX labelXVertOffset;
-        private DevComponents.DotNetBar.Controls.TextBoxX textBoxXHorzOffset;
-        private DevComponents.DotNetBar.Controls.TextBoxX textBoxXVertOffset;
-        private DevComponents.DotNetBar.Controls.TextBoxX textBoxXHeadResitance;
-        private DevComponents.DotNetBar.LabelX labelXHeadResistance;
-        private DevComponents.DotNetBar.PanelEx panelEx2;
-        private DevComponents.DotNetBar.Controls.CheckBoxX checkBoxXFullScreen;
-        private DevComponents.DotNetBar.ExpandablePanel expandablePanelAdvSettings;
-        private DevComponents.DotNetBar.LabelX labelXBlackPrintHeat;
-        private DevComponents.DotNetBar.LabelX labelXColorPrintHeat;
-        private DevComponents.DotNetBar.ExpandablePanel expandablePanelSWSettings;
-        private DevComponents.DotNetBar.PanelEx panelEx1;
-        private DevComponents.DotNetBar.LabelX labelXTitle;
-        private DevComponents.DotNetBar.ButtonX buttonXClose;
-        private DevComponents.DotNetBar.Controls.CheckBoxX checkBoxXRequireLogin;
-        private DevComponents.DotNetBar.ExpandablePanel expandablePanelLogging;
-        private DevComponents.DotNetBar.LabelX labelXAvailFields;
-        private DevComponents.DotNetBar.Controls.ListViewEx listViewExAvaliableFields;
-        private DevComponents.DotNetBar.Controls.TextBoxX textBoxXLogFile;
-        private DevComponents.DotNetBar.LabelX labelXLoggedFields;
-        private DevComponents.DotNetBar.ButtonX buttonXUp;
-        private DevComponents.DotNetBar.Controls.ListViewEx listViewExLoggedFields;
-        private DevComponents.DotNetBar.ButtonX buttonXDown;
-        private System.Windows.Forms.SaveFileDialog saveFileDialog1;
-        private DevComponents.DotNetBar.ExpandablePanel expandablePanelPrinterInfo;
-        private DevComponents.DotNetBar.ButtonX buttonXRefreshInfo;
-        private DevComponents.DotNetBar.ButtonX buttonXSetBlackHeat;
-        private DevComponents.DotNetBar.ButtonX buttonXSetColorHeat;
-        private DevComponents.DotNetBar.ButtonX buttonXSetHeadResistance;
-        private DevComponents.DotNetBar.ButtonX buttonXSetVertOffset;
-        private DevComponents.DotNetBar.ButtonX buttonXSetHorzOffset;
-        private DevComponents.DotNetBar.PanelEx panelEx3;
-        private DevComponents.DotNetBar.ButtonX buttonXRestoreFacDefaults;
-        private DevComponents.DotNetBar.ButtonX buttonXRemove;
-        private DevComponents.DotNetBar.ButtonX buttonXAdd;
-        private DevComponents.DotNetBar.ButtonX buttonXLogFile;
-        private System.ComponentModel.BackgroundWorker backgroundWorkerUpdate;
-        private DevComponents.DotNetBar.LabelX labelX1;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx comboBoxExLanguage;
-        private DevComponents.DotNetBar.ExpandablePanel expandablePanelTemplates;
-        private DevComponents.DotNetBar.LabelX labelXCurrentTemplates;
-        private DevComponents.DotNetBar.ItemPanel itemPanel1;
-        private DevComponents.DotNetBar.ButtonX buttonXRemoveTemplates;
-        private DevComponents.DotNetBar.ButtonX buttonXAddTemplate;
-        private System.Windows.Forms.OpenFileDialog openFileDialog1;
-        private DevComponents.DotNetBar.ButtonX buttonXRecoverDeletedTemplates;
-        private System.Windows.Forms.ListView listViewCurrentLog;
-        private DevComponents.DotNetBar.ButtonX buttonXSetSlideType;
-        private DevComponents.DotNetBar.LabelX labelXCurrentSlidetype;
-        private DevComponents.DotNetBar.Controls.CheckBoxX checkBoxXShowSlideLevel;
-        private DevComponents.Editors.IntegerInput integerInputCurrentSlideType;
-        private DevComponents.Editors.IntegerInput integerInputBlackPrintHeat;
-        private DevComponents.Editors.IntegerInput integerInputColorPrintHeat;
-        private DevComponents.DotNetBar.Controls.CheckBoxX checkBoxXPreload;
-        private DevComponents.DotNetBar.LabelX labelXPreload;
-        private DevComponents.DotNetBar.LabelX labelXPrintHeadSettings;
-        private DevComponents.DotNetBar.LabelX labelXPrintOffsets;
-        private DevComponents.DotNetBar.LabelX labelXSlideSettings;
-        private DevComponents.DotNetBar.LabelX labelXSoftwareSettings;
-        private DevComponents.DotNetBar.LabelX labelXPrinterInfo;
-        private DevComponents.DotNetBar.LabelX labelXStatus;
-        private DevComponents.DotNetBar.ButtonX buttonXClearLog;
-        private DevComponents.DotNetBar.ButtonX buttonXRibbonCalibration;
-        private DevComponents.DotNetBar.ExpandablePanel expandablePanelSoftwareInfo;
-        private DevComponents.DotNetBar.LabelX labelXVersionTitle;
-        private DevComponents.DotNetBar.ButtonX buttonXLearnMore;
-        private DevComponents.DotNetBar.LabelX labelXLicenseInfoTitle;
-        private DevComponents.DotNetBar.LabelX labelXVersion;
-        private DevComponents.DotNetBar.ButtonX buttonXCheckForUpdates;
-        private DevComponents.DotNetBar.ButtonX buttonXTransferLicenseToUSB;
-        private DevComponents.DotNetBar.LabelX labelXLicenseInfo;
-        private DevComponents.DotNetBar.ButtonX buttonXTransferLicenseToComputer;
-        private DevComponents.DotNetBar.LabelX labelXPlugins;
-        private DevComponents.DotNetBar.Controls.ListViewEx listViewExNewPlugin;
-        private DevComponents.DotNetBar.ButtonX buttonXLISDefault;
-        private DevComponents.DotNetBar.ButtonX buttonXClearLISDefault;
-        private DevComponents.DotNetBar.ButtonX buttonXClearScannerDefault;
-        private DevComponents.DotNetBar.ButtonX buttonXSetScannerDefault;
-        private DevComponents.DotNetBar.Controls.CheckBoxX checkBoxXMoveAllLISJobsToPending;
-        private DevComponents.DotNetBar.Controls.CheckBoxX checkBoxXMoveAllScannedJobsToPending;
-        private DevComponents.Editors.IntegerInput integerInputBlackType2Offset;
-        private DevComponents.DotNetBar.ButtonX buttonXSetBlackType2Offset;
-        private DevComponents.Editors.IntegerInput integerInputColorType2Offset;
-        private DevComponents.DotNetBar.ButtonX buttonXSetColorType2Offset;
-        private DevComponents.DotNetBar.LabelX labelX_TuffCoat2_Offset;
-        private DevComponents.DotNetBar.LabelX labelX3;
-        private DevComponents.DotNetBar.LabelX labelX2;
-        private DevComponents.DotNetBar.PanelEx panelExCassetteSettings;
-        private DevComponents.DotNetBar.ButtonX buttonXHopperDialog;
-        private DevComponents.DotNetBar.PanelEx panelExSlideSettings;
-        private DevComponents.Editors.IntegerInput integerInputCassetteColorHeat;
-        private DevComponents.DotNetBar.ButtonX buttonXSetCassetteBlackHeat;
-        private DevComponents.DotNetBar.LabelX labelXCassetteColorHeat;
-        private DevComponents.DotNetBar.ButtonX buttonXSetCassetteColorHeat;
-        private DevComponents.DotNetBar.LabelX labelXCassetteSettings;
-        private DevComponents.DotNetBar.LabelX labelXCassetteBlackHeat;
-        private DevComponents.Editors.IntegerInput integerInputCassetteBlackHeat;
-        private DevComponents.DotNetBar.PanelEx panelExCassetteOffsets;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx comboBoxExCassetteMode;
-        private DevComponents.Editors.ComboItem comboItem1;
-        private DevComponents.Editors.ComboItem comboItem2;
-        private DevComponents.DotNetBar.LabelX labelX4;
-        private DevComponents.Editors.DoubleInput doubleInput1;
-        private DevComponents.DotNetBar.ButtonX buttonXAutoModeDelay;
-        private DevComponents.DotNetBar.LabelX labelX5;
-        private System.Windows.Forms.CheckBox checkBoxShowInputEmpty;
-        private System.Windows.Forms.CheckBox checkBoxShowOutputFull;
-        private DevComponents.DotNetBar.ButtonX buttonXSetAutoloaderDisplay;
-        private DevComponents.DotNetBar.LabelX labelXAutoloaderDisplay;
-        private DevComponents.DotNetBar.PanelEx panelExAutoloaderIdleString;
-        private DevComponents.DotNetBar.Controls.TextBoxX textBoxXAutoloaderLine1;
-        private DevComponents.DotNetBar.LabelX labelX9;
-        private DevComponents.DotNetBar.LabelX labelX8;
-        private DevComponents.DotNetBar.LabelX labelX7;
-        private DevComponents.DotNetBar.Controls.TextBoxX textBoxXAutoloaderLine2;
-        private DevComponents.DotNetBar.LabelX labelX6;
-        private DevComponents.DotNetBar.Controls.TextBoxX textBoxXAutoloaderLine3;
-        private DevComponents.DotNetBar.Controls.TextBoxX textBoxXAutoloaderLine4;
-        private DevComponents.DotNetBar.ButtonX buttonXRestoreAutoloaderDefaults;
-        private DevComponents.DotNetBar.ExpandablePanel expandablePanelNetworkMode;
-        private DevComponents.DotNetBar.ButtonX buttonXBrowseNetwork;
-        private DevComponents.DotNetBar.Controls.TextBoxX textBoxXNetworkPath;
-        private DevComponents.DotNetBar.LabelX labelXWatchFolderLabel;
-        private DevComponents.DotNetBar.Controls.CheckBoxX checkBoxXClientOnlyMode;
-        private DevComponents.DotNetBar.ButtonX buttonXClientNameSet;
-        private DevComponents.DotNetBar.Controls.TextBoxX textBoxXClientName;
-        private DevComponents.DotNetBar.LabelX labelXClientName;
-        private DevComponents.DotNetBar.Controls.CheckBoxX checkBoxXServerOnlyMode;
-        private DevComponents.DotNetBar.Controls.CheckBoxX checkBoxXNetworkMode;
-        private DevComponents.DotNetBar.LabelX labelX_poweredBy;
-        private DevComponents.DotNetBar.PanelEx panelEx_TorlafenLogo;
 
         #endregion
     }

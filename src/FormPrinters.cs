@@ -5,20 +5,19 @@ using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using QuaroTro.Properties;
-using StringHandlerST;
 
 namespace QuaroTro
 {
 	public partial class FormPrinters : Form
 	{
-		private readonly StringHandlerST.StringHandlerST _myStringHandler;
+		private readonly StringHandlerST _myStringHandler;
 		private TorlafenPrinters _torlafenPrinters;
 
 		#region c'tor
 		public FormPrinters()
 		{
 			InitializeComponent();
-			_myStringHandler = StringHandlerST.StringHandlerST.Instance;
+			_myStringHandler = StringHandlerST.Instance;
 			_torlafenPrinters = TorlafenPrinters.Instance;
 			UpdateBackgroundColor();
 		}

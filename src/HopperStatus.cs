@@ -6,11 +6,8 @@ using System.Xml.Serialization;
 
 using DevComponents.DotNetBar;
 
-using EventLogs;
 
-using MessageBoxEx;
 
-using PluginControl;
 
 namespace QuaroTro
 {

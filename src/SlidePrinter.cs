@@ -5,7 +5,7 @@ using System.Management;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using QuaroTro.Classes;
+using PTILibrary;
 using Microsoft.Win32.SafeHandles;
 
 namespace QuaroTro
@@ -778,7 +778,7 @@ namespace QuaroTro
             if (checksum == bytes[bytes.Length - 1]) // 127
             {
 
-                _slidePrinterStatus = Classes.UtilityFunctions.BytesToStruct<SlidePrinterStatus>(bytes);
+                _slidePrinterStatus = UtilityFunctions.BytesToStruct<SlidePrinterStatus>(bytes);
                 // The four multi-byte counters have their bytes swapped after the copy. For
                 // example, a SlidesLeft that reads as 0x6400 becomes 0x0064 = 100.
                 _slidePrinterStatus.TotalSlidesPrinted = DNA.Endian.SwapUInt32(_slidePrinterStatus.TotalSlidesPrinted);
@@ -937,7 +937,7 @@ namespace QuaroTro
                         int bytesRead = 0;
                         _printer.ReadBytesFromPrinter(_printer.Printer, byteArray, 128, ref bytesRead, "TORLAFEN");
 
-                        _slidePrinterStatus = Classes.UtilityFunctions.BytesToStruct<SlidePrinterStatus>(byteArray);
+                        _slidePrinterStatus = UtilityFunctions.BytesToStruct<SlidePrinterStatus>(byteArray);
 
                         // A report is accepted on a 0x1B start byte and a full 128-byte read. The
                         // field mapping below mirrors ParseStatusBytes, so a change to one needs

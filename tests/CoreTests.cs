@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Resources;
 using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
@@ -47,6 +46,7 @@ namespace QuaroTro.Tests
             string file = TestPaths.DataFolder() + "\\Users.xml";
             File.Delete(file);
             UserListST users = UserListST.Instance;
+            users.UserList.Clear();
 
             users.SetupUserList();
             Assert.True(File.Exists(file));
@@ -66,8 +66,8 @@ namespace QuaroTro.Tests
         [Fact]
         public void StringsComeFromTheEnglishResources()
         {
+            TestPaths.UseProgramStrings();
             StringHandlerST strings = StringHandlerST.Instance;
-            strings.ResManager = new ResourceManager("QuaroTro.QuaroTro", typeof(TracerST).Assembly);
             Assert.Equal("Pending Jobs", strings.GetString("PendingJobs"));
             Assert.Contains("%SLIDES%", strings.GetString("StatusSlidesRemaining"));
             Assert.Null(strings.GetString("NoSuchKey"));

@@ -9,6 +9,14 @@ namespace QuaroTro.Tests
     /// </summary>
     internal static class TestPaths
     {
+        /// <summary>
+        /// Gives the string handler the program's English strings, as the main window does.
+        /// </summary>
+        public static void UseProgramStrings()
+        {
+            StringHandlerST.Instance.ResManager = new System.Resources.ResourceManager("QuaroTro.QuaroTro", typeof(TracerST).Assembly);
+        }
+
         public static string NewTempFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "quarotro-test-" + Guid.NewGuid().ToString("N"));

@@ -1,0 +1,448 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    /// <summary>
+    /// A form in the Office 2007 look: here a plain form.
+    /// </summary>
+    public class Office2007Form : Form
+    {
+        public bool EnableGlass { get; set; }
+    }
+
+    /// <summary>
+    /// Holds the application colour style.
+    /// </summary>
+    public class StyleManager : Component
+    {
+        public StyleManager()
+        {
+        }
+
+        public StyleManager(IContainer container)
+        {
+            if (container != null)
+            {
+                container.Add(this);
+            }
+        }
+
+        public Color ManagerColorTint { get; set; }
+        public eStyle ManagerStyle { get; set; }
+        public Metro.ColorTables.MetroColorGeneratorParameters MetroColorParameters { get; set; }
+    }
+
+    /// <summary>
+    /// A label whose Text is DotNetBar markup, shown as plain lines.
+    /// </summary>
+    public class LabelX : Label
+    {
+        private readonly MarkupText _markup = new MarkupText();
+
+        public LabelX()
+        {
+            BackColor = Color.Transparent;
+        }
+
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public Color SingleLineColor { get; set; }
+        public int PaddingLeft { get; set; }
+
+        public bool WordWrap { get; set; }
+
+        [Browsable(true)]
+        public override string Text
+        {
+            get { return _markup.Get(base.Text); }
+            set { base.Text = _markup.Set(value); }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            _markup.Paint(() => base.OnPaint(e));
+        }
+
+        public StringAlignment TextAlignment
+        {
+            get { return Horizontal(TextAlign); }
+            set { TextAlign = Combine(value, Vertical(TextAlign)); }
+        }
+
+        public StringAlignment TextLineAlignment
+        {
+            get { return Vertical(TextAlign); }
+            set { TextAlign = Combine(Horizontal(TextAlign), value); }
+        }
+
+        private static StringAlignment Horizontal(ContentAlignment a)
+        {
+            string name = a.ToString();
+            return name.EndsWith("Left") ? StringAlignment.Near : name.EndsWith("Right") ? StringAlignment.Far : StringAlignment.Center;
+        }
+
+        private static StringAlignment Vertical(ContentAlignment a)
+        {
+            string name = a.ToString();
+            return name.StartsWith("Top") ? StringAlignment.Near : name.StartsWith("Bottom") ? StringAlignment.Far : StringAlignment.Center;
+        }
+
+        private static ContentAlignment Combine(StringAlignment horizontal, StringAlignment vertical)
+        {
+            string v = vertical == StringAlignment.Near ? "Top" : vertical == StringAlignment.Far ? "Bottom" : "Middle";
+            string h = horizontal == StringAlignment.Near ? "Left" : horizontal == StringAlignment.Far ? "Right" : "Center";
+            return (ContentAlignment)Enum.Parse(typeof(ContentAlignment), v + h);
+        }
+    }
+
+    /// <summary>
+    /// A push button whose Text is DotNetBar markup.
+    /// </summary>
+    public class ButtonX : Button
+    {
+        private readonly MarkupText _markup = new MarkupText();
+
+        public eButtonColor ColorTable { get; set; }
+        public string CustomColorName { get; set; }
+        public bool FocusCuesEnabled { get; set; }
+        public bool FocusOnLeftMouseButtonDown { get; set; }
+        public Size ImageFixedSize { get; set; }
+        public eImagePosition ImagePosition { get; set; }
+        public eDotNetBarStyle Style { get; set; }
+        public eButtonTextAlignment TextAlignment { get; set; }
+        public string Tooltip { get; set; }
+        public eShortcut Shortcut { get; set; }
+
+        [Browsable(true)]
+        public override string Text
+        {
+            get { return _markup.Get(base.Text); }
+            set { base.Text = _markup.Set(value); }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            _markup.Paint(() => base.OnPaint(e));
+        }
+
+        public Color TextColor
+        {
+            get { return ForeColor; }
+            set { ForeColor = value; }
+        }
+    }
+
+    /// <summary>
+    /// A panel drawn with its Style: gradient, border, background image and markup text.
+    /// </summary>
+    public class PanelEx : Panel
+    {
+        private string _markup = "";
+
+        public PanelEx()
+        {
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+        }
+
+        public ItemStyle Style { get; } = new ItemStyle();
+        public ItemStyle StyleMouseDown { get; } = new ItemStyle();
+        public ItemStyle StyleMouseOver { get; } = new ItemStyle();
+        public Color CanvasColor { get; set; }
+        public eDotNetBarStyle ColorSchemeStyle { get; set; }
+        public Color DisabledBackColor { get; set; }
+        public bool MarkupUsesStyleAlignment { get; set; }
+
+        [Browsable(true)]
+        public override string Text
+        {
+            get { return _markup; }
+            set
+            {
+                _markup = value ?? "";
+                Invalidate();
+            }
+        }
+
+        /// <summary>Raises Click as a mouse click would.</summary>
+        public void PerformClick()
+        {
+            OnClick(EventArgs.Empty);
+        }
+
+        protected virtual Rectangle TextBounds
+        {
+            get { return ClientRectangle; }
+        }
+
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            PaintStyle(e.Graphics, ClientRectangle, Style, BackColor);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            PaintText(e.Graphics, TextBounds, Markup.ToPlainText(_markup), Style, ForeColor);
+        }
+
+        internal void PaintStyle(Graphics g, Rectangle bounds, ItemStyle style, Color fallback)
+        {
+            if (bounds.Width <= 0 || bounds.Height <= 0)
+            {
+                return;
+            }
+            Color c1 = style.BackColor1.Color.IsEmpty ? fallback : style.BackColor1.Color;
+            Color c2 = style.BackColor2.Color.IsEmpty ? c1 : style.BackColor2.Color;
+            if (c1.A == 0 && Parent != null)
+            {
+                c1 = Parent.BackColor;
+                c2 = style.BackColor2.Color.IsEmpty || style.BackColor2.Color.A == 0 ? c1 : c2;
+            }
+            using (var brush = new LinearGradientBrush(bounds, c1, c2, style.GradientAngle))
+            {
+                g.FillRectangle(brush, bounds);
+            }
+            Image image = style.BackgroundImage;
+            if (image != null)
+            {
+                if (style.BackgroundImagePosition == eBackgroundImagePosition.Center)
+                {
+                    g.DrawImage(image, bounds.X + (bounds.Width - image.Width) / 2, bounds.Y + (bounds.Height - image.Height) / 2, image.Width, image.Height);
+                }
+                else if (style.BackgroundImagePosition == eBackgroundImagePosition.Tile)
+                {
+                    using (var brush = new TextureBrush(image))
+                    {
+                        g.FillRectangle(brush, bounds);
+                    }
+                }
+                else
+                {
+                    g.DrawImage(image, bounds);
+                }
+            }
+            if (style.Border != eBorderType.None && !style.BorderColor.Color.IsEmpty)
+            {
+                using (var pen = new Pen(style.BorderColor.Color, Math.Max(1, style.BorderWidth)))
+                {
+                    pen.Alignment = PenAlignment.Inset;
+                    g.DrawRectangle(pen, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+                }
+            }
+        }
+
+        internal static void PaintText(Graphics g, Rectangle bounds, string text, ItemStyle style, Color fallback)
+        {
+            if (string.IsNullOrEmpty(text))
+            {
+                return;
+            }
+            TextFormatFlags flags = TextFormatFlags.WordBreak | TextFormatFlags.VerticalCenter;
+            flags |= style.Alignment == StringAlignment.Center ? TextFormatFlags.HorizontalCenter
+                : style.Alignment == StringAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left;
+            Color color = style.ForeColor.Color.IsEmpty ? fallback : style.ForeColor.Color;
+            TextRenderer.DrawText(g, text, Control.DefaultFont, bounds, color, flags);
+        }
+    }
+
+    public delegate void ExpandChangeEventHandler(object sender, ExpandedChangeEventArgs e);
+
+    /// <summary>
+    /// Tells the new expanded state; setting Cancel in ExpandedChanging keeps the old one.
+    /// </summary>
+    public class ExpandedChangeEventArgs : EventArgs
+    {
+        public ExpandedChangeEventArgs(bool newExpandedValue)
+        {
+            NewExpandedValue = newExpandedValue;
+        }
+
+        public bool NewExpandedValue { get; private set; }
+        public bool Cancel { get; set; }
+    }
+
+    /// <summary>
+    /// A panel with a title bar; a click on the title (with ExpandOnTitleClick) expands it to
+    /// ExpandedBounds' size or collapses it to the title.
+    /// </summary>
+    public class ExpandablePanel : PanelEx
+    {
+        private bool _expanded = true;
+        private Rectangle _expandedBounds;
+        private string _titleText = "";
+
+        public event ExpandChangeEventHandler ExpandedChanging;
+        public event ExpandChangeEventHandler ExpandedChanged;
+
+        public ItemStyle TitleStyle { get; } = new ItemStyle();
+        public bool ExpandOnTitleClick { get; set; }
+        public bool HideControlsWhenCollapsed { get; set; }
+        public int TitleHeight { get; set; } = 26;
+
+        public string TitleText
+        {
+            get { return _titleText; }
+            set
+            {
+                _titleText = value ?? "";
+                Invalidate();
+            }
+        }
+
+        public Rectangle ExpandedBounds
+        {
+            get { return _expandedBounds; }
+            set { _expandedBounds = value; }
+        }
+
+        public bool Expanded
+        {
+            get { return _expanded; }
+            set
+            {
+                if (value == _expanded)
+                {
+                    return;
+                }
+                var args = new ExpandedChangeEventArgs(value);
+                ExpandedChanging?.Invoke(this, args);
+                if (args.Cancel)
+                {
+                    return;
+                }
+                if (!value)
+                {
+                    _expandedBounds = new Rectangle(Location, Size);
+                }
+                _expanded = value;
+                if (value)
+                {
+                    Size = _expandedBounds.Size.IsEmpty ? Size : _expandedBounds.Size;
+                    BringToFront();
+                }
+                else
+                {
+                    Height = TitleHeight;
+                }
+                ExpandedChanged?.Invoke(this, new ExpandedChangeEventArgs(value));
+            }
+        }
+
+        protected override Rectangle TextBounds
+        {
+            get { return new Rectangle(0, TitleHeight, Width, Math.Max(0, Height - TitleHeight)); }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var title = new Rectangle(0, 0, Width, Math.Min(TitleHeight, Height));
+            PaintStyle(e.Graphics, title, TitleStyle, SystemColors.ActiveCaption);
+            PaintText(e.Graphics, title, (_expanded ? "\u25B2 " : "\u25BC ") + _titleText, TitleStyle, Color.White);
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (ExpandOnTitleClick && e.Y < TitleHeight)
+            {
+                Expanded = !Expanded;
+            }
+        }
+    }
+
+    /// <summary>
+    /// A tab of a tab strip (held only).
+    /// </summary>
+    public class TabItem : Component
+    {
+        public TabItem()
+        {
+        }
+
+        public TabItem(IContainer container)
+        {
+            if (container != null)
+            {
+                container.Add(this);
+            }
+        }
+
+        public string Name { get; set; }
+        public string Text { get; set; }
+    }
+
+    /// <summary>
+    /// The text of a tooltip.
+    /// </summary>
+    public class SuperTooltipInfo
+    {
+        public SuperTooltipInfo()
+        {
+        }
+
+        public SuperTooltipInfo(string headerText, string footerText, string bodyText, Image bodyImage, Image footerImage, eTooltipColor color)
+        {
+            HeaderText = headerText;
+            FooterText = footerText;
+            BodyText = bodyText;
+            Color = color;
+        }
+
+        public string HeaderText { get; set; }
+        public string FooterText { get; set; }
+        public string BodyText { get; set; }
+        public eTooltipColor Color { get; set; }
+    }
+
+    /// <summary>
+    /// Tooltips for controls, shown through a Windows Forms ToolTip.
+    /// </summary>
+    public class SuperTooltip : Component
+    {
+        private readonly ToolTip _toolTip = new ToolTip();
+
+        public SuperTooltipInfo DefaultTooltipSettings { get; set; }
+        public int DelayTooltipHideDuration { get; set; }
+        public int HoverDelayMultiplier { get; set; }
+        public string LicenseKey { get; set; }
+        public Size MinimumTooltipSize { get; set; }
+        public bool PositionBelowControl { get; set; }
+        public int TooltipDuration { get; set; }
+
+        public void SetSuperTooltip(Control control, SuperTooltipInfo info)
+        {
+            _toolTip.SetToolTip(control, info == null ? null : Markup.ToPlainText(string.Join(Environment.NewLine,
+                new[] { info.HeaderText, info.BodyText, info.FooterText }).Trim()));
+        }
+
+        public string GetToolTip(Control control)
+        {
+            return _toolTip.GetToolTip(control);
+        }
+    }
+
+    /// <summary>
+    /// A message box; markup in the text is shown as plain lines.
+    /// </summary>
+    public static class MessageBoxEx
+    {
+        public static DialogResult Show(string text)
+        {
+            return MessageBox.Show(Markup.ToPlainText(text));
+        }
+
+        public static DialogResult Show(string text, string caption)
+        {
+            return MessageBox.Show(Markup.ToPlainText(text), caption);
+        }
+
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons)
+        {
+            return MessageBox.Show(Markup.ToPlainText(text), caption, buttons);
+        }
+    }
+}

@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace QuaroTro.Tests
+{
+    /// <summary>
+    /// Drives forms as a user would: reaches their controls, shows them modally while a test
+    /// acts, and closes the message boxes they open.
+    /// </summary>
+    internal static class FormTester
+    {
+        public static T Get<T>(object owner, string field)
+        {
+            FieldInfo info = null;
+            for (Type t = owner.GetType(); info == null && t != null; t = t.BaseType)
+            {
+                info = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            }
+            if (info == null)
+            {
+                throw new ArgumentException(owner.GetType().Name + " has no field " + field);
+            }
+            return (T)info.GetValue(owner);
+        }
+
+        /// <summary>
+        /// Calls a protected On... method of a control, as the control itself does for user input.
+        /// </summary>
+        public static void Raise(Control control, string method, EventArgs args)
+        {
+            MethodInfo info = null;
+            for (Type t = control.GetType(); info == null && t != null; t = t.BaseType)
+            {
+                info = t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null);
+            }
+            info.Invoke(control, new object[] { args });
+        }
+
+        /// <summary>
+        /// Shows the form modally, runs the action once it is shown, and returns the dialog
+        /// result. A form the action leaves open is closed.
+        /// </summary>
+        public static DialogResult ShowModal(Form form, Action act)
+        {
+            Exception failure = null;
+            form.Shown += (s, e) => form.BeginInvoke(new MethodInvoker(() =>
+            {
+                try
+                {
+                    act();
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                if (form.Visible)
+                {
+                    form.Close();
+                }
+            }));
+            DialogResult result = form.ShowDialog();
+            if (failure != null)
+            {
+                throw new Exception("Action failed: " + failure.Message, failure);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Runs the action; every form that opens meanwhile and is not in the except list is
+        /// closed after a short time, and the texts of its controls are returned.
+        /// </summary>
+        public static List<string> CloseNewForms(Action act, params Form[] except)
+        {
+            var seen = new List<string>();
+            var known = new HashSet<Form>(Application.OpenForms.Cast<Form>().Concat(except));
+            var timer = new Timer { Interval = 150 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!known.Contains(f) && f.Visible)
+                    {
+                        known.Add(f);
+                        seen.Add(f.Text + "|" + string.Join("|", AllTexts(f)));
+                        f.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return seen;
+        }
+
+        private static IEnumerable<string> AllTexts(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                if (!string.IsNullOrEmpty(child.Text))
+                {
+                    yield return child.Text;
+                }
+                foreach (string t in AllTexts(child))
+                {
+                    yield return t;
+                }
+            }
+        }
+    }
+}
