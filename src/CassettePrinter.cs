@@ -11,6 +11,7 @@ namespace QuaroTro
 
     using Microsoft.Win32.SafeHandles;
 
+    using PrinterBase.Model;
     using PTILibrary;
 
     public class CassettePrinter : TorlafenPrinter
@@ -2546,7 +2547,7 @@ namespace QuaroTro
 
                 if (_printer != null)
                 {
-                    _printer.SendBytesToPrinter(_printer.Printer, pData, 8);
+                    fHopperTypes = _printer.SendBytesToPrinter(_printer.Printer, pData, 8);
                 }
             }
             catch (Exception Ex)

@@ -1,10 +1,9 @@
 using System;
-using System.Printing;
 using System.IO;
-using System.Management;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using PrinterBase.Model;
 using PTILibrary;
 using Microsoft.Win32.SafeHandles;
 
@@ -221,13 +220,13 @@ namespace QuaroTro
                 {
                     byte[] resp = new byte[270];
                     int bytesRead = 0;
-                    if (ReadBytesFromPrinter(_printer.Printer, resp, 270, ref bytesRead, sNetworkFailureReason))
+                    if (ReadBytesFromPrinter(_printer.Printer, resp, 270, ref bytesRead, sNetworkFailureReason, false))
                     {
                         // One extra read covers a reply that arrived short. If it is still not 270
                         // bytes, the result is false.
                         if (bytesRead != 270)
                         {
-                            ReadBytesFromPrinter(_printer.Printer, resp, 270, ref bytesRead, sNetworkFailureReason);
+                            ReadBytesFromPrinter(_printer.Printer, resp, 270, ref bytesRead, sNetworkFailureReason, false);
                         }
                         if (bytesRead == 270)
                         {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using Microsoft.Win32;
 using System.Management;
-using System.Printing;
 using System.Drawing.Printing;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
@@ -123,7 +122,7 @@ namespace QuaroTro
                     sw.Close();
                 }
                 AddZip(zip, textFileName);
-                AddZip(zip, pathSystemData + "users.xml");
+                AddZip(zip, pathSystemData + "Users.xml");
 
                 // The machine and user TEMP folders can differ, so the driver debug file is looked
                 // for in both. AddZip skips whichever one is absent.

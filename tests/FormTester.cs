@@ -75,6 +75,15 @@ namespace QuaroTro.Tests
         /// </summary>
         public static List<string> CloseNewForms(Action act, params Form[] except)
         {
+            return AnswerNewForms(act, f => f.Close(), except);
+        }
+
+        /// <summary>
+        /// Runs the action; every form that opens meanwhile and is not in the except list is given
+        /// to answer, which acts on it (and closes it) as a user would.
+        /// </summary>
+        public static List<string> AnswerNewForms(Action act, Action<Form> answer, params Form[] except)
+        {
             var seen = new List<string>();
             var known = new HashSet<Form>(Application.OpenForms.Cast<Form>().Concat(except));
             var timer = new Timer { Interval = 150 };
@@ -86,7 +95,7 @@ namespace QuaroTro.Tests
                     {
                         known.Add(f);
                         seen.Add(f.Text + "|" + string.Join("|", AllTexts(f)));
-                        f.Close();
+                        answer(f);
                     }
                 }
             };
