@@ -201,8 +201,7 @@ namespace QuaroTro
         Placeholder,
         Barcode,
         Image,
-        Color,
-        ColorBlock
+        Color
     }
 
     /// <summary>

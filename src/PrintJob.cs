@@ -311,9 +311,13 @@ namespace QuaroTro
                 {
                     try
                     {
-                        // Image.FromFile keeps the file open for as long as the returned image is
-                        // alive.
-                        this.Preview = System.Drawing.Image.FromFile(value);
+                        // The picture is read through a stream and copied, so the file is not
+                        // kept open and paths with backslashes work where GDI+ cannot map them.
+                        using (var stream = System.IO.File.OpenRead(value))
+                        using (var image = System.Drawing.Image.FromStream(stream))
+                        {
+                            this.Preview = new System.Drawing.Bitmap(image);
+                        }
                     }
                     catch
                     {

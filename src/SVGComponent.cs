@@ -217,7 +217,7 @@ namespace QuaroTro
                         // setter, and the type is never assigned.
                         ParseStandardAttributes(textNode);
                         ParseVisibleAttributes(textNode, false);
-                        ComponentType = ComponentType.ColorBlock; //convert a empty svg element into a color block
+                        ComponentType = ComponentType.Color; //convert a empty svg element into a color block
                         ParseColorOptions(textNode); //parse all attributes in the desc text desc
                     }
                     else

@@ -17,6 +17,14 @@ namespace QuaroTro.Tests
             StringHandlerST.Instance.ResManager = new System.Resources.ResourceManager("QuaroTro.QuaroTro", typeof(TracerST).Assembly);
         }
 
+        /// <summary>
+        /// A file the program's build puts beside it, copied beside the tests.
+        /// </summary>
+        public static string ProgramFile(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
+        }
+
         public static string NewTempFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "quarotro-test-" + Guid.NewGuid().ToString("N"));

@@ -1,0 +1,239 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+
+namespace QuaroTro
+{
+    /// <summary>
+    /// The print worker: a background thread takes the next job of the queue, prints its copies
+    /// on its printer and reports the job's state to the queue.
+    /// </summary>
+    public class OutputHandler
+    {
+        private static readonly OutputHandler instance = new OutputHandler();
+
+        private readonly TracerST _trace;
+        private readonly object _threadLock = new object();
+        private Thread _thread;
+        private string _currentQueueFolder;
+
+        private OutputHandler()
+        {
+            _trace = TracerST.Instance;
+            UserPrintCode = "";
+            PollInterval = 500;
+        }
+
+        public static OutputHandler Instance
+        {
+            get { return instance; }
+        }
+
+        /// <summary>
+        /// Print code of the logged-in user, printed in the user fields.
+        /// </summary>
+        public string UserPrintCode { get; set; }
+
+        /// <summary>
+        /// Milliseconds between looks at the queue.
+        /// </summary>
+        public int PollInterval { get; set; }
+
+        public bool HandlerActive
+        {
+            get { return _thread != null && _thread.IsAlive; }
+        }
+
+        /// <summary>
+        /// Starts the worker once; the job folders are under currentQueueFolder.
+        /// </summary>
+        public void StartOutputHandler(string currentQueueFolder)
+        {
+            lock (_threadLock)
+            {
+                _currentQueueFolder = currentQueueFolder;
+                if (HandlerActive)
+                {
+                    return;
+                }
+                _thread = new Thread(Run) { IsBackground = true, Name = "OutputHandler" };
+                _thread.Start();
+                _trace.LogMsg("OutputHandler started on " + currentQueueFolder);
+            }
+        }
+
+        private void Run()
+        {
+            while (true)
+            {
+                try
+                {
+                    PrintJob job = QueueHandler.Instance.GetNextJobInQueue();
+                    if (job != null)
+                    {
+                        PrintJob(job);
+                        continue;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    _trace.LogException("OutputHandler", ex);
+                }
+                Thread.Sleep(PollInterval);
+            }
+        }
+
+        /// <summary>
+        /// Prints one job: its printer is the one it names, or the current printer of its type.
+        /// The job ends CompletedError when the printer is missing, off or in error, or when a
+        /// copy cannot be sent.
+        /// </summary>
+        private void PrintJob(PrintJob job)
+        {
+            TorlafenPrinter printer = ChoosePrinter(job);
+            if (printer == null)
+            {
+                Finish(job, JobState.CompletedError, "No printer for this job");
+                return;
+            }
+            job.PrinterToUse = printer.PrinterName;
+
+            string problem = PrinterProblem(printer);
+            if (problem != null)
+            {
+                Finish(job, JobState.CompletedError, printer.PrinterName + ": " + problem);
+                return;
+            }
+
+            var cassettePrinter = printer as CassettePrinter;
+            if (job.IsCassettePrinterJob && cassettePrinter != null && cassettePrinter.IsAutoLoaderAttached && job.CassetteTypeToLoad != 0)
+            {
+                int hopper = cassettePrinter.HopperToLoadFrom(job.CassetteTypeToLoad);
+                if (hopper == 0)
+                {
+                    Finish(job, JobState.CompletedError, "No hopper holds cassette type " + job.CassetteTypeToLoad);
+                    return;
+                }
+                job.HopperToLoadFrom = hopper;
+                if (!cassettePrinter.HopperLocationToLoadFrom(cassettePrinter.CurrentHopper, hopper))
+                {
+                    Finish(job, JobState.CompletedError, "Unable to select hopper " + hopper);
+                    return;
+                }
+            }
+
+            int first = Math.Max(1, job.CopyToStartFrom);
+            int count = job.CopiesToPrint > 0 ? job.CopiesToPrint : Math.Max(1, job.Copies);
+            int total = Math.Max(job.Copies, first + count - 1);
+            var parser = new SVGParser(ParserType.Queue);
+            for (int copy = first; copy < first + count; copy++)
+            {
+                if (!IsQueued(job))
+                {
+                    _trace.LogMsg("OutputHandler: " + job.JobID + " was cancelled");
+                    return;
+                }
+                Report(job, JobState.Running, "Printing " + copy + " of " + total);
+                string copyFile = Path.Combine(Path.GetDirectoryName(job.SVGFile), job.JobID + "_" + copy + ".bmp");
+                try
+                {
+                    using (Image label = parser.GenerateCopy(job, copy, UserPrintCode))
+                    {
+                        SVGParser.SaveBitmap(label, copyFile);
+                    }
+                    // Sent under the queue's lock, so a job cancelled meanwhile (which purges
+                    // the printer's spool under the same lock) sends nothing more.
+                    bool sent;
+                    lock (QueueHandler.Instance.QueuedJobs)
+                    {
+                        if (!IsQueued(job))
+                        {
+                            return;
+                        }
+                        sent = printer.SendRawFile(copyFile);
+                    }
+                    if (!sent)
+                    {
+                        Finish(job, JobState.CompletedError, printer.PrinterName + ": unable to send copy " + copy);
+                        return;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    _trace.LogException("OutputHandler: printing " + job.JobID, ex);
+                    Finish(job, JobState.CompletedError, ex.Message);
+                    return;
+                }
+                finally
+                {
+                    File.Delete(copyFile);
+                }
+            }
+            if (IsQueued(job))
+            {
+                Finish(job, JobState.CompletedSuccessfully, "Printed");
+            }
+        }
+
+        private static TorlafenPrinter ChoosePrinter(PrintJob job)
+        {
+            TorlafenPrinters printers = TorlafenPrinters.Instance;
+            if (!string.IsNullOrEmpty(job.PrinterToUse))
+            {
+                return printers.GetPrinter(job.PrinterToUse);
+            }
+            Func<TorlafenPrinter, bool> fits = p => job.IsCassettePrinterJob ? p is CassettePrinter : p is SlidePrinter;
+            TorlafenPrinter current = printers.CurrentPrinter;
+            return current != null && fits(current) ? current : printers.Printers.FirstOrDefault(fits);
+        }
+
+        /// <summary>
+        /// Why the printer cannot print now, or null when it can.
+        /// </summary>
+        private static string PrinterProblem(TorlafenPrinter printer)
+        {
+            if (!printer.GetStatus(3, printer))
+            {
+                return "the printer is offline";
+            }
+            if (printer.CoverFlag == SPCoverFlag.Open)
+            {
+                return "the cover is open";
+            }
+            if (printer.SystemError.Count > 0)
+            {
+                return string.Join(", ", printer.SystemError.Cast<SPSystemErrors>());
+            }
+            var cassettePrinter = printer as CassettePrinter;
+            if (cassettePrinter != null && cassettePrinter.RobotError.Count > 0)
+            {
+                return string.Join(", ", cassettePrinter.RobotError.Cast<RobotErrors>());
+            }
+            return null;
+        }
+
+        private static bool IsQueued(PrintJob job)
+        {
+            return QueueHandler.Instance.QueuedJobs.Contains(job);
+        }
+
+        private void Finish(PrintJob job, JobState state, string message)
+        {
+            _trace.LogMsg("OutputHandler: " + job.JobID + " " + state + " " + message);
+            Report(job, state, message);
+        }
+
+        /// <summary>
+        /// The queue takes the state when it can take its lock; until then this waits.
+        /// </summary>
+        private void Report(PrintJob job, JobState state, string message)
+        {
+            while (!QueueHandler.Instance.UpdateJobState(job.JobID, state, message, state == JobState.CompletedError))
+            {
+                Thread.Sleep(50);
+            }
+        }
+    }
+}
