@@ -861,7 +861,7 @@ namespace QuaroTro
                         err = RobotErrors.None;
                     }
 
-                    dialogMessage = GetRobotErrorMessagePicture(err, out imageName);
+                    dialogMessage = GetRobotErrorMessagePicture(err, ref imageName);
                 }
 
                 // Robot Error dialog - handle all errors
@@ -901,7 +901,7 @@ namespace QuaroTro
                 bool showDialog = true;
                 // GetErrorMessagePicture may clear showDialog, so an error can have a message but
                 // no popup. imageName is overwritten here.
-                string dialogMessage2 = GetErrorMessagePicture(sysError, out imageName, ref showDialog);
+                string dialogMessage2 = GetErrorMessagePicture(sysError, ref imageName, ref showDialog);
 
                 if (!string.IsNullOrEmpty(dialogMessage2))
                 {

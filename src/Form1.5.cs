@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using System.Linq;
 using System.IO;
+using PrinterBase.Model;
 
 namespace QuaroTro
 {
@@ -154,7 +155,7 @@ namespace QuaroTro
                 {
                     try
                     {
-                        panelExLogo.Style.BackgroundImage = Image.FromFile(Application.StartupPath + "\\LogoPE.png");
+                        panelExLogo.Style.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + "\\LogoPE.png")));
                     }
                     catch (Exception ex)
                     {
@@ -170,7 +171,7 @@ namespace QuaroTro
                 {
                     try
                     {
-                        panelExLogo.Style.BackgroundImage = Image.FromFile(Application.StartupPath + "\\Logo.png");
+                        panelExLogo.Style.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + "\\Logo.png")));
                     }
                     catch (Exception ex)
                     {
@@ -498,7 +499,7 @@ namespace QuaroTro
         private void panelExCassettes_Click(object sender, EventArgs e)
         {
             //Not show if status = busy, or we are waiting?
-            if(_queueHandler.QueuedJobs.Count >= 1 || _cassettePrinter.PrintingStatus != PrintingStatus.Ready) return;
+            if(_queueHandler.QueuedJobs.Count >= 1 || _cassettePrinter.PrintingStatus != SPPrintingStatus.PrinterReady) return;
                 
 
             FormHopperTypes dlg = new FormHopperTypes(true);

@@ -427,7 +427,7 @@ namespace QuaroTro
 		}
 
 		//Helper to find the correct size.  Should only get called for status update labels
-		private static Font AppropriateFont(Graphics g, float minFontSize, float maxFontSize, Size layoutSize, string s, Font f, out SizeF extent)
+		internal static Font AppropriateFont(Graphics g, float minFontSize, float maxFontSize, Size layoutSize, string s, Font f, out SizeF extent)
 		{
 			// When the minimum and maximum are equal, the font is forced to that size. The early
 			// return below then returns it without scaling.

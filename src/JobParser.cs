@@ -462,7 +462,7 @@ namespace QuaroTro
                     // 300x100. Integer division drops remainders.
                     Size newSize = new Size(img1.Width / 3, img1.Height / 3);
                     Image img2 = ResizeImage(img1, newSize);
-                    img2.Save(jobFolder + "\\" + jobIn.JobID + ".bmp");
+                    SVGParser.SaveBitmap(img2, jobFolder + "\\" + jobIn.JobID + ".bmp");
                     img1.Dispose();
                     img2.Dispose();
                     jobIn.ImagePreview = jobFolder + "\\" + jobIn.JobID + ".bmp";

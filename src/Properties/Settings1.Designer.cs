@@ -14,6 +14,18 @@ namespace QuaroTro.Properties
             get { return defaultInstance; }
         }
 
+        public Settings1()
+        {
+            // Mono's settings file provider writes a setting that still holds its default as an
+            // empty value, which reads back as "" or fails; each value is set before saving so
+            // that it is written as it is.
+            SettingsSaving += (sender, e) =>
+            {
+                foreach (global::System.Configuration.SettingsPropertyValue value in PropertyValues)
+                    value.PropertyValue = value.PropertyValue;
+            };
+        }
+
         [global::System.Configuration.UserScopedSetting()]
         [global::System.Configuration.DefaultSettingValue(@"")]
         public string AltScannerName
@@ -370,6 +382,14 @@ namespace QuaroTro.Properties
         {
             get { return ((string)(this["LearnMorePESite"])); }
             set { this["LearnMorePESite"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSetting()]
+        [global::System.Configuration.DefaultSettingValue(@"")]
+        public string LogFile
+        {
+            get { return ((string)(this["LogFile"])); }
+            set { this["LogFile"] = value; }
         }
 
         [global::System.Configuration.UserScopedSetting()]

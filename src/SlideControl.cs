@@ -1,0 +1,857 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using DevComponents.Editors;
+using QuaroTro.Properties;
+
+namespace QuaroTro
+{
+    /// <summary>
+    /// The Setup pane: choose a template of the current printer's kind, fill its fields, look at
+    /// the preview and print a number of copies, which queues a job.
+    /// </summary>
+    public class SlideControl : UserControl
+    {
+        private readonly TracerST _trace;
+        private readonly StringHandlerST _myStringHandler;
+        private readonly TorlafenPrinters _torlafenPrinters;
+        private readonly SVGParser _parser;
+        private readonly string _launchTemplatePrinter;
+        private readonly Dictionary<Control, SVGComponent> _fields = new Dictionary<Control, SVGComponent>();
+        private List<TemplateFile> _templates = new List<TemplateFile>();
+        private bool _loading;
+        private string _pendingJobID;
+        private JobSource _pendingJobSource;
+        private string _launchJobID;
+        private bool _cassetteTypes;
+
+        private PanelEx panelExBackground;
+        private LabelX labelXTemplate;
+        private ComboBoxEx comboBoxExTemplates;
+        private Panel panelFields;
+        private PictureBox pictureBoxPreview;
+        private LabelX labelXCopies;
+        private IntegerInput integerInputCopies;
+        private LabelX labelXCassetteType;
+        private ComboBoxEx comboBoxExCassetteType;
+        private ButtonX buttonXPrint;
+
+        public SlideControl(string launchTemplatePrinter)
+        {
+            InitializeComponent();
+            _trace = TracerST.Instance;
+            _myStringHandler = StringHandlerST.Instance;
+            _torlafenPrinters = TorlafenPrinters.Instance;
+            _launchTemplatePrinter = launchTemplatePrinter;
+            _parser = new SVGParser(ParserType.UI)
+            {
+                UseTempFile = true,
+                TemplateDelimiter = Settings1.Default.TemplateDelimiter,
+                PrintMode = Settings1.Default.PrintMode
+            };
+            LaunchWithTemplate = "";
+            QueueHandler.Instance.JobCompleted += Queue_JobCompleted;
+        }
+
+        /// <summary>
+        /// A template file to open when the pane loads.
+        /// </summary>
+        public string LaunchWithTemplate { get; set; }
+
+        /// <summary>
+        /// Set once the job of a launch with template and printer has been printed: the main
+        /// window then closes.
+        /// </summary>
+        public bool ShutDownApp { get; set; }
+
+        /// <summary>
+        /// Slide type the chosen template needs (0 for any); on a cassette printer the cassette
+        /// type chosen.
+        /// </summary>
+        public int CurrentSlideType
+        {
+            get
+            {
+                if (_torlafenPrinters.CurrentPrinter is CassettePrinter)
+                {
+                    return _cassetteTypes ? comboBoxExCassetteType.SelectedIndex + 1 : 0;
+                }
+                foreach (KeyValuePair<Control, SVGComponent> field in _fields.Where(f => f.Value.ComponentType == ComponentType.OptionText))
+                {
+                    int index = ((ComboBox)field.Key).SelectedIndex;
+                    if (index >= 0 && index < field.Value.ComponentOptions.Count)
+                    {
+                        int slideType = ((TextOption)field.Value.ComponentOptions[index]).SlideType;
+                        if (slideType > 0)
+                        {
+                            return slideType;
+                        }
+                    }
+                }
+                return 0;
+            }
+        }
+
+        private TemplateFile SelectedTemplate
+        {
+            get
+            {
+                int index = comboBoxExTemplates.SelectedIndex;
+                return index >= 0 && index < _templates.Count ? _templates[index] : null;
+            }
+        }
+
+        private void SlideControl_Load(object sender, EventArgs e)
+        {
+            UpdateStrings();
+            UpdateMediaUI();
+            ReloadTemplates();
+            if (!string.IsNullOrEmpty(LaunchWithTemplate) && File.Exists(LaunchWithTemplate))
+            {
+                OpenTemplateFile(LaunchWithTemplate);
+                if (!string.IsNullOrEmpty(_launchTemplatePrinter))
+                {
+                    _launchJobID = QueueJob(_torlafenPrinters.GetPrinter(_launchTemplatePrinter));
+                }
+            }
+        }
+
+        public void UpdateStrings()
+        {
+            labelXTemplate.Text = _myStringHandler.GetString("Template");
+            labelXCopies.Text = _myStringHandler.GetString("Copies");
+            labelXCassetteType.Text = _myStringHandler.GetString("CassetteType");
+            buttonXPrint.Text = _myStringHandler.GetString("Print");
+        }
+
+        public void LanguageChangedEventHandler(object sender, EventArgs e)
+        {
+            UpdateStrings();
+        }
+
+        /// <summary>
+        /// The cassette type choice is offered for a cassette printer with an autoloader.
+        /// </summary>
+        public void UpdateMediaUI()
+        {
+            var cassettePrinter = _torlafenPrinters.CurrentPrinter as CassettePrinter;
+            _cassetteTypes = cassettePrinter != null && cassettePrinter.IsAutoLoaderAttached;
+            labelXCassetteType.Visible = _cassetteTypes;
+            comboBoxExCassetteType.Visible = _cassetteTypes;
+            if (_cassetteTypes)
+            {
+                UpdateHopperSelections();
+            }
+        }
+
+        /// <summary>
+        /// Offers the cassette types of the printer's hoppers.
+        /// </summary>
+        public void UpdateHopperSelections()
+        {
+            var current = _torlafenPrinters.CurrentPrinter as CassettePrinter;
+            if (current == null)
+            {
+                return;
+            }
+            var printer = new CassettePrinter(current.PrinterName);
+            string[] types = printer.GetStatus(3, current) ? printer.GetHopperTypeStringsFromFlash() : new string[0];
+            int selected = comboBoxExCassetteType.SelectedIndex;
+            comboBoxExCassetteType.Items.Clear();
+            comboBoxExCassetteType.Items.AddRange(types.Cast<object>().ToArray());
+            if (types.Length > 0)
+            {
+                comboBoxExCassetteType.SelectedIndex = selected >= 0 && selected < types.Length ? selected : 0;
+            }
+        }
+
+        /// <summary>
+        /// Printing is offered only while the loaded slides suit the template's slide type.
+        /// </summary>
+        public void UpdateSlideTypeCompatibleUI()
+        {
+            TorlafenPrinter printer = _torlafenPrinters.CurrentPrinter;
+            buttonXPrint.Enabled = SelectedTemplate != null &&
+                (!(printer is SlidePrinter) || CurrentSlideType == 0 || CurrentSlideType == printer.MediaType);
+        }
+
+        /// <summary>
+        /// A printer stopped answering its status: printing stays offered, so jobs can wait in the
+        /// queue until it answers again.
+        /// </summary>
+        public void EnableTrendnetPrinter(string printerName)
+        {
+            _trace.LogMsg("Printer " + printerName + " does not answer; printing stays enabled");
+            buttonXPrint.Enabled = SelectedTemplate != null;
+        }
+
+        /// <summary>
+        /// Lists the templates of the current printer's kind and keeps the chosen one chosen.
+        /// </summary>
+        public void ReloadTemplates()
+        {
+            string chosen = SelectedTemplate != null ? SelectedTemplate.FullPath : null;
+            TemplateHandler handler = _torlafenPrinters.CurrentPrinter is CassettePrinter ? TemplateHandler.CassetteTemplates : TemplateHandler.SlideTemplates;
+            handler.RefreshTemplates();
+            _templates = handler.Templates.OrderBy(t => t.TemplateName).ToList();
+
+            _loading = true;
+            comboBoxExTemplates.Items.Clear();
+            comboBoxExTemplates.Items.AddRange(_templates.Select(t => (object)Path.GetFileNameWithoutExtension(t.TemplateName)).ToArray());
+            _loading = false;
+
+            int index = _templates.FindIndex(t => t.FullPath == chosen);
+            if (index < 0)
+            {
+                index = _templates.FindIndex(t => t.TemplateName == Settings1.Default.LastTemplateSelected);
+            }
+            if (index < 0 && _templates.Count > 0)
+            {
+                index = 0;
+            }
+            if (index >= 0)
+            {
+                comboBoxExTemplates.SelectedIndex = index;
+            }
+            else
+            {
+                ClearTemplate();
+            }
+        }
+
+        /// <summary>
+        /// No template chosen: no fields, no preview, nothing to print.
+        /// </summary>
+        public void ClearTemplate()
+        {
+            _loading = true;
+            comboBoxExTemplates.SelectedIndex = -1;
+            _loading = false;
+            _pendingJobID = null;
+            _fields.Clear();
+            panelFields.Controls.Clear();
+            SetPreview(null);
+            buttonXPrint.Enabled = false;
+        }
+
+        /// <summary>
+        /// The template of that name went away; it is no longer offered.
+        /// </summary>
+        public void TemplateDeleted(string templateName)
+        {
+            TemplateFile selected = SelectedTemplate;
+            if (selected != null && (selected.TemplateName == templateName || Path.GetFileNameWithoutExtension(selected.TemplateName) == templateName))
+            {
+                ClearTemplate();
+            }
+            ReloadTemplates();
+        }
+
+        /// <summary>
+        /// Loads a pending job's data into the pane: its template, copies, cassette type and the
+        /// template's input fields in order. Printing it then replaces the pending job.
+        /// </summary>
+        public void UpdateJobFromString(string jobID, string jobData, JobSource jobSource)
+        {
+            var values = new List<string>();
+            int copies = 1;
+            int template = -1;
+            int cassetteType = -1;
+            foreach (string field in (jobData ?? "").Trim('\r').Split(Settings1.Default.BarcodeInDelimiter))
+            {
+                string value = field.Trim();
+                if (IsMarked(value, Settings1.Default.TemplateIdentifierStartChar, Settings1.Default.TemplateIdentifierEndChar))
+                {
+                    int.TryParse(Unmark(value, Settings1.Default.TemplateIdentifierStartChar, Settings1.Default.TemplateIdentifierEndChar), out template);
+                }
+                else if (IsMarked(value, Settings1.Default.CopiesIdentifierStartChar, Settings1.Default.CopiesIdentifierEndChar))
+                {
+                    int.TryParse(Unmark(value, Settings1.Default.CopiesIdentifierStartChar, Settings1.Default.CopiesIdentifierEndChar), out copies);
+                    values.Add(copies.ToString(CultureInfo.InvariantCulture));
+                }
+                else if (IsMarked(value, Settings1.Default.CassetteIdentifierStartChar, Settings1.Default.CassetteIdentifierEndChar))
+                {
+                    int.TryParse(Unmark(value, Settings1.Default.CassetteIdentifierStartChar, Settings1.Default.CassetteIdentifierEndChar), out cassetteType);
+                }
+                else
+                {
+                    values.Add(value);
+                }
+            }
+
+            int index = _templates.FindIndex(t => t.TemplateNumber == template);
+            if (index < 0 && _templates.Count == 1)
+            {
+                index = 0;
+            }
+            if (index >= 0)
+            {
+                comboBoxExTemplates.SelectedIndex = index;
+            }
+            integerInputCopies.Value = Math.Max(1, copies);
+            if (cassetteType > 0 && cassetteType <= comboBoxExCassetteType.Items.Count)
+            {
+                comboBoxExCassetteType.SelectedIndex = cassetteType - 1;
+            }
+            for (int i = 0; i < values.Count; i++)
+            {
+                KeyValuePair<Control, SVGComponent> field = _fields.FirstOrDefault(f => f.Value.InputBarcodeField == i + 1);
+                if (field.Key != null)
+                {
+                    SetFieldValue(field.Key, field.Value, values[i]);
+                }
+            }
+            _pendingJobID = jobID;
+            _pendingJobSource = jobSource;
+            ApplyFields();
+        }
+
+        private static bool IsMarked(string value, string start, string end)
+        {
+            return !string.IsNullOrEmpty(start) && value.StartsWith(start) && value.EndsWith(end) && value.Length >= start.Length + end.Length;
+        }
+
+        private static string Unmark(string value, string start, string end)
+        {
+            return value.Substring(start.Length, value.Length - start.Length - end.Length);
+        }
+
+        private void OpenTemplateFile(string path)
+        {
+            int index = _templates.FindIndex(t => Path.GetFullPath(t.FullPath) == Path.GetFullPath(path));
+            if (index < 0)
+            {
+                var parser = new SVGParser(ParserType.Input);
+                _templates.Add(new TemplateFile { TemplateNumber = parser.GetTemplateForFile(path), TemplateName = Path.GetFileName(path), FullPath = path });
+                comboBoxExTemplates.Items.Add(Path.GetFileNameWithoutExtension(path));
+                index = _templates.Count - 1;
+            }
+            comboBoxExTemplates.SelectedIndex = index;
+        }
+
+        private void comboBoxExTemplates_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (_loading || SelectedTemplate == null)
+            {
+                return;
+            }
+            _pendingJobID = null;
+            _parser.FileSVG = SelectedTemplate.FullPath;
+            _parser.Refresh();
+            Settings1.Default.LastTemplateSelected = SelectedTemplate.TemplateName;
+            Settings1.Default.Save();
+            BuildFields();
+            ApplyFields();
+        }
+
+        /// <summary>
+        /// One row for each component the user fills: text, numbers, dates, options, check boxes,
+        /// pictures and colours; a component hidden by default gets a box that shows it.
+        /// </summary>
+        private void BuildFields()
+        {
+            _fields.Clear();
+            panelFields.SuspendLayout();
+            panelFields.Controls.Clear();
+            int y = 4;
+            foreach (SVGComponent component in _parser.Components)
+            {
+                Control input = CreateInput(component);
+                if (input == null)
+                {
+                    continue;
+                }
+                var label = new LabelX { Text = component.ComponentID, Location = new Point(4, y), Size = new Size(130, 26) };
+                input.Location = new Point(140, y);
+                input.Width = Math.Max(120, panelFields.ClientSize.Width - 160);
+                input.Enabled = !component.ComponentLocked;
+                panelFields.Controls.Add(label);
+                panelFields.Controls.Add(input);
+                _fields.Add(input, component);
+                y += 34;
+            }
+            panelFields.ResumeLayout();
+        }
+
+        private Control CreateInput(SVGComponent component)
+        {
+            Control input = null;
+            switch (component.ComponentType)
+            {
+                case ComponentType.EditText:
+                    var text = new TextBoxX { Text = component.Text ?? "" };
+                    if (component.MaxNumberOfChars > 0)
+                    {
+                        text.MaxLength = component.MaxNumberOfChars;
+                    }
+                    text.TextChanged += Field_Changed;
+                    input = text;
+                    break;
+                case ComponentType.NumericText:
+                    int number;
+                    int.TryParse(component.Text, out number);
+                    var numeric = new IntegerInput { MinValue = component.MinValue, MaxValue = component.MaxValue };
+                    numeric.Value = number;
+                    numeric.ValueChanged += Field_Changed;
+                    input = numeric;
+                    break;
+                case ComponentType.DateText:
+                    var date = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = component.DateStyle };
+                    date.ValueChanged += Field_Changed;
+                    input = date;
+                    break;
+                case ComponentType.OptionText:
+                    input = Choices(component, component.ComponentOptions.OfType<TextOption>().Select(o => o.Name), component.OptionTextIndex);
+                    break;
+                case ComponentType.Image:
+                    input = Choices(component, component.ComponentOptions.OfType<ImageOption>().Select(o => o.Name), component.ImageIndex);
+                    break;
+                case ComponentType.Color:
+                    List<ColorOption> colors = component.ComponentOptions.OfType<ColorOption>().ToList();
+                    input = Choices(component, colors.Select(o => o.Name), colors.FindIndex(o => ColorString(o.ColorValue) == component.ColorBlockString));
+                    break;
+                default:
+                    if (component.EnableCheckBox || IsHiddenByDefault(component))
+                    {
+                        var check = new CheckBoxX { Text = component.Text ?? "", Checked = !IsHiddenByDefault(component) };
+                        check.CheckedChanged += Field_Changed;
+                        input = check;
+                    }
+                    break;
+            }
+            return input;
+        }
+
+        private ComboBoxEx Choices(SVGComponent component, IEnumerable<string> names, int selected)
+        {
+            var choices = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList };
+            choices.Items.AddRange(names.Cast<object>().ToArray());
+            if (selected >= 0 && selected < choices.Items.Count)
+            {
+                choices.SelectedIndex = selected;
+            }
+            choices.SelectedIndexChanged += Field_Changed;
+            return choices;
+        }
+
+        /// <summary>
+        /// A component the template marks HideByDefault="True".
+        /// </summary>
+        private static bool IsHiddenByDefault(SVGComponent component)
+        {
+            return component.SVGString.Contains("HideByDefault=\"True\"");
+        }
+
+        private static string ColorString(uint color)
+        {
+            if (color == 0x5F00BF)
+            {
+                return "001";
+            }
+            return ((color & 0xFF0000) > 0 ? "1" : "0") + ((color & 0xFF00) > 0 ? "1" : "0") + ((color & 0xFF) > 0 ? "1" : "0");
+        }
+
+        /// <summary>
+        /// Puts a value in the form of a scanned field into a field's control.
+        /// </summary>
+        private static void SetFieldValue(Control input, SVGComponent component, string value)
+        {
+            int index;
+            if (input is ComboBox)
+            {
+                var choices = (ComboBox)input;
+                if (component.ComponentType == ComponentType.Color)
+                {
+                    index = component.ComponentOptions.OfType<ColorOption>().ToList().FindIndex(o => ColorString(o.ColorValue) == value);
+                }
+                else if (!int.TryParse(value, out index))
+                {
+                    index = -1;
+                }
+                if (index >= 0 && index < choices.Items.Count)
+                {
+                    choices.SelectedIndex = index;
+                }
+            }
+            else if (input is CheckBox)
+            {
+                ((CheckBox)input).Checked = value.Contains("1");
+            }
+            else if (input is IntegerInput)
+            {
+                if (int.TryParse(value, out index))
+                {
+                    ((IntegerInput)input).Value = index;
+                }
+            }
+            else if (!(input is DateTimePicker))
+            {
+                input.Text = value;
+            }
+        }
+
+        private void Field_Changed(object sender, EventArgs e)
+        {
+            if (!_loading)
+            {
+                ApplyFields();
+            }
+        }
+
+        /// <summary>
+        /// Reads the template again, puts every field's value in and shows the preview.
+        /// </summary>
+        private void ApplyFields()
+        {
+            if (SelectedTemplate == null)
+            {
+                return;
+            }
+            _parser.Refresh();
+            foreach (KeyValuePair<Control, SVGComponent> field in _fields)
+            {
+                string id = field.Value.ComponentID;
+                int index = field.Key is ComboBox ? ((ComboBox)field.Key).SelectedIndex : -1;
+                switch (field.Value.ComponentType)
+                {
+                    case ComponentType.EditText:
+                        _parser.UpdateXMLComponent(id, field.Key.Text);
+                        break;
+                    case ComponentType.NumericText:
+                        _parser.UpdateXMLComponent(id, ((IntegerInput)field.Key).Value.ToString(CultureInfo.InvariantCulture));
+                        break;
+                    case ComponentType.DateText:
+                        _parser.UpdateXMLComponent(id, ((DateTimePicker)field.Key).Value.ToString(field.Value.DateStyle, CultureInfo.InvariantCulture));
+                        break;
+                    case ComponentType.OptionText:
+                        if (index >= 0)
+                        {
+                            _parser.UpdateXMLComponent(id, ((TextOption)field.Value.ComponentOptions[index]).Name);
+                        }
+                        break;
+                    case ComponentType.Image:
+                        if (index >= 0)
+                        {
+                            _parser.UpdateXMLImage(id, ((ImageOption)field.Value.ComponentOptions[index]).Path);
+                        }
+                        break;
+                    case ComponentType.Color:
+                        if (index >= 0)
+                        {
+                            _parser.UpdateXMLColor(id, ((ColorOption)field.Value.ComponentOptions[index]).ColorValue);
+                        }
+                        break;
+                    default:
+                        bool show = ((CheckBox)field.Key).Checked;
+                        if (field.Value.EnableCheckBox)
+                        {
+                            _parser.UpdateXMLCheck(id, show, field.Value.ComponentType);
+                        }
+                        else
+                        {
+                            _parser.UpdateXMLVisible(id, show);
+                        }
+                        break;
+                }
+            }
+            try
+            {
+                SetPreview(_parser.GeneratePreview());
+            }
+            catch (Exception ex)
+            {
+                _trace.LogException("Preview of " + _parser.TemplateName, ex);
+                SetPreview(null);
+            }
+            UpdateSlideTypeCompatibleUI();
+        }
+
+        private void SetPreview(Image image)
+        {
+            Image old = pictureBoxPreview.Image;
+            pictureBoxPreview.Image = image;
+            if (old != null)
+            {
+                old.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Refuses the job when a field the template takes input for is empty or its text is too
+        /// long, with the message of that error.
+        /// </summary>
+        private bool FieldsAreValid()
+        {
+            foreach (KeyValuePair<Control, SVGComponent> field in _fields.Where(f => f.Value.InputBarcodeField > 0 && f.Value.ComponentType == ComponentType.EditText))
+            {
+                string value = field.Key.Text;
+                if (value.Trim().Length == 0)
+                {
+                    ShowError(Errors.ErrScanMissingFields, field.Value.ComponentID);
+                    return false;
+                }
+                string message = JobParser.Instance.ValidateBarcodeComponent(value, field.Value);
+                if (!string.IsNullOrEmpty(message))
+                {
+                    ShowError(Errors.ErrScanTextToLong, message);
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        private void ShowError(Errors error, string message)
+        {
+            if (Form1.Instance != null)
+            {
+                Form1.Instance.ShowTemplateError(error, message);
+            }
+            else
+            {
+                new FormMessage { Title = _myStringHandler.GetString(error.ToString()), Message = message }.ShowDialog();
+            }
+        }
+
+        private void buttonXPrint_Click(object sender, EventArgs e)
+        {
+            if (SelectedTemplate != null && FieldsAreValid())
+            {
+                QueueJob(null);
+            }
+        }
+
+        /// <summary>
+        /// Writes the filled label as a job of the chosen copies and queues it; returns its ID, or
+        /// null when it could not be made.
+        /// </summary>
+        private string QueueJob(TorlafenPrinter printer)
+        {
+            string id = _pendingJobID ?? "Setup_" + DateTime.Now.ToString("yyyyMMdd_HHmmssfff", CultureInfo.InvariantCulture);
+            string folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\" + Application.CompanyName + "\\" +
+                Application.ProductName + "\\Queue\\Current\\" + id;
+            var job = new PrintJob
+            {
+                JobID = id,
+                JobSource = _pendingJobID != null ? _pendingJobSource : JobSource.User,
+                JobType = PTPluginInterface.PTJobType.PT,
+                PluginFrom = "",
+                Template = SelectedTemplate.TemplateNumber,
+                Copies = integerInputCopies.Value,
+                CopiesToPrint = integerInputCopies.Value,
+                CopyToStartFrom = 1,
+                SlideType = CurrentSlideType,
+                IsCassettePrinterJob = _torlafenPrinters.CurrentPrinter is CassettePrinter,
+                PrinterToUse = printer != null ? printer.PrinterName : null
+            };
+            if (job.IsCassettePrinterJob)
+            {
+                job.CassetteTypeToLoad = CurrentSlideType;
+            }
+            job.JobData = string.Join(Settings1.Default.BarcodeInDelimiter.ToString(), _fields.Where(f => f.Value.InputBarcodeField > 0)
+                .OrderBy(f => f.Value.InputBarcodeField).Select(f => f.Key.Text));
+            try
+            {
+                Directory.CreateDirectory(folder);
+                job.SVGFile = folder + "\\" + id + ".svg";
+                if (!_parser.OutputSVG(job.SVGFile, true, ref job))
+                {
+                    _trace.LogError("Unable to write " + job.SVGFile);
+                    return null;
+                }
+                using (Image preview = _parser.GenerateImageFromSVG(job.SVGFile))
+                using (var small = new Bitmap(preview, Math.Max(1, preview.Width / 3), Math.Max(1, preview.Height / 3)))
+                {
+                    SVGParser.SaveBitmap(small, folder + "\\" + id + ".bmp");
+                }
+                job.ImagePreview = folder + "\\" + id + ".bmp";
+                job.State = JobState.Waiting;
+                job.StatusString = _myStringHandler.GetString("Waiting");
+            }
+            catch (Exception ex)
+            {
+                _trace.LogException("Making job " + id, ex);
+                return null;
+            }
+
+            for (int attempt = 0; attempt < 10 && !QueueHandler.Instance.AddJobToQueue(job); attempt++)
+            {
+                Thread.Sleep(100);
+            }
+            if (_pendingJobID != null)
+            {
+                QueueHandler.Instance.DeleteJobInPending(_pendingJobID);
+                _pendingJobID = null;
+            }
+            _trace.LogMsg("Setup pane queued " + job);
+            return id;
+        }
+
+        private void Queue_JobCompleted(object sender, EventArgs e)
+        {
+            if (_launchJobID != null && QueueHandler.Instance.CompletedJobs.Any(j => j.JobID == _launchJobID))
+            {
+                _launchJobID = null;
+                ShutDownApp = true;
+            }
+        }
+
+        private void SlideControl_Resize(object sender, EventArgs e)
+        {
+            foreach (Control input in _fields.Keys)
+            {
+                input.Width = Math.Max(120, panelFields.ClientSize.Width - 160);
+            }
+        }
+
+        private void InitializeComponent()
+        {
+            panelExBackground = new PanelEx();
+            labelXTemplate = new LabelX();
+            comboBoxExTemplates = new ComboBoxEx();
+            panelFields = new Panel();
+            pictureBoxPreview = new PictureBox();
+            labelXCopies = new LabelX();
+            integerInputCopies = new IntegerInput();
+            labelXCassetteType = new LabelX();
+            comboBoxExCassetteType = new ComboBoxEx();
+            buttonXPrint = new ButtonX();
+            panelExBackground.SuspendLayout();
+            SuspendLayout();
+            // 
+            // panelExBackground
+            // 
+            panelExBackground.CanvasColor = SystemColors.Control;
+            panelExBackground.ColorSchemeStyle = eDotNetBarStyle.StyleManagerControlled;
+            panelExBackground.Controls.Add(labelXTemplate);
+            panelExBackground.Controls.Add(comboBoxExTemplates);
+            panelExBackground.Controls.Add(panelFields);
+            panelExBackground.Controls.Add(pictureBoxPreview);
+            panelExBackground.Controls.Add(labelXCopies);
+            panelExBackground.Controls.Add(integerInputCopies);
+            panelExBackground.Controls.Add(labelXCassetteType);
+            panelExBackground.Controls.Add(comboBoxExCassetteType);
+            panelExBackground.Controls.Add(buttonXPrint);
+            panelExBackground.Dock = DockStyle.Fill;
+            panelExBackground.Name = "panelExBackground";
+            panelExBackground.Size = new Size(843, 595);
+            panelExBackground.Style.BackColor1.Color = Color.White;
+            panelExBackground.Style.BackColor2.Color = Color.White;
+            panelExBackground.TabIndex = 0;
+            // 
+            // labelXTemplate
+            // 
+            labelXTemplate.Font = new Font("Microsoft Sans Serif", 12F);
+            labelXTemplate.Location = new Point(12, 12);
+            labelXTemplate.Name = "labelXTemplate";
+            labelXTemplate.Size = new Size(120, 28);
+            labelXTemplate.Text = "Template";
+            // 
+            // comboBoxExTemplates
+            // 
+            comboBoxExTemplates.DropDownStyle = ComboBoxStyle.DropDownList;
+            comboBoxExTemplates.Font = new Font("Microsoft Sans Serif", 12F);
+            comboBoxExTemplates.Location = new Point(140, 12);
+            comboBoxExTemplates.Name = "comboBoxExTemplates";
+            comboBoxExTemplates.Size = new Size(300, 28);
+            comboBoxExTemplates.Style = eDotNetBarStyle.StyleManagerControlled;
+            comboBoxExTemplates.TabIndex = 1;
+            comboBoxExTemplates.SelectedIndexChanged += new EventHandler(comboBoxExTemplates_SelectedIndexChanged);
+            // 
+            // panelFields
+            // 
+            panelFields.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
+            panelFields.AutoScroll = true;
+            panelFields.BackColor = Color.White;
+            panelFields.Location = new Point(12, 52);
+            panelFields.Name = "panelFields";
+            panelFields.Size = new Size(400, 460);
+            panelFields.TabIndex = 2;
+            // 
+            // pictureBoxPreview
+            // 
+            pictureBoxPreview.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            pictureBoxPreview.BackColor = Color.WhiteSmoke;
+            pictureBoxPreview.BorderStyle = BorderStyle.FixedSingle;
+            pictureBoxPreview.Location = new Point(424, 52);
+            pictureBoxPreview.Name = "pictureBoxPreview";
+            pictureBoxPreview.Size = new Size(407, 460);
+            pictureBoxPreview.SizeMode = PictureBoxSizeMode.Zoom;
+            pictureBoxPreview.TabStop = false;
+            // 
+            // labelXCopies
+            // 
+            labelXCopies.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            labelXCopies.Font = new Font("Microsoft Sans Serif", 12F);
+            labelXCopies.Location = new Point(12, 536);
+            labelXCopies.Name = "labelXCopies";
+            labelXCopies.Size = new Size(80, 28);
+            labelXCopies.Text = "Copies";
+            // 
+            // integerInputCopies
+            // 
+            integerInputCopies.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            integerInputCopies.Font = new Font("Microsoft Sans Serif", 12F);
+            integerInputCopies.Location = new Point(96, 536);
+            integerInputCopies.MaxValue = 999;
+            integerInputCopies.MinValue = 1;
+            integerInputCopies.Name = "integerInputCopies";
+            integerInputCopies.ShowUpDown = true;
+            integerInputCopies.Size = new Size(80, 28);
+            integerInputCopies.TabIndex = 3;
+            integerInputCopies.Value = 1;
+            // 
+            // labelXCassetteType
+            // 
+            labelXCassetteType.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            labelXCassetteType.Font = new Font("Microsoft Sans Serif", 12F);
+            labelXCassetteType.Location = new Point(196, 536);
+            labelXCassetteType.Name = "labelXCassetteType";
+            labelXCassetteType.Size = new Size(120, 28);
+            labelXCassetteType.Text = "Cassette Type";
+            // 
+            // comboBoxExCassetteType
+            // 
+            comboBoxExCassetteType.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            comboBoxExCassetteType.DropDownStyle = ComboBoxStyle.DropDownList;
+            comboBoxExCassetteType.Font = new Font("Microsoft Sans Serif", 12F);
+            comboBoxExCassetteType.Location = new Point(320, 536);
+            comboBoxExCassetteType.Name = "comboBoxExCassetteType";
+            comboBoxExCassetteType.Size = new Size(200, 28);
+            comboBoxExCassetteType.Style = eDotNetBarStyle.StyleManagerControlled;
+            comboBoxExCassetteType.TabIndex = 4;
+            // 
+            // buttonXPrint
+            // 
+            buttonXPrint.AccessibleRole = AccessibleRole.PushButton;
+            buttonXPrint.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            buttonXPrint.ColorTable = eButtonColor.BlueWithBackground;
+            buttonXPrint.CustomColorName = "OEMColor";
+            buttonXPrint.Enabled = false;
+            buttonXPrint.Font = new Font("Microsoft Sans Serif", 16F);
+            buttonXPrint.Location = new Point(629, 524);
+            buttonXPrint.Name = "buttonXPrint";
+            buttonXPrint.Size = new Size(202, 56);
+            buttonXPrint.Style = eDotNetBarStyle.StyleManagerControlled;
+            buttonXPrint.TabIndex = 5;
+            buttonXPrint.Text = "Print";
+            buttonXPrint.Click += new EventHandler(buttonXPrint_Click);
+            // 
+            // SlideControl
+            // 
+            Controls.Add(panelExBackground);
+            Name = "SlideControl";
+            Size = new Size(843, 595);
+            Load += new EventHandler(SlideControl_Load);
+            Resize += new EventHandler(SlideControl_Resize);
+            panelExBackground.ResumeLayout(false);
+            ResumeLayout(false);
+        }
+    }
+}
