@@ -172,6 +172,37 @@ namespace DevComponents.DotNetBar
             OnClick(EventArgs.Empty);
         }
 
+        private Size? _hiddenGap;
+
+        /// <summary>
+        /// Mono leaves a hidden anchored control where it was when its parent is resized; a panel
+        /// shown again keeps the gap to its parent's right and bottom edges that it had when it
+        /// was hidden, as under Windows Forms.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            if (!value && Parent != null)
+            {
+                _hiddenGap = new Size(Parent.ClientSize.Width - Right, Parent.ClientSize.Height - Bottom);
+            }
+            else if (value && _hiddenGap.HasValue && Parent != null && Dock == DockStyle.None)
+            {
+                Rectangle b = Bounds;
+                int right = Parent.ClientSize.Width - _hiddenGap.Value.Width, bottom = Parent.ClientSize.Height - _hiddenGap.Value.Height;
+                if ((Anchor & AnchorStyles.Right) != 0)
+                {
+                    if ((Anchor & AnchorStyles.Left) != 0) b.Width = right - b.X; else b.X = right - b.Width;
+                }
+                if ((Anchor & AnchorStyles.Bottom) != 0)
+                {
+                    if ((Anchor & AnchorStyles.Top) != 0) b.Height = bottom - b.Y; else b.Y = bottom - b.Height;
+                }
+                _hiddenGap = null;
+                Bounds = b;
+            }
+            base.SetVisibleCore(value);
+        }
+
         protected virtual Rectangle TextBounds
         {
             get { return ClientRectangle; }
@@ -198,7 +229,8 @@ namespace DevComponents.DotNetBar
             Color c2 = style.BackColor2.Color.IsEmpty ? c1 : style.BackColor2.Color;
             if (c1.A == 0 && Parent != null)
             {
-                c1 = Parent.BackColor;
+                var panel = Parent as PanelEx;
+                c1 = panel != null && panel.Style.BackColor1.Color.A != 0 ? panel.Style.BackColor1.Color : Parent.BackColor;
                 c2 = style.BackColor2.Color.IsEmpty || style.BackColor2.Color.A == 0 ? c1 : c2;
             }
             using (var brush = new LinearGradientBrush(bounds, c1, c2, style.GradientAngle))
