@@ -27,6 +27,9 @@ namespace QuaroTro
         private void FormAdvanced_Load(object sender, EventArgs e)
         {
             _fLoadingForm = true;
+            // The designer leaves Advanced Settings open over the other panels; it opens only
+            // once enabled.
+            expandablePanelAdvSettings.Expanded = false;
             foreach (Languages language in Enum.GetValues(typeof(Languages)))
             {
                 comboBoxExLanguage.Items.Add(new ComboItem { Text = language.ToString() });

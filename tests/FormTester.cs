@@ -12,6 +12,20 @@ namespace QuaroTro.Tests
     /// </summary>
     internal static class FormTester
     {
+        /// <summary>
+        /// Lets the window work until the condition holds; fails after the given time.
+        /// </summary>
+        public static void WaitFor(Func<bool> condition, int seconds = 30)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                Xunit.Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
         public static T Get<T>(object owner, string field)
         {
             FieldInfo info = null;

@@ -67,17 +67,6 @@ namespace QuaroTro.Tests
             return _queue.CompletedJobs.FirstOrDefault(j => j.JobID == id);
         }
 
-        private static void WaitFor(Func<bool> condition, int seconds = 30)
-        {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!condition())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-        }
-
         [Fact]
         public void QueuedJobIsPrintedCompletedAndKept()
         {

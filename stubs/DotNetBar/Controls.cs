@@ -363,6 +363,16 @@ namespace DevComponents.DotNetBar
             }
         }
 
+        /// <summary>
+        /// The size kept for expanding scales with the rest of the form.
+        /// </summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            _expandedBounds = new Rectangle((int)(_expandedBounds.X * factor.Width), (int)(_expandedBounds.Y * factor.Height),
+                (int)(_expandedBounds.Width * factor.Width), (int)(_expandedBounds.Height * factor.Height));
+        }
+
         protected override Rectangle TextBounds
         {
             get { return new Rectangle(0, TitleHeight, Width, Math.Max(0, Height - TitleHeight)); }
