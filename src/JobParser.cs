@@ -365,6 +365,7 @@ namespace QuaroTro
 
                 if (String.IsNullOrEmpty(errMsg))
                 {
+                    errMsg = "Unable to find Template";
                     foreach (TemplateFile tf in templHandler.Templates)
                     {
                         // Each template's number is re-read from its file before the comparison,
@@ -376,9 +377,11 @@ namespace QuaroTro
                         {
                             _parser.FileSVG = tf.FullPath;
                             _parser.Refresh();
+                            errMsg = "";
                             break;
                         }
                     }
+                    jobIn.NeedsUIIntervention |= errMsg.Length > 0;
                 }
                 if (string.IsNullOrEmpty(errMsg))
                 {

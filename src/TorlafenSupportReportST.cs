@@ -418,7 +418,15 @@ namespace QuaroTro
             Process[] localAll = Process.GetProcesses();
             foreach (Process proc in localAll)
             {
-                sProcess += "  " + proc.ProcessName + sBrk;
+                // Mono reads the name only now, and fails for a process that has ended since the
+                // list was taken; such a process is left out.
+                try
+                {
+                    sProcess += "  " + proc.ProcessName + sBrk;
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
             return sProcess;
         }

@@ -20,6 +20,15 @@ namespace QuaroTro.Tests
 
         public MainWindowTests()
         {
+            PlugInPrintersAndSkipStartDialogs(false);
+        }
+
+        /// <summary>
+        /// A slide and a cassette printer, the slide printer last used, no registration reminder,
+        /// hopper setup or login at start; the scanner on or off.
+        /// </summary>
+        internal static void PlugInPrintersAndSkipStartDialogs(bool useScanner)
+        {
             Simulator.UseNewFolder();
             Simulator.Add("Torlafen XE", "slide");
             Simulator.Add("Torlafen SE", "cassette", true);
@@ -28,6 +37,7 @@ namespace QuaroTro.Tests
             Settings1.Default.ShowCassetteAutoloaderRegistration = false;
             Settings1.Default.CassetteTypesConfigured = true;
             Settings1.Default.RequireLogin = false;
+            Settings1.Default.UseScanner = useScanner;
             Settings1.Default.LastPrinterUsed = "Torlafen XE";
             Settings1.Default.Save();
         }

@@ -5,6 +5,7 @@ using System;
 using System.IO;
 using System.IO.Ports;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 
 namespace BarcodeModule
@@ -21,7 +22,7 @@ namespace BarcodeModule
 
         public string ComPortToUse { get; private set; }
 
-        private SerialPort _port;
+        private TextReader _reader;
 
         public void Init()
         {
@@ -52,29 +53,52 @@ namespace BarcodeModule
         {
             if (string.IsNullOrEmpty(ComPortToUse))
                 return false;
+            Stream stream;
             try
             {
-                _port = new SerialPort(ComPortToUse, 9600) { NewLine = "\n" };
-                _port.Open();
+                var port = new SerialPort(ComPortToUse, 9600);
+                try
+                {
+                    port.Open();
+                    stream = port.BaseStream;
+                }
+                catch (IOException ex)
+                {
+                    // Mono's serial port sets the modem lines, which a pseudo-terminal has not;
+                    // such a port is read as a plain stream.
+                    Log(ComPortToUse + " read as a stream: " + ex.Message);
+                    stream = new FileStream(ComPortToUse, FileMode.Open, FileAccess.Read);
+                }
             }
             catch (Exception ex)
             {
                 Log("Unable to open " + ComPortToUse + ": " + ex.Message);
                 return false;
             }
+            _reader = new StreamReader(stream);
             new Thread(ReadLines) { IsBackground = true, Name = "BarcodeScanner" }.Start();
             return true;
         }
 
+        /// <summary>
+        /// Hands on each line as soon as its CR or LF arrives.
+        /// </summary>
         private void ReadLines()
         {
             try
             {
-                while (true)
+                var line = new StringBuilder();
+                int c;
+                while ((c = _reader.Read()) >= 0)
                 {
-                    string line = _port.ReadLine();
-                    if (line.Trim().Length > 0)
-                        DataReceivedListener?.Invoke(line);
+                    if (c != '\r' && c != '\n')
+                    {
+                        line.Append((char)c);
+                        continue;
+                    }
+                    if (line.ToString().Trim().Length > 0)
+                        DataReceivedListener?.Invoke(line.ToString());
+                    line.Clear();
                 }
             }
             catch (Exception ex)
