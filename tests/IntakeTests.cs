@@ -173,6 +173,8 @@ namespace QuaroTro.Tests
             string twoFields = "<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"300\" height=\"100\"><desc TemplateNumber=\"{0}\">two fields</desc>" +
                 "<text x=\"5\" y=\"30\"><title>First</title><desc BarcodeIn=\"1\">#EditText#</desc><tspan>a</tspan></text>" +
                 "<text x=\"5\" y=\"70\"><title>Second</title><desc BarcodeIn=\"2\">#EditText#</desc><tspan>b</tspan></text></svg>";
+            // Before the program's first start the template folders are missing; it fills them then.
+            var firstStart = new[] { TemplateHandler.SlideTemplatePath, TemplateHandler.CassetteTemplatePath }.Where(f => !Directory.Exists(f)).ToList();
             string slide = TemplateHandler.SlideTemplatePath + "Soltelio";
             string cassette = TemplateHandler.CassetteTemplatePath + "Surgical";
             Directory.CreateDirectory(slide);
@@ -210,6 +212,7 @@ namespace QuaroTro.Tests
                 Settings1.Default.ScannerDefaultTemplate = "";
                 Directory.Delete(slide, true);
                 Directory.Delete(cassette, true);
+                firstStart.ForEach(f => Directory.Delete(f, true));
                 TemplateHandler.SlideTemplates.RefreshTemplates();
                 TemplateHandler.CassetteTemplates.RefreshTemplates();
             }
