@@ -62,7 +62,7 @@ namespace QuaroTro
             UpdateLISDefaultButtons();
             UpdateScannerDefaultButtons();
 
-            _logFile = Properties.Settings1.Default.LogFile;
+            _logFile = OutputHandler.LogFile;
             textBoxXLogFile.Text = _logFile;
             UpdateLogFields();
             UpdateLogView();
@@ -81,14 +81,15 @@ namespace QuaroTro
         }
 
         /// <summary>
-        /// Ctrl+Shift+A opens the service settings: Advanced Settings becomes usable and Network
-        /// Mode is shown.
+        /// Ctrl+Shift+A opens the service settings: Advanced Settings becomes usable with its
+        /// ribbon calibration, and Network Mode is shown.
         /// </summary>
         private void FormAdvanced_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.Control && e.Shift && e.KeyCode == Keys.A)
             {
                 expandablePanelAdvSettings.Enabled = true;
+                buttonXRibbonCalibration.Visible = true;
                 expandablePanelNetworkMode.Visible = true;
                 e.Handled = true;
             }
@@ -493,7 +494,7 @@ namespace QuaroTro
         }
 
         /// <summary>
-        /// Shows the log file, one row per line, one column per logged field.
+        /// Shows the print log, one row per printed job, one column per logged field.
         /// </summary>
         private void UpdateLogView()
         {
@@ -504,7 +505,7 @@ namespace QuaroTro
             if (string.IsNullOrEmpty(_logFile) || !File.Exists(_logFile)) return;
 
             foreach (string line in File.ReadAllLines(_logFile))
-                listViewCurrentLog.Items.Add(new ListViewItem(line.Split(',')));
+                listViewCurrentLog.Items.Add(new ListViewItem(line.Split('\t')));
         }
 
         #endregion

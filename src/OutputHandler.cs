@@ -173,7 +173,48 @@ namespace QuaroTro
             }
             if (IsQueued(job))
             {
+                WriteLog(job, parser);
                 Finish(job, JobState.CompletedSuccessfully, "Printed");
+            }
+        }
+
+        /// <summary>
+        /// The print log the Settings dialog shows: the chosen file, else PrintLog.txt in the
+        /// program's data folder.
+        /// </summary>
+        public static string LogFile
+        {
+            get
+            {
+                return string.IsNullOrEmpty(Properties.Settings1.Default.LogFile)
+                    ? Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\" + System.Windows.Forms.Application.CompanyName + "\\" +
+                      System.Windows.Forms.Application.ProductName + "\\PrintLog.txt"
+                    : Properties.Settings1.Default.LogFile;
+            }
+        }
+
+        /// <summary>
+        /// Adds a line for the printed job: the fields LogString names, in its order, tab-separated.
+        /// </summary>
+        private void WriteLog(PrintJob job, SVGParser parser)
+        {
+            DateTime now = DateTime.Now;
+            User user = UserListST.Instance.UserList.FirstOrDefault(u => u.PrintCode == UserPrintCode);
+            SVGComponent barcode = parser.Components.FirstOrDefault(c => c.ComponentType == ComponentType.Barcode);
+            var values = Properties.Settings1.Default.LogString.Cast<string>().Select(field =>
+                field == FormAdvanced.LogDate ? now.ToShortDateString() :
+                field == FormAdvanced.LogTime ? now.ToLongTimeString() :
+                field == FormAdvanced.LogTemplateInfo ? job.Template + " " + parser.GetLogValues() :
+                field == FormAdvanced.LogBarcodeOut ? (barcode != null ? barcode.Text : "") :
+                field == FormAdvanced.LogUserName ? (user != null ? user.UserName : "") :
+                field == FormAdvanced.LogUserID ? UserPrintCode : "");
+            try
+            {
+                File.AppendAllText(LogFile, string.Join("\t", values) + Environment.NewLine);
+            }
+            catch (Exception ex)
+            {
+                _trace.LogException("Writing the print log " + LogFile, ex);
             }
         }
 

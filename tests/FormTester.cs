@@ -26,6 +26,28 @@ namespace QuaroTro.Tests
             }
         }
 
+        /// <summary>
+        /// Answers a file dialog: types the path as its file name and presses Open or Save.
+        /// </summary>
+        public static void ChooseFile(Form dialog, string path)
+        {
+            List<Control> controls = Descendants(dialog).ToList();
+            controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+            controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+        }
+
+        private static IEnumerable<Control> Descendants(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (Control d in Descendants(child))
+                {
+                    yield return d;
+                }
+            }
+        }
+
         public static T Get<T>(object owner, string field)
         {
             FieldInfo info = null;
@@ -100,6 +122,7 @@ namespace QuaroTro.Tests
         {
             var seen = new List<string>();
             var known = new HashSet<Form>(Application.OpenForms.Cast<Form>().Concat(except));
+            Exception failure = null;
             var timer = new Timer { Interval = 150 };
             timer.Tick += (s, e) =>
             {
@@ -108,8 +131,18 @@ namespace QuaroTro.Tests
                     if (!known.Contains(f) && f.Visible)
                     {
                         known.Add(f);
-                        seen.Add(f.Text + "|" + string.Join("|", AllTexts(f)));
-                        answer(f);
+                        // A message box draws its text; it is read from the box itself.
+                        FieldInfo message = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        seen.Add(f.Text + "|" + (message != null ? message.GetValue(f) + "|" : "") + string.Join("|", AllTexts(f)));
+                        try
+                        {
+                            answer(f);
+                        }
+                        catch (Exception ex)
+                        {
+                            failure = failure ?? ex;
+                            f.Close();
+                        }
                     }
                 }
             };
@@ -122,6 +155,10 @@ namespace QuaroTro.Tests
             {
                 timer.Stop();
                 timer.Dispose();
+            }
+            if (failure != null)
+            {
+                throw new Exception("Answer failed: " + failure.Message, failure);
             }
             return seen;
         }

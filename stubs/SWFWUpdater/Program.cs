@@ -17,8 +17,24 @@ namespace SWFWUpdater
     {
         private static int Main(string[] args)
         {
+            try
+            {
+                return Check(args);
+            }
+            catch (Exception ex)
+            {
+                // No answer from the "server": neither "up to date" nor an update.
+                Console.Error.WriteLine(ex.Message);
+                return 0;
+            }
+        }
+
+        private static int Check(string[] args)
+        {
             var latest = new Dictionary<string, string>();
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LatestVersions.txt");
+            // The program starts this one by a path with backslashes, which Mono keeps as given.
+            string folder = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', '/'));
+            string file = Path.Combine(folder, "LatestVersions.txt");
             foreach (var line in File.ReadAllLines(file).Where(l => l.Contains(' ')))
             {
                 latest[line.Substring(0, line.IndexOf(' '))] = line.Substring(line.IndexOf(' ') + 1).Trim();
