@@ -906,7 +906,9 @@ private void buttonXBrowseNetwork_Click(object sender, EventArgs e)
     Type folderBrowserType = folderBrowserDialogClientOnlyMode.GetType();
     FieldInfo fieldInfo = folderBrowserType.GetField("rootFolder", BindingFlags.NonPublic | BindingFlags.Instance);
     var networkRootFolder = (Environment.SpecialFolder)18; // network neighbourhood, has no named member in the enum
-    fieldInfo.SetValue(folderBrowserDialogClientOnlyMode, networkRootFolder);
+    // Mono's folder dialog knows no network neighbourhood; there it starts at its own root.
+    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+        fieldInfo.SetValue(folderBrowserDialogClientOnlyMode, networkRootFolder);
     if (folderBrowserDialogClientOnlyMode.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
     {
         textBoxXNetworkPath.Text = folderBrowserDialogClientOnlyMode.SelectedPath.ToString();

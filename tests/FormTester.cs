@@ -36,7 +36,7 @@ namespace QuaroTro.Tests
             controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
         }
 
-        private static IEnumerable<Control> Descendants(Control c)
+        public static IEnumerable<Control> Descendants(Control c)
         {
             foreach (Control child in c.Controls)
             {

@@ -20,6 +20,8 @@ namespace QuaroTro.Tests
         public SettingsTests()
         {
             MainWindowTests.PlugInPrintersAndSkipStartDialogs(false);
+            // A desktop session has its desktop folder; this machine may have none.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
         }
 
         /// <summary>
@@ -254,12 +256,23 @@ namespace QuaroTro.Tests
                 Assert.Contains(boxes, t => t.Contains("QuaroTro PE dongle required to use Server Only Mode"));
                 Assert.False(Settings1.Default.ServerOnlyMode);
                 Assert.True(Settings1.Default.ClientOnlyMode);
+                AnswerNewForms(() => Click(f, "buttonXBrowseNetwork"), d =>
+                {
+                    var tree = Descendants(d).OfType<TreeView>().Single();
+                    tree.SelectedNode = tree.Nodes[0];
+                    Descendants(d).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                }, f);
+                Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), Settings1.Default.ClientServerWatchFolderPath);
+                Assert.Equal(Settings1.Default.ClientServerWatchFolderPath, Get<TextBoxX>(f, "textBoxXNetworkPath").Text);
                 Get<TextBoxX>(f, "textBoxXClientName").Text = "Bench 2";
                 Click(f, "buttonXClientNameSet");
                 Assert.Equal("Bench 2", Settings1.Default.ClientName);
                 Get<CheckBoxX>(f, "checkBoxXNetworkMode").Checked = false;
                 Assert.False(Settings1.Default.NetworkMode || Settings1.Default.ClientOnlyMode);
             });
+            Settings1.Default.ClientServerWatchFolderPath = "";
+            Settings1.Default.ClientName = "";
+            Settings1.Default.Save();
         }
 
         [Fact]
@@ -347,8 +360,6 @@ namespace QuaroTro.Tests
         [Fact]
         public void AboutBoxShowsTheProductAndSavesTheSupportReport()
         {
-            // A desktop session has its desktop folder; this machine may have none.
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             var window = new Form1();
             ShowModal(window, () => AnswerNewForms(() => Get<PanelEx>(window, "panelExLogo").PerformClick(), about =>
             {
