@@ -140,8 +140,11 @@ namespace QuaroTro.Tests
                 Assert.Contains(refused, t => t.Contains("The scanned text is too long."));
                 Assert.Empty(QueueHandler.Instance.QueuedJobs);
 
+                // Copies typed into the box, as a user does, then Print.
                 caseField.Text = "S24-00777";
-                Get<DevComponents.Editors.IntegerInput>(setup, "integerInputCopies").Value = 2;
+                var copies = Get<DevComponents.Editors.IntegerInput>(setup, "integerInputCopies");
+                copies.Value = 1;
+                copies.Controls.OfType<TextBox>().Single().Text = "2";
                 print.PerformClick();
                 WaitFor(() => Simulator.Get("Torlafen XE").Printed.Count == 2);
                 WaitFor(() => QueueHandler.Instance.CompletedJobs.Any(j => j.Copies == 2 && j.JobData.Contains("S24-00777")));

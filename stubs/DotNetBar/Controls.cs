@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using DevComponents.DotNetBar.Rendering;
 
 namespace DevComponents.DotNetBar
 {
@@ -61,9 +62,35 @@ namespace DevComponents.DotNetBar
             set { base.Text = _markup.Set(value); }
         }
 
+        /// <summary>
+        /// Mono's Label draws no line that does not fit whole; a line taller than the label is
+        /// drawn clipped instead.
+        /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
-            _markup.Paint(() => base.OnPaint(e));
+            if (TextRenderer.MeasureText(base.Text, Font).Height <= ClientSize.Height)
+            {
+                _markup.Paint(() => base.OnPaint(e));
+                return;
+            }
+            StringAlignment h = TextAlignment, v = TextLineAlignment;
+            TextFormatFlags flags = (h == StringAlignment.Near ? TextFormatFlags.Left : h == StringAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.HorizontalCenter)
+                | (v == StringAlignment.Near ? TextFormatFlags.Top : v == StringAlignment.Far ? TextFormatFlags.Bottom : TextFormatFlags.VerticalCenter);
+            TextRenderer.DrawText(e.Graphics, base.Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, flags);
+        }
+
+        private readonly HiddenPlace _hiddenPlace = new HiddenPlace();
+
+        protected override void SetVisibleCore(bool value)
+        {
+            _hiddenPlace.Update(this, value);
+            base.SetVisibleCore(value);
+        }
+
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            _hiddenPlace.Scale(factor);
         }
 
         public StringAlignment TextAlignment
@@ -123,15 +150,121 @@ namespace DevComponents.DotNetBar
             set { base.Text = _markup.Set(value); }
         }
 
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            _markup.Paint(() => base.OnPaint(e));
-        }
-
         public Color TextColor
         {
             get { return ForeColor; }
-            set { ForeColor = value; }
+            set
+            {
+                _textColor = value;
+                ForeColor = value;
+            }
+        }
+
+        private Color _textColor = Color.Empty;
+        private bool _mouseOver, _pressed;
+
+        /// <summary>
+        /// The face comes from the colour table named by CustomColorName, in the state the button
+        /// is in; without one it is the ColorTable's hue, dark under a light caption and light
+        /// under a dark one. TextColor, when set, wins over the table's text colour.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Office2007ButtonItemStateColorTable table = StateColors();
+            Color text = !_textColor.IsEmpty || table == null ? ForeColor : table.Text;
+            Color top, bottom, border;
+            if (table != null)
+            {
+                top = table.TopBackground.Start;
+                bottom = table.BottomBackground.End;
+                border = table.OuterBorder.Start;
+            }
+            else
+            {
+                Color hue = ColorTable == eButtonColor.Blue || ColorTable == eButtonColor.BlueWithBackground ? Color.FromArgb(0, 114, 198)
+                    : ColorTable == eButtonColor.Orange || ColorTable == eButtonColor.OrangeWithBackground ? Color.DarkOrange : Color.Gray;
+                bool dark = text.GetBrightness() > 0.5f;
+                top = dark ? hue : ControlPaint.LightLight(hue);
+                bottom = dark ? ControlPaint.Dark(hue) : ControlPaint.Light(hue);
+                border = ControlPaint.Dark(hue);
+                text = Enabled ? text : SystemColors.GrayText;
+            }
+            if (_pressed && table == null)
+            {
+                Color swap = top;
+                top = bottom;
+                bottom = swap;
+            }
+            Rectangle r = ClientRectangle;
+            if (r.Width <= 0 || r.Height <= 0)
+            {
+                return;
+            }
+            using (var brush = new LinearGradientBrush(r, top, bottom, LinearGradientMode.Vertical))
+            {
+                e.Graphics.FillRectangle(brush, r);
+            }
+            using (var pen = new Pen(border))
+            {
+                e.Graphics.DrawRectangle(pen, r.X, r.Y, r.Width - 1, r.Height - 1);
+            }
+            r.Inflate(-3, -3);
+            if (Image != null)
+            {
+                Size size = ImageFixedSize.IsEmpty ? Image.Size : ImageFixedSize;
+                int x = ImagePosition == eImagePosition.Right ? r.Right - size.Width : r.X;
+                e.Graphics.DrawImage(Image, x, r.Y + (r.Height - size.Height) / 2, size.Width, size.Height);
+                r.Width -= size.Width + 2;
+                r.X += ImagePosition == eImagePosition.Right ? 0 : size.Width + 2;
+            }
+            TextFormatFlags flags = TextFormatFlags.WordBreak | TextFormatFlags.VerticalCenter
+                | (TextAlignment == eButtonTextAlignment.Left ? TextFormatFlags.Left : TextFormatFlags.HorizontalCenter);
+            TextRenderer.DrawText(e.Graphics, base.Text, Font, r, text, flags);
+        }
+
+        private Office2007ButtonItemStateColorTable StateColors()
+        {
+            var renderer = GlobalManager.Renderer as Office2007Renderer;
+            if (renderer == null || string.IsNullOrEmpty(CustomColorName))
+            {
+                return null;
+            }
+            foreach (Office2007ButtonItemColorTable colors in renderer.ColorTable.ButtonItemColors)
+            {
+                if (colors.Name == CustomColorName)
+                {
+                    return !Enabled ? colors.Disabled : _pressed ? colors.Pressed : _mouseOver ? colors.MouseOver : colors.Default;
+                }
+            }
+            return null;
+        }
+
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            _mouseOver = true;
+            Invalidate();
+            base.OnMouseEnter(e);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            _mouseOver = false;
+            Invalidate();
+            base.OnMouseLeave(e);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            _pressed = e.Button == MouseButtons.Left;
+            Invalidate();
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            _pressed = false;
+            Invalidate();
+            base.OnMouseUp(e);
         }
     }
 
@@ -172,35 +305,18 @@ namespace DevComponents.DotNetBar
             OnClick(EventArgs.Empty);
         }
 
-        private Size? _hiddenGap;
+        private readonly HiddenPlace _hiddenPlace = new HiddenPlace();
 
-        /// <summary>
-        /// Mono leaves a hidden anchored control where it was when its parent is resized; a panel
-        /// shown again keeps the gap to its parent's right and bottom edges that it had when it
-        /// was hidden, as under Windows Forms.
-        /// </summary>
         protected override void SetVisibleCore(bool value)
         {
-            if (!value && Parent != null)
-            {
-                _hiddenGap = new Size(Parent.ClientSize.Width - Right, Parent.ClientSize.Height - Bottom);
-            }
-            else if (value && _hiddenGap.HasValue && Parent != null && Dock == DockStyle.None)
-            {
-                Rectangle b = Bounds;
-                int right = Parent.ClientSize.Width - _hiddenGap.Value.Width, bottom = Parent.ClientSize.Height - _hiddenGap.Value.Height;
-                if ((Anchor & AnchorStyles.Right) != 0)
-                {
-                    if ((Anchor & AnchorStyles.Left) != 0) b.Width = right - b.X; else b.X = right - b.Width;
-                }
-                if ((Anchor & AnchorStyles.Bottom) != 0)
-                {
-                    if ((Anchor & AnchorStyles.Top) != 0) b.Height = bottom - b.Y; else b.Y = bottom - b.Height;
-                }
-                _hiddenGap = null;
-                Bounds = b;
-            }
+            _hiddenPlace.Update(this, value);
             base.SetVisibleCore(value);
+        }
+
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            _hiddenPlace.Scale(factor);
         }
 
         protected virtual Rectangle TextBounds
@@ -227,10 +343,10 @@ namespace DevComponents.DotNetBar
             }
             Color c1 = style.BackColor1.Color.IsEmpty ? fallback : style.BackColor1.Color;
             Color c2 = style.BackColor2.Color.IsEmpty ? c1 : style.BackColor2.Color;
-            if (c1.A == 0 && Parent != null)
+            for (Control parent = Parent; c1.A == 0 && parent != null; parent = parent.Parent)
             {
-                var panel = Parent as PanelEx;
-                c1 = panel != null && panel.Style.BackColor1.Color.A != 0 ? panel.Style.BackColor1.Color : Parent.BackColor;
+                var panel = parent as PanelEx;
+                c1 = panel != null && !panel.Style.BackColor1.Color.IsEmpty ? panel.Style.BackColor1.Color : parent.BackColor;
                 c2 = style.BackColor2.Color.IsEmpty || style.BackColor2.Color.A == 0 ? c1 : c2;
             }
             using (var brush = new LinearGradientBrush(bounds, c1, c2, style.GradientAngle))
@@ -277,6 +393,49 @@ namespace DevComponents.DotNetBar
                 : style.Alignment == StringAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left;
             Color color = style.ForeColor.Color.IsEmpty ? fallback : style.ForeColor.Color;
             TextRenderer.DrawText(g, text, Control.DefaultFont, bounds, color, flags);
+        }
+    }
+
+    /// <summary>
+    /// Mono leaves a hidden anchored control where it was when its parent is resized; a control
+    /// shown again keeps the gap to its parent's right and bottom edges that it had when it was
+    /// hidden, as under Windows Forms.
+    /// </summary>
+    internal sealed class HiddenPlace
+    {
+        private Size? _hiddenGap;
+
+        public void Update(Control control, bool visible)
+        {
+            Control parent = control.Parent;
+            if (!visible && parent != null)
+            {
+                _hiddenGap = new Size(parent.ClientSize.Width - control.Right, parent.ClientSize.Height - control.Bottom);
+            }
+            else if (visible && _hiddenGap.HasValue && parent != null && control.Dock == DockStyle.None)
+            {
+                Rectangle b = control.Bounds;
+                int right = parent.ClientSize.Width - _hiddenGap.Value.Width, bottom = parent.ClientSize.Height - _hiddenGap.Value.Height;
+                if ((control.Anchor & AnchorStyles.Right) != 0)
+                {
+                    if ((control.Anchor & AnchorStyles.Left) != 0) b.Width = right - b.X; else b.X = right - b.Width;
+                }
+                if ((control.Anchor & AnchorStyles.Bottom) != 0)
+                {
+                    if ((control.Anchor & AnchorStyles.Top) != 0) b.Height = bottom - b.Y; else b.Y = bottom - b.Height;
+                }
+                _hiddenGap = null;
+                control.Bounds = b;
+            }
+        }
+
+        /// <summary>The gap kept scales with the rest of the form.</summary>
+        public void Scale(SizeF factor)
+        {
+            if (_hiddenGap.HasValue)
+            {
+                _hiddenGap = new Size((int)(_hiddenGap.Value.Width * factor.Width), (int)(_hiddenGap.Value.Height * factor.Height));
+            }
         }
     }
 

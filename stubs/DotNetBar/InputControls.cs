@@ -55,6 +55,20 @@ namespace DevComponents.DotNetBar.Controls
         public bool WatermarkEnabled { get; set; }
 
         public new DrawMode DrawMode { get; set; }
+
+        private readonly HiddenPlace _hiddenPlace = new HiddenPlace();
+
+        protected override void SetVisibleCore(bool value)
+        {
+            _hiddenPlace.Update(this, value);
+            base.SetVisibleCore(value);
+        }
+
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            _hiddenPlace.Scale(factor);
+        }
     }
 
     /// <summary>
@@ -135,6 +149,16 @@ namespace DevComponents.Editors
             set { Maximum = value; }
         }
 
+        /// <summary>
+        /// Mono leaves ChangingText set when the text shown does not change, and then takes the
+        /// user's next edit for its own: Value would not give what the box shows.
+        /// </summary>
+        protected override void UpdateEditText()
+        {
+            base.UpdateEditText();
+            ChangingText = false;
+        }
+
         public new int Value
         {
             get { return (int)base.Value; }
@@ -174,6 +198,16 @@ namespace DevComponents.Editors
         {
             get { return (double)base.Increment; }
             set { base.Increment = (decimal)value; }
+        }
+
+        /// <summary>
+        /// Mono leaves ChangingText set when the text shown does not change, and then takes the
+        /// user's next edit for its own: Value would not give what the box shows.
+        /// </summary>
+        protected override void UpdateEditText()
+        {
+            base.UpdateEditText();
+            ChangingText = false;
         }
 
         public new double Value
