@@ -718,6 +718,10 @@ namespace QuaroTro
                     return;
                 }
                 _currentUser = newUser;
+                if (_outputHandler != null)
+                {
+                    _outputHandler.UserPrintCode = _currentUser.PrintCode;
+                }
                 UpdateForNewUser();
             }
         }

@@ -515,7 +515,7 @@ namespace QuaroTro
             bool licensed = LicenseManager.IsLicenseFound(Application.StartupPath);
             labelXVersion.Text = (licensed ? Properties.Settings1.Default.OEMProProductName : Properties.Settings1.Default.OEMProductName) +
                 "<br/>" + _myStringHandler.GetString("ApplicationVersion").Replace("%VER%", Application.ProductVersion);
-            labelXLicenseInfo.Text = "Licenses on computer: " + (licensed ? 1 : 0) + "<br/>Licenses on dongle: 0";
+            labelXLicenseInfo.Text = _myStringHandler.GetString("LicensesOnComputer").Replace("%COUNT%", licensed ? "1" : "0");
         }
     }
 }

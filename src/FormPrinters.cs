@@ -73,11 +73,12 @@ namespace QuaroTro
 					btnItem.Name = p.PrinterName;
 					btnItem.AutoCheckOnClick = true;
 					slide = "";
+					bool connected = p.GetStatus(3, p);
 					if (p is SlidePrinter)
 					{
 						slide = "<br/>Slide Type: " + p.MediaType;
 					}
-					if (p.GetStatus(3, p))
+					if (connected)
 					{
 						btnItem.Text = "<b>" + p.PrinterName + "</b><br/>USB Serial: " + p.USBSerial + slide;
 					}

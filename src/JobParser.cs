@@ -60,193 +60,10 @@ namespace QuaroTro
 
         public string ParseJob(string dataIn, ref PrintJob jobIn, JobSource jobSource, bool stayInPending)
         {
-            string data = dataIn.Trim('\r');
-
-            string[] fieldList = data.Split(Properties.Settings1.Default.BarcodeInDelimiter);
             jobIn.JobData = dataIn;
             string errMsg = "";
-            int nTempl = -1;
-            bool useTempID = false;
-            int nCopies = 1;
-
-             
-            // Soltelio data is a single 14-character field. It is later split into two 7-character
-            // fields, for example "ABCDEFG1234567" gives "ABCDEFG" and "1234567".
-            _soltelioJob = Properties.Settings1.Default.SoltelioMode && fieldList.Length == 1 && fieldList[0].Length == 14;
-            ArrayList thefields = new ArrayList();
-
-            if (Properties.Settings1.Default.BRIROLORMode)
-            {
-                 _trace.LogMsg("BRIROLOR Mode");
-                 foreach (string s in fieldList)
-                 {
-                     // The marker must sit at index 2 of the trimmed field: two characters come
-                     // first, then S, C or BM. Fields that match none of the three are dropped, so
-                     // the field count check can reject them later.
-                     if (s.TrimStart().IndexOf('S') == 2)
-                     {
-                         // Each BRIROLOR prefix selects a fixed template number and the cassette
-                         // type configured for that kind of specimen. It always sends the job to
-                         // the UI before printing.
-                         nTempl = 12;
-                         useTempID = true;
-                         // For surgical jobs the field order is prefix then remainder. Cytology
-                         // and bone marrow put the remainder first and the prefix second, which
-                         // matches their templates' field order.
-                         thefields.Add(s.Substring(0, 2) + "S-");
-                         thefields.Add(s.Substring(3, s.Length - 3));
-                         jobIn.CassetteTypeToLoad = Properties.Settings1.Default.SurgicalCassetteType;
-                         jobIn.IsCassettePrinterJob = true;
-                         jobIn.NeedsUIIntervention = true;
-                     }
-                     else if (s.TrimStart().IndexOf('C') == 2)
-                     {
-                         nTempl = 14;
-                         useTempID = true;
-                         thefields.Add(s.Substring(3, s.Length - 3));
-                         thefields.Add(s.Substring(0, 2));
-                         jobIn.CassetteTypeToLoad = Properties.Settings1.Default.CytologyCassetteType;
-                         jobIn.IsCassettePrinterJob = true;
-                         jobIn.NeedsUIIntervention = true;
-                     }
-                     else if (s.TrimStart().IndexOf("BM") == 2)
-                     {
-                         nTempl = 13;
-                         useTempID = true;
-                         // "BM" is two letters, so the remainder starts at index 4 instead of 3.
-                         thefields.Add(s.Substring(4, s.Length - 4));
-                         thefields.Add(s.Substring(0, 2));
-                         jobIn.CassetteTypeToLoad = Properties.Settings1.Default.BoneMarrowCassetteType;
-                         jobIn.IsCassettePrinterJob = true;
-                         jobIn.NeedsUIIntervention = true;
-                     }
-                }
-            }
-            else
-            {
-                if (jobSource == JobSource.Scan && _torlafenPrinters.CurrentPrinter is CassettePrinter)
-                {
-                    jobIn.IsCassettePrinterJob = true;
-                }
-                _trace.LogMsg("Looking for template and copies in input data");
-                foreach (string s in fieldList)
-                {
-                    
-                    if (s.TrimStart().StartsWith(Properties.Settings1.Default.TemplateIdentifierStartChar) && s.TrimEnd().EndsWith(Properties.Settings1.Default.TemplateIdentifierEndChar))
-                    {
-                        // Every start and end marker in the field is removed, not just those at
-                        // the ends, before the number is parsed. A value that does not parse
-                        // leaves nTempl at -1, but useTempID is still set, so the template stays
-                        // -1 and "Unable to find Template" follows.
-                        string strTemplFound = s.Replace(Properties.Settings1.Default.TemplateIdentifierStartChar, "");
-                        strTemplFound = strTemplFound.Replace(Properties.Settings1.Default.TemplateIdentifierEndChar, "");
-                        _trace.LogMsg("Template Found in Scan: " + strTemplFound);
-                        try
-                        {
-                            int nTempFound = Convert.ToInt32(strTemplFound);
-                            nTempl = nTempFound;
-                        }
-                        catch (Exception e)
-                        {
-                            _trace.LogException("Converting " + strTemplFound + " to an int for template number ", e);
-                        }
-                        useTempID = true;
-                    }
-                    else if (s.TrimStart().StartsWith(Properties.Settings1.Default.CopiesIdentifierStartChar) && s.TrimEnd().EndsWith(Properties.Settings1.Default.CopiesIdentifierEndChar))
-                    {
-                        string strCopiesFound = s.Replace(Properties.Settings1.Default.CopiesIdentifierStartChar, "");
-                        strCopiesFound = strCopiesFound.Replace(Properties.Settings1.Default.CopiesIdentifierEndChar, "");
-                        _trace.LogMsg("Copies Found in Scan: " + strCopiesFound);
-                        try
-                        {
-                            int nNumFound = Convert.ToInt32(strCopiesFound);
-                            nCopies = nNumFound;
-                            // The copy count is also added to thefields, so it is filled into a
-                            // template input and counts toward the field total.
-                            thefields.Add(nNumFound);
-                        }
-                        catch (Exception e)
-                        {
-                            _trace.LogException("Converting " + strCopiesFound + " to an int for Copies ", e);
-                        }
-                    }
-                    else if (s.TrimStart().StartsWith(Properties.Settings1.Default.CassetteIdentifierStartChar) && s.TrimEnd().EndsWith(Properties.Settings1.Default.CassetteIdentifierEndChar) && s.Length > 1)
-                    {
-                        string strCasstteType = s.Replace(Properties.Settings1.Default.CassetteIdentifierStartChar, "");
-                        strCasstteType = strCasstteType.Replace(Properties.Settings1.Default.CassetteIdentifierEndChar, "");
-                        jobIn.CassetteTypeToLoad = !string.IsNullOrEmpty(strCasstteType) ? int.Parse(strCasstteType) : InvalidType;
-                        jobIn.IsCassettePrinterJob = true;
-                    }
-                    else if (s.TrimStart().StartsWith(Properties.Settings1.Default.CassetteIdentifierStartChar) && s.TrimEnd().EndsWith(Properties.Settings1.Default.CassetteIdentifierEndChar))
-                    {
-                        //Default to Disk in the drive
-                        string strCasstteType = s.Replace(Properties.Settings1.Default.CassetteIdentifierStartChar, "");
-                        jobIn.CassetteTypeToLoad = 0; // disk in drive cassette type
-                        jobIn.IsCassettePrinterJob = true;
-                    }
-                    else if (_soltelioJob)
-                    {
-                        string first = s.Remove(7);
-                        string second = s.Remove(0, 7);
-                        thefields.Add(first);
-                        thefields.Add(second);
-                    }
-                    else
-                    {
-                        thefields.Add(s.Trim());
-                    }
-                }
-                jobIn.Copies = nCopies;
-                jobIn.CopiesToPrint = nCopies;
-                jobIn.Template = -1;
-            }
-
-
-            // The cassette flag set above decides which template set is searched, so the template
-            // step must come after field parsing.
+            ArrayList thefields = ReadFields(dataIn, ref jobIn, jobSource);
             TemplateHandler templHandler = jobIn.IsCassettePrinterJob ? TemplateHandler.CassetteTemplates : TemplateHandler.SlideTemplates;
-
-            if (useTempID)
-            {
-                jobIn.Template = nTempl;
-            }
-            else if (templHandler.Templates.Count == 1)
-            {
-                jobIn.Template = (templHandler.Templates[0].TemplateNumber);
-            }
-            else  // Find template by name
-            {
-                foreach (TemplateFile tf in templHandler.Templates)
-                {
-                    if (jobIn.IsCassettePrinterJob)
-                    {
-                        if (jobSource == JobSource.Plugin && tf.TemplateName == Properties.Settings1.Default.PluginDefaultTemplateCassette)
-                        {
-                            jobIn.Template = tf.TemplateNumber;
-                            break;
-                        }
-                        if (jobSource == JobSource.Scan && tf.TemplateName == Properties.Settings1.Default.ScannerDefaultTemplateCassette)
-                        {
-                            jobIn.Template = tf.TemplateNumber;
-                            break;
-                        }
-                    }
-                    else
-                    {
-                        if (jobSource == JobSource.Plugin && tf.TemplateName == Properties.Settings1.Default.PluginDefaultTemplate)
-                        {
-                            jobIn.Template = tf.TemplateNumber;
-                            break;
-                        }
-
-                        if (jobSource == JobSource.Scan && tf.TemplateName == Properties.Settings1.Default.ScannerDefaultTemplate)
-                        {
-                            jobIn.Template = tf.TemplateNumber;
-                            break;
-                        }
-                    }
-                }
-            }
 
             if (jobIn.Template == -1)
             {
@@ -475,6 +292,201 @@ namespace QuaroTro
 
             }
             return errMsg;
+        }
+
+        /// <summary>
+        /// Reads the job's fields from the scanned data in the format the settings choose
+        /// (BRIROLOR, Soltelio or the normal one) and sets the job's template, copies and cassette
+        /// type from them. The Setup pane reads a pending job the same way.
+        /// </summary>
+        public ArrayList ReadFields(string dataIn, ref PrintJob jobIn, JobSource jobSource)
+        {
+            string data = dataIn.Trim('\r');
+
+            string[] fieldList = data.Split(Properties.Settings1.Default.BarcodeInDelimiter);
+            int nTempl = -1;
+            bool useTempID = false;
+            int nCopies = 1;
+
+             
+            // Soltelio data is a single 14-character field. It is later split into two 7-character
+            // fields, for example "ABCDEFG1234567" gives "ABCDEFG" and "1234567".
+            _soltelioJob = Properties.Settings1.Default.SoltelioMode && fieldList.Length == 1 && fieldList[0].Length == 14;
+            ArrayList thefields = new ArrayList();
+
+            if (Properties.Settings1.Default.BRIROLORMode)
+            {
+                 _trace.LogMsg("BRIROLOR Mode");
+                 foreach (string s in fieldList)
+                 {
+                     // The marker must sit at index 2 of the trimmed field: two characters come
+                     // first, then S, C or BM. Fields that match none of the three are dropped, so
+                     // the field count check can reject them later.
+                     if (s.TrimStart().IndexOf('S') == 2)
+                     {
+                         // Each BRIROLOR prefix selects a fixed template number and the cassette
+                         // type configured for that kind of specimen. It always sends the job to
+                         // the UI before printing.
+                         nTempl = 12;
+                         useTempID = true;
+                         // For surgical jobs the field order is prefix then remainder. Cytology
+                         // and bone marrow put the remainder first and the prefix second, which
+                         // matches their templates' field order.
+                         thefields.Add(s.Substring(0, 2) + "S-");
+                         thefields.Add(s.Substring(3, s.Length - 3));
+                         jobIn.CassetteTypeToLoad = Properties.Settings1.Default.SurgicalCassetteType;
+                         jobIn.IsCassettePrinterJob = true;
+                         jobIn.NeedsUIIntervention = true;
+                     }
+                     else if (s.TrimStart().IndexOf('C') == 2)
+                     {
+                         nTempl = 14;
+                         useTempID = true;
+                         thefields.Add(s.Substring(3, s.Length - 3));
+                         thefields.Add(s.Substring(0, 2));
+                         jobIn.CassetteTypeToLoad = Properties.Settings1.Default.CytologyCassetteType;
+                         jobIn.IsCassettePrinterJob = true;
+                         jobIn.NeedsUIIntervention = true;
+                     }
+                     else if (s.TrimStart().IndexOf("BM") == 2)
+                     {
+                         nTempl = 13;
+                         useTempID = true;
+                         // "BM" is two letters, so the remainder starts at index 4 instead of 3.
+                         thefields.Add(s.Substring(4, s.Length - 4));
+                         thefields.Add(s.Substring(0, 2));
+                         jobIn.CassetteTypeToLoad = Properties.Settings1.Default.BoneMarrowCassetteType;
+                         jobIn.IsCassettePrinterJob = true;
+                         jobIn.NeedsUIIntervention = true;
+                     }
+                }
+            }
+            else
+            {
+                if (jobSource == JobSource.Scan && _torlafenPrinters.CurrentPrinter is CassettePrinter)
+                {
+                    jobIn.IsCassettePrinterJob = true;
+                }
+                _trace.LogMsg("Looking for template and copies in input data");
+                foreach (string s in fieldList)
+                {
+                    
+                    if (s.TrimStart().StartsWith(Properties.Settings1.Default.TemplateIdentifierStartChar) && s.TrimEnd().EndsWith(Properties.Settings1.Default.TemplateIdentifierEndChar))
+                    {
+                        // Every start and end marker in the field is removed, not just those at
+                        // the ends, before the number is parsed. A value that does not parse
+                        // leaves nTempl at -1, but useTempID is still set, so the template stays
+                        // -1 and "Unable to find Template" follows.
+                        string strTemplFound = s.Replace(Properties.Settings1.Default.TemplateIdentifierStartChar, "");
+                        strTemplFound = strTemplFound.Replace(Properties.Settings1.Default.TemplateIdentifierEndChar, "");
+                        _trace.LogMsg("Template Found in Scan: " + strTemplFound);
+                        try
+                        {
+                            int nTempFound = Convert.ToInt32(strTemplFound);
+                            nTempl = nTempFound;
+                        }
+                        catch (Exception e)
+                        {
+                            _trace.LogException("Converting " + strTemplFound + " to an int for template number ", e);
+                        }
+                        useTempID = true;
+                    }
+                    else if (s.TrimStart().StartsWith(Properties.Settings1.Default.CopiesIdentifierStartChar) && s.TrimEnd().EndsWith(Properties.Settings1.Default.CopiesIdentifierEndChar))
+                    {
+                        string strCopiesFound = s.Replace(Properties.Settings1.Default.CopiesIdentifierStartChar, "");
+                        strCopiesFound = strCopiesFound.Replace(Properties.Settings1.Default.CopiesIdentifierEndChar, "");
+                        _trace.LogMsg("Copies Found in Scan: " + strCopiesFound);
+                        try
+                        {
+                            int nNumFound = Convert.ToInt32(strCopiesFound);
+                            nCopies = nNumFound;
+                            // The copy count is also added to thefields, so it is filled into a
+                            // template input and counts toward the field total.
+                            thefields.Add(nNumFound);
+                        }
+                        catch (Exception e)
+                        {
+                            _trace.LogException("Converting " + strCopiesFound + " to an int for Copies ", e);
+                        }
+                    }
+                    else if (s.TrimStart().StartsWith(Properties.Settings1.Default.CassetteIdentifierStartChar) && s.TrimEnd().EndsWith(Properties.Settings1.Default.CassetteIdentifierEndChar) && s.Length > 1)
+                    {
+                        string strCasstteType = s.Replace(Properties.Settings1.Default.CassetteIdentifierStartChar, "");
+                        strCasstteType = strCasstteType.Replace(Properties.Settings1.Default.CassetteIdentifierEndChar, "");
+                        jobIn.CassetteTypeToLoad = !string.IsNullOrEmpty(strCasstteType) ? int.Parse(strCasstteType) : InvalidType;
+                        jobIn.IsCassettePrinterJob = true;
+                    }
+                    else if (s.TrimStart().StartsWith(Properties.Settings1.Default.CassetteIdentifierStartChar) && s.TrimEnd().EndsWith(Properties.Settings1.Default.CassetteIdentifierEndChar))
+                    {
+                        //Default to Disk in the drive
+                        string strCasstteType = s.Replace(Properties.Settings1.Default.CassetteIdentifierStartChar, "");
+                        jobIn.CassetteTypeToLoad = 0; // disk in drive cassette type
+                        jobIn.IsCassettePrinterJob = true;
+                    }
+                    else if (_soltelioJob)
+                    {
+                        string first = s.Remove(7);
+                        string second = s.Remove(0, 7);
+                        thefields.Add(first);
+                        thefields.Add(second);
+                    }
+                    else
+                    {
+                        thefields.Add(s.Trim());
+                    }
+                }
+                jobIn.Copies = nCopies;
+                jobIn.CopiesToPrint = nCopies;
+                jobIn.Template = -1;
+            }
+
+
+            // The cassette flag set above decides which template set is searched, so the template
+            // step must come after field parsing.
+            TemplateHandler templHandler = jobIn.IsCassettePrinterJob ? TemplateHandler.CassetteTemplates : TemplateHandler.SlideTemplates;
+
+            if (useTempID)
+            {
+                jobIn.Template = nTempl;
+            }
+            else if (templHandler.Templates.Count == 1)
+            {
+                jobIn.Template = (templHandler.Templates[0].TemplateNumber);
+            }
+            else  // Find template by name
+            {
+                foreach (TemplateFile tf in templHandler.Templates)
+                {
+                    if (jobIn.IsCassettePrinterJob)
+                    {
+                        if (jobSource == JobSource.Plugin && tf.TemplateName == Properties.Settings1.Default.PluginDefaultTemplateCassette)
+                        {
+                            jobIn.Template = tf.TemplateNumber;
+                            break;
+                        }
+                        if (jobSource == JobSource.Scan && tf.TemplateName == Properties.Settings1.Default.ScannerDefaultTemplateCassette)
+                        {
+                            jobIn.Template = tf.TemplateNumber;
+                            break;
+                        }
+                    }
+                    else
+                    {
+                        if (jobSource == JobSource.Plugin && tf.TemplateName == Properties.Settings1.Default.PluginDefaultTemplate)
+                        {
+                            jobIn.Template = tf.TemplateNumber;
+                            break;
+                        }
+
+                        if (jobSource == JobSource.Scan && tf.TemplateName == Properties.Settings1.Default.ScannerDefaultTemplate)
+                        {
+                            jobIn.Template = tf.TemplateNumber;
+                            break;
+                        }
+                    }
+                }
+            }
+            return thefields;
         }
 
         /// <summary>

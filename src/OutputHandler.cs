@@ -70,7 +70,8 @@ namespace QuaroTro
             {
                 try
                 {
-                    PrintJob job = QueueHandler.Instance.GetNextJobInQueue();
+                    // In client-only mode the queue is the server's list: the server prints it.
+                    PrintJob job = Properties.Settings1.Default.ClientOnlyMode ? null : QueueHandler.Instance.GetNextJobInQueue();
                     if (job != null)
                     {
                         PrintJob(job);
@@ -136,9 +137,10 @@ namespace QuaroTro
                     return;
                 }
                 Report(job, JobState.Running, "Printing " + copy + " of " + total);
-                string copyFile = Path.Combine(Path.GetDirectoryName(job.SVGFile), job.JobID + "_" + copy + ".bmp");
+                string copyFile = null;
                 try
                 {
+                    copyFile = Path.Combine(Path.GetDirectoryName(job.SVGFile), job.JobID + "_" + copy + ".bmp");
                     using (Image label = parser.GenerateCopy(job, copy, UserPrintCode))
                     {
                         SVGParser.SaveBitmap(label, copyFile);
@@ -162,13 +164,22 @@ namespace QuaroTro
                 }
                 catch (Exception ex)
                 {
+                    // A job cancelled meanwhile has lost its folder: it just stops.
+                    if (!IsQueued(job))
+                    {
+                        _trace.LogMsg("OutputHandler: " + job.JobID + " was cancelled");
+                        return;
+                    }
                     _trace.LogException("OutputHandler: printing " + job.JobID, ex);
                     Finish(job, JobState.CompletedError, ex.Message);
                     return;
                 }
                 finally
                 {
-                    File.Delete(copyFile);
+                    if (File.Exists(copyFile))
+                    {
+                        File.Delete(copyFile);
+                    }
                 }
             }
             if (IsQueued(job))

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
@@ -256,37 +257,15 @@ namespace QuaroTro
 
         /// <summary>
         /// Loads a pending job's data into the pane: its template, copies, cassette type and the
-        /// template's input fields in order. Printing it then replaces the pending job.
+        /// template's input fields in order, read as the job parser reads a scan. Printing it then
+        /// replaces the pending job.
         /// </summary>
         public void UpdateJobFromString(string jobID, string jobData, JobSource jobSource)
         {
-            var values = new List<string>();
-            int copies = 1;
-            int template = -1;
-            int cassetteType = -1;
-            foreach (string field in (jobData ?? "").Trim('\r').Split(Settings1.Default.BarcodeInDelimiter))
-            {
-                string value = field.Trim();
-                if (IsMarked(value, Settings1.Default.TemplateIdentifierStartChar, Settings1.Default.TemplateIdentifierEndChar))
-                {
-                    int.TryParse(Unmark(value, Settings1.Default.TemplateIdentifierStartChar, Settings1.Default.TemplateIdentifierEndChar), out template);
-                }
-                else if (IsMarked(value, Settings1.Default.CopiesIdentifierStartChar, Settings1.Default.CopiesIdentifierEndChar))
-                {
-                    int.TryParse(Unmark(value, Settings1.Default.CopiesIdentifierStartChar, Settings1.Default.CopiesIdentifierEndChar), out copies);
-                    values.Add(copies.ToString(CultureInfo.InvariantCulture));
-                }
-                else if (IsMarked(value, Settings1.Default.CassetteIdentifierStartChar, Settings1.Default.CassetteIdentifierEndChar))
-                {
-                    int.TryParse(Unmark(value, Settings1.Default.CassetteIdentifierStartChar, Settings1.Default.CassetteIdentifierEndChar), out cassetteType);
-                }
-                else
-                {
-                    values.Add(value);
-                }
-            }
+            var job = new PrintJob();
+            ArrayList values = JobParser.Instance.ReadFields(jobData ?? "", ref job, jobSource);
 
-            int index = _templates.FindIndex(t => t.TemplateNumber == template);
+            int index = _templates.FindIndex(t => t.TemplateNumber == job.Template);
             if (index < 0 && _templates.Count == 1)
             {
                 index = 0;
@@ -295,32 +274,22 @@ namespace QuaroTro
             {
                 comboBoxExTemplates.SelectedIndex = index;
             }
-            integerInputCopies.Value = Math.Max(1, copies);
-            if (cassetteType > 0 && cassetteType <= comboBoxExCassetteType.Items.Count)
+            integerInputCopies.Value = Math.Max(1, job.Copies);
+            if (job.CassetteTypeToLoad > 0 && job.CassetteTypeToLoad <= comboBoxExCassetteType.Items.Count)
             {
-                comboBoxExCassetteType.SelectedIndex = cassetteType - 1;
+                comboBoxExCassetteType.SelectedIndex = job.CassetteTypeToLoad - 1;
             }
             for (int i = 0; i < values.Count; i++)
             {
                 KeyValuePair<Control, SVGComponent> field = _fields.FirstOrDefault(f => f.Value.InputBarcodeField == i + 1);
                 if (field.Key != null)
                 {
-                    SetFieldValue(field.Key, field.Value, values[i]);
+                    SetFieldValue(field.Key, field.Value, values[i].ToString());
                 }
             }
             _pendingJobID = jobID;
             _pendingJobSource = jobSource;
             ApplyFields();
-        }
-
-        private static bool IsMarked(string value, string start, string end)
-        {
-            return !string.IsNullOrEmpty(start) && value.StartsWith(start) && value.EndsWith(end) && value.Length >= start.Length + end.Length;
-        }
-
-        private static string Unmark(string value, string start, string end)
-        {
-            return value.Substring(start.Length, value.Length - start.Length - end.Length);
         }
 
         private void OpenTemplateFile(string path)
@@ -633,6 +602,16 @@ namespace QuaroTro
         /// </summary>
         private string QueueJob(TorlafenPrinter printer)
         {
+            // A pending job deleted since it was opened is gone: what is printed now is made by hand.
+            bool stillPending = false;
+            foreach (PrintJob pending in QueueHandler.Instance.PendingJobs)
+            {
+                stillPending |= pending.JobID == _pendingJobID;
+            }
+            if (!stillPending)
+            {
+                _pendingJobID = null;
+            }
             string id = _pendingJobID ?? "Setup_" + DateTime.Now.ToString("yyyyMMdd_HHmmssfff", CultureInfo.InvariantCulture);
             string folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\" + Application.CompanyName + "\\" +
                 Application.ProductName + "\\Queue\\Current\\" + id;

@@ -696,9 +696,10 @@ namespace QuaroTro
         }
 
         /// <summary>
-        /// Uses the first attached HID device with VID 0f25 and PID 0028 and reads up to retries
-        /// 128-byte reports until one passes ParseStatusBytes. With no such device, or retries of 0
-        /// or less, it returns false without parsing.
+        /// Uses the attached HID device with VID 0f25 and PID 0028 (of several, the one whose serial
+        /// is the printer's USB serial) and reads up to retries 128-byte reports until one passes
+        /// ParseStatusBytes. With no such device, or retries of 0 or less, it returns false without
+        /// parsing.
         /// </summary>
         private bool GetStatusUSB(int retries, TorlafenPrinter printer)
         {
@@ -710,14 +711,16 @@ namespace QuaroTro
 
                 foreach (string dev in deviceList)
                 {
-                    // A device is taken only once the given printer has a USB serial. A null
-                    // serial triggers RefreshUSB on that printer, which takes its lock and may
-                    // sleep between attempts. If the serial is still null, the device is skipped.
+                    // A device is taken only once the given printer has a USB serial; of several
+                    // devices, only the one with that serial. A null serial triggers RefreshUSB on
+                    // that printer, which takes its lock and may sleep between attempts. If the
+                    // serial is still null, the device is skipped.
                     if (printer.USBSerial == null)
                     {
                         printer.RefreshUSB(2, 20);
                     }
-                    if (printer.USBSerial != null && DirectUSBCommunication.parsePid(dev) == "0028")
+                    if (printer.USBSerial != null && (deviceList.Count == 1 || printer.USBSerial == DirectUSBCommunication.parseDeviceSerial(dev)) &&
+                        DirectUSBCommunication.parsePid(dev) == "0028")
                     {
                         hidPath = dev;
                         break;

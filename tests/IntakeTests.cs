@@ -139,6 +139,7 @@ namespace QuaroTro.Tests
                 Assert.Equal("Admin", Get<ButtonX>(window, "buttonXUser").Text);
                 Scan("#ID#Tech");
                 WaitFor(() => Get<ButtonX>(window, "buttonXUser").Text == "Tech");
+                Assert.Equal("TE", OutputHandler.Instance.UserPrintCode);
                 Assert.False(Get<ButtonX>(window, "buttonXSettings").Enabled);
 
                 int printed = Simulator.Get("Torlafen XE").Printed.Count;
@@ -204,6 +205,19 @@ namespace QuaroTro.Tests
                 svg = File.ReadAllText(job.SVGFile);
                 Assert.Contains(">24S-<", svg);
                 Assert.Contains(">01234<", svg);
+
+                // Held in pending, the same line opens in the Setup pane of a cassette printer.
+                TorlafenPrinters.Instance.CurrentPrinter = TorlafenPrinters.Instance.GetPrinter("Torlafen SE");
+                var setup = new SlideControl(null) { Dock = DockStyle.Fill };
+                var form = new Form();
+                form.Controls.Add(setup);
+                ShowModal(form, () =>
+                {
+                    setup.UpdateJobFromString("Brirolor_2", "24S01234", JobSource.Scan);
+                    Assert.Equal("Surgical", Get<ComboBoxEx>(setup, "comboBoxExTemplates").Text);
+                    var fields = Get<System.Collections.Generic.Dictionary<Control, SVGComponent>>(setup, "_fields");
+                    Assert.Equal(new[] { "24S-", "01234" }, fields.OrderBy(f => f.Value.InputBarcodeField).Select(f => f.Key.Text).ToArray());
+                });
             }
             finally
             {

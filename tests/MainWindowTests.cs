@@ -171,6 +171,13 @@ namespace QuaroTro.Tests
                 Get<ButtonX>(window, "buttonXRemovePending").PerformClick();
                 WaitFor(() => pending.Items.Count == 1);
                 Assert.Equal("Pend2", QueueHandler.Instance.PendingJobs.Single().JobID);
+
+                // What is printed now is a job made by hand, not the deleted one.
+                Get<ButtonX>(setup, "buttonXPrint").PerformClick();
+                WaitFor(() => QueueHandler.Instance.CompletedJobs.Any(j => j.JobData.Contains("S24-04444")));
+                PrintJob made = QueueHandler.Instance.CompletedJobs.Single(j => j.JobData.Contains("S24-04444"));
+                Assert.StartsWith("Setup_", made.JobID);
+                Assert.Equal(JobSource.User, made.JobSource);
             });
         }
 

@@ -49,7 +49,8 @@ namespace QuaroTro.Tests
                 p.Ribbon = 420;
                 p.RibbonType = 4;
                 p.CoverOpen = true;
-                p.SystemErrorBits = 0x0002 | 0x0800;
+                p.OutputFull = true;
+                p.SystemErrorBits = 0x0002;
             });
             var usb = new SlidePrinter("Torlafen XE");
             Assert.True(usb.GetStatus(3, usb));
@@ -60,6 +61,17 @@ namespace QuaroTro.Tests
             Assert.Equal(new object[] { SPSystemErrors.InvalidRibbon, SPSystemErrors.OutputFull }, usb.SystemError.Cast<object>().ToArray());
             Assert.Equal("000", usb.USBSerial);
             Assert.StartsWith("1.42", usb.FWVersion);
+
+            // A second slide printer reads its own status, not the first one's.
+            Simulator.Add("Torlafen XE 2", "slide");
+            Simulator.Set("Torlafen XE 2", p =>
+            {
+                p.UsbSerial = "001";
+                p.Media = 33;
+            });
+            var second = new SlidePrinter("Torlafen XE 2");
+            Assert.True(second.GetStatus(3, second));
+            Assert.Equal(33, second.SlidesRemaining);
 
             string unit = Simulator.NewUnit();
             string name = "Lab Slide (" + unit + ")";
@@ -250,6 +262,7 @@ namespace QuaroTro.Tests
                     Simulator.Add("Torlafen XE 2", "slide");
                     Get<ButtonX>(form, "buttonXRefreshPrinters").PerformClick();
                     Assert.Equal(3, list.Items.Count);
+                    Assert.Contains("Slide Type: 1", list.Items.Single(i => i.Name == "Torlafen XE 2").Text);
                 });
             }
             finally

@@ -95,6 +95,13 @@ namespace QuaroTro.Tests
             WaitFor(() => Completed("Q2") != null);
             Assert.Equal(JobState.CompletedError, Completed("Q2").State);
             Assert.Equal("No printer for this job", Completed("Q2").ErrorString);
+
+            // A job without a label ends in error and does not hold up the next one.
+            _queue.AddJobToQueue(new PrintJob { JobID = "Q3", Copies = 1, CopiesToPrint = 1, JobSource = JobSource.Scan });
+            _queue.AddJobToQueue(MakeJob("Q4", 1));
+            WaitFor(() => Completed("Q4") != null);
+            Assert.Equal(JobState.CompletedError, Completed("Q3").State);
+            Assert.Equal(JobState.CompletedSuccessfully, Completed("Q4").State);
         }
 
         [Fact]
@@ -168,6 +175,9 @@ namespace QuaroTro.Tests
                 WaitFor(() => Completed("S3_RP8") != null);
                 Assert.Equal(3, Simulator.Get("Torlafen XE").Printed.Count);
 
+                // Cancelled while printing: the print worker stops without an error.
+                string log = TestPaths.NewTempFolder() + "/QuaroTro.log";
+                TracerST.Instance.SetupTraceSource("QuaroTro", log);
                 Simulator.Set("Torlafen XE", p => p.QueuePaused = true);
                 _queue.AddJobToQueue(MakeJob("S4", 40));
                 WaitFor(() => Simulator.Get("Torlafen XE").Spool.Count > 0);
@@ -176,6 +186,8 @@ namespace QuaroTro.Tests
                 click("buttonXCancelJob");
                 Assert.Equal(JobState.CompletedCancelled, Completed("S4").State);
                 Assert.Empty(Simulator.Get("Torlafen XE").Spool);
+                Thread.Sleep(1000);
+                Assert.DoesNotContain(File.ReadAllLines(log), l => l.Contains(";Error;"));
 
                 click("buttonXClearCompleted");
                 Assert.Empty(_queue.CompletedJobs);
@@ -201,6 +213,13 @@ namespace QuaroTro.Tests
                 var client = (QueueHandler)Activator.CreateInstance(typeof(QueueHandler), true);
                 Assert.Equal(new[] { "N1" }, client.QueuedJobs.Select(j => j.JobID).ToArray());
                 Assert.Equal(new[] { "N2" }, client.CompletedJobs.Select(j => j.JobID).ToArray());
+
+                // A client prints nothing: the server prints its queue.
+                _queue.AddJobToQueue(MakeJob("C1", 1));
+                Thread.Sleep(1000);
+                Assert.Empty(Simulator.Get("Torlafen XE").Printed);
+                Assert.True(Directory.Exists(_current + "C1"));
+                _queue.ClearCurrentJobs();
 
                 Settings1.Default.ClientOnlyMode = false;
                 Settings1.Default.ServerOnlyMode = true;

@@ -338,7 +338,7 @@ namespace QuaroTro.Tests
                     Assert.Equal("QuaroTro<br/>Version 1.0.0.0", Get<LabelX>(f, "labelXVersion").Text);
                     Click(f, "buttonXTransferLicenseToComputer");
                     Click(f, "buttonXTransferLicenseToUSB");
-                    Assert.StartsWith("Licenses on computer: 0", Get<LabelX>(f, "labelXLicenseInfo").Text);
+                    Assert.Equal("Licenses on this computer: 0", Get<LabelX>(f, "labelXLicenseInfo").Text);
 
                     var boxes = AnswerNewForms(() => Click(f, "buttonXCheckForUpdates"), d => d.Close(), f);
                     Assert.Contains(boxes, t => t.Contains("The software and firmware are up to date."));

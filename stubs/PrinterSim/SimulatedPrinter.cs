@@ -145,7 +145,8 @@ namespace TorlafenSim
         }
 
         /// <summary>
-        /// Error bits in the status frame: the bits set by hand, and those of an empty supply.
+        /// Error bits in the status frame: the bits set by hand, those of an empty or invalid
+        /// supply, and a slide printer's full output.
         /// </summary>
         public int ErrorWord()
         {
@@ -153,6 +154,14 @@ namespace TorlafenSim
             if (RibbonType == 0xFF || Ribbon <= 0)
             {
                 bits |= 0x0100;
+            }
+            if (RibbonType == 0xFE)
+            {
+                bits |= 0x0002;
+            }
+            if (!IsCassette && OutputFull)
+            {
+                bits |= 0x0800;
             }
             if (!IsCassette && (Media <= 0 || MediaType == 0xFF))
             {
