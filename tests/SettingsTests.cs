@@ -137,6 +137,19 @@ namespace QuaroTro.Tests
         }
 
         [Fact]
+        public void ChosenLanguageTurnsTheTextsAtOnce()
+        {
+            WithSettings("Torlafen XE", (window, f) =>
+            {
+                var print = Get<ButtonX>(Get<SlideControl>(window, "_ctrlSlide"), "buttonXPrint");
+                Get<ComboBoxEx>(f, "comboBoxExLanguage").SelectedIndex = (int)Languages.ChineseSimp;
+                Assert.Equal("打印", print.Text);
+                Get<ComboBoxEx>(f, "comboBoxExLanguage").SelectedIndex = (int)Languages.English;
+                Assert.Equal("Print", print.Text);
+            });
+        }
+
+        [Fact]
         public void SoftwareAndSlidePrinterSettingsReachTheProgramAndThePrinter()
         {
             WithSettings("Torlafen XE", (window, f) =>
