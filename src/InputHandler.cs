@@ -157,8 +157,9 @@ namespace QuaroTro
         }
 
         /// <summary>
-        /// A job line from a plug-in becomes a job of that plug-in: queued when it parses and
-        /// needs nobody, otherwise (or with MoveAllLISJobsToPending) held in pending.
+        /// A job line from a plug-in becomes a job of that plug-in: queued through the main window
+        /// when it parses and needs nobody, otherwise (or with MoveAllLISJobsToPending) held in
+        /// pending.
         /// </summary>
         private void Plugin_JobReceived(object sender, PTPluginJobEventArgs e)
         {
@@ -179,7 +180,7 @@ namespace QuaroTro
             {
                 for (int attempt = 0; attempt < 10; attempt++)
                 {
-                    if (queue.AddJobToQueue(job))
+                    if (Form1.Instance.AddJobToQueue(job))
                     {
                         return;
                     }
