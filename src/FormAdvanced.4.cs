@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
@@ -229,13 +228,29 @@ namespace QuaroTro
         #region Printer settings
 
         /// <summary>
-        /// Sends one setting to the current printer, then shows what the printer reports.
+        /// Sends the setting of the button pressed to the current printer, then shows what the
+        /// printer reports. The slide and cassette panels share the heat buttons' handlers; the
+        /// button pressed picks the input.
         /// </summary>
-        private void SetPrinterValue(string what, Func<TorlafenPrinter, bool> command)
+        private void SetPrinterValue(object button, string what)
         {
+            TorlafenPrinter printer = _torlafenPrinters.CurrentPrinter;
             try
             {
-                if (!command(_torlafenPrinters.CurrentPrinter))
+                bool done;
+                if (button == buttonXSetBlackHeat || button == buttonXSetCassetteBlackHeat)
+                    done = printer.SetOverallBlackPrintHeat((byte)(button == buttonXSetCassetteBlackHeat ? integerInputCassetteBlackHeat : integerInputBlackPrintHeat).Value);
+                else if (button == buttonXSetColorHeat || button == buttonXSetCassetteColorHeat)
+                    done = printer.SetOverallColorPrintHeat((byte)(button == buttonXSetCassetteColorHeat ? integerInputCassetteColorHeat : integerInputColorPrintHeat).Value);
+                else if (button == buttonXSetVertOffset)
+                    done = printer.SetVertOffset(Convert.ToByte(textBoxXVertOffset.Text));
+                else if (button == buttonXSetHorzOffset)
+                    done = printer.SetHorzOffset(Convert.ToByte(textBoxXHorzOffset.Text));
+                else if (button == buttonXSetHeadResistance)
+                    done = printer.SetHeadResistance(Convert.ToUInt16(textBoxXHeadResitance.Text));
+                else
+                    done = printer.RestoreFacDefaults();
+                if (!done)
                     _trace.LogError("Setting " + what + " failed");
             }
             catch (Exception ex)
@@ -246,39 +261,34 @@ namespace QuaroTro
             UpdateUI();
         }
 
-        /// <summary>
-        /// The slide and cassette panels share this handler; the button pressed picks the input.
-        /// </summary>
         private void buttonXSetBlackHeat_Click(object sender, EventArgs e)
         {
-            var input = sender == buttonXSetCassetteBlackHeat ? integerInputCassetteBlackHeat : integerInputBlackPrintHeat;
-            SetPrinterValue("black print heat", p => p.SetOverallBlackPrintHeat((byte)input.Value));
+            SetPrinterValue(sender, "black print heat");
         }
 
         private void buttonXSetColorHeat_Click(object sender, EventArgs e)
         {
-            var input = sender == buttonXSetCassetteColorHeat ? integerInputCassetteColorHeat : integerInputColorPrintHeat;
-            SetPrinterValue("colour print heat", p => p.SetOverallColorPrintHeat((byte)input.Value));
+            SetPrinterValue(sender, "colour print heat");
         }
 
         private void buttonXSetVertOffset_Click(object sender, EventArgs e)
         {
-            SetPrinterValue("vertical offset", p => p.SetVertOffset(Convert.ToByte(textBoxXVertOffset.Text)));
+            SetPrinterValue(sender, "vertical offset");
         }
 
         private void buttonXSetHorzOffset_Click(object sender, EventArgs e)
         {
-            SetPrinterValue("horizontal offset", p => p.SetHorzOffset(Convert.ToByte(textBoxXHorzOffset.Text)));
+            SetPrinterValue(sender, "horizontal offset");
         }
 
         private void buttonXSetHeadResistance_Click(object sender, EventArgs e)
         {
-            SetPrinterValue("head resistance", p => p.SetHeadResistance(Convert.ToUInt16(textBoxXHeadResitance.Text)));
+            SetPrinterValue(sender, "head resistance");
         }
 
         private void buttonXRestoreFacDefaults_Click(object sender, EventArgs e)
         {
-            SetPrinterValue("factory defaults", p => p.RestoreFacDefaults());
+            SetPrinterValue(sender, "factory defaults");
         }
 
         private void buttonXRefreshInfo_Click(object sender, EventArgs e)
@@ -361,8 +371,12 @@ namespace QuaroTro
                         }
                         int templateNumber = new SVGParser(ParserType.Input).GetTemplateForFile(tempFile);
                         string folder = entry.Name.Split('/')[0];
-                        var used = GetTemplateHandler().Templates.FirstOrDefault(t => t.TemplateNumber == templateNumber &&
-                            new DirectoryInfo(Path.GetDirectoryName(t.FullPath)).Name != folder);
+                        TemplateFile used = null;
+                        foreach (TemplateFile t in GetTemplateHandler().Templates)
+                        {
+                            if (used == null && t.TemplateNumber == templateNumber && new DirectoryInfo(Path.GetDirectoryName(t.FullPath)).Name != folder)
+                                used = t;
+                        }
                         if (used != null)
                         {
                             var msg = new FormMessage();
@@ -392,7 +406,7 @@ namespace QuaroTro
         private void buttonXRemoveTemplates_Click(object sender, EventArgs e)
         {
             string deletedFolder = _torlafenPrinters.CurrentPrinter is CassettePrinter ? TemplateHandler.DeletedCassetteTemplatePath : TemplateHandler.DeletedSlideTemplatePath;
-            foreach (ButtonItem item in itemPanel1.SelectedItems.ToList())
+            foreach (ButtonItem item in new System.Collections.ArrayList(itemPanel1.SelectedItems))
             {
                 try
                 {
@@ -435,8 +449,9 @@ namespace QuaroTro
             listViewExAvaliableFields.Items.Clear();
             foreach (string field in Properties.Settings1.Default.LogString)
                 listViewExLoggedFields.Items.Add(field);
-            foreach (string field in LogFields.Where(f => !Properties.Settings1.Default.LogString.Contains(f)))
-                listViewExAvaliableFields.Items.Add(field);
+            foreach (string field in LogFields)
+                if (!Properties.Settings1.Default.LogString.Contains(field))
+                    listViewExAvaliableFields.Items.Add(field);
         }
 
         private void panelExAdd_Click(object sender, EventArgs e)

@@ -6,9 +6,6 @@ using System.Xml.Serialization;
 
 using DevComponents.DotNetBar;
 
-
-
-
 namespace QuaroTro
 {
     public partial class HopperStatus : Form

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Threading;
 using PTPluginInterface;
@@ -39,8 +38,12 @@ namespace QuaroTro
                 try
                 {
                     Assembly assembly = Assembly.LoadFrom(file);
-                    foreach (Type type in assembly.GetExportedTypes().Where(t => typeof(IPTPlugin).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface))
+                    foreach (Type type in assembly.GetExportedTypes())
                     {
+                        if (!typeof(IPTPlugin).IsAssignableFrom(type) || type.IsAbstract || type.IsInterface)
+                        {
+                            continue;
+                        }
                         var plugin = (IPTPlugin)Activator.CreateInstance(type);
                         Plugins.Add(plugin);
                         _trace.LogMsg("Plugin loaded: " + plugin.Name + " from " + Path.GetFileName(file));
@@ -196,8 +199,12 @@ namespace QuaroTro
         /// </summary>
         private void Queue_JobStatusUpdated(object sender, EventArgs<IPTPluginJobStatus> e)
         {
-            foreach (IPTPlugin plugin in PluginManager.Plugins.Where(p => p.Name == e.Value.PluginFrom))
+            foreach (IPTPlugin plugin in PluginManager.Plugins)
             {
+                if (plugin.Name != e.Value.PluginFrom)
+                {
+                    continue;
+                }
                 try
                 {
                     plugin.JobStatusUpdated(e.Value);

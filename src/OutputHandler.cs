@@ -1,7 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Threading;
 
 namespace QuaroTro
@@ -210,15 +210,32 @@ namespace QuaroTro
         private void WriteLog(PrintJob job, SVGParser parser)
         {
             DateTime now = DateTime.Now;
-            User user = UserListST.Instance.UserList.FirstOrDefault(u => u.PrintCode == UserPrintCode);
-            SVGComponent barcode = parser.Components.FirstOrDefault(c => c.ComponentType == ComponentType.Barcode);
-            var values = Properties.Settings1.Default.LogString.Cast<string>().Select(field =>
-                field == FormAdvanced.LogDate ? now.ToShortDateString() :
-                field == FormAdvanced.LogTime ? now.ToLongTimeString() :
-                field == FormAdvanced.LogTemplateInfo ? job.Template + " " + parser.GetLogValues() :
-                field == FormAdvanced.LogBarcodeOut ? (barcode != null ? barcode.Text : "") :
-                field == FormAdvanced.LogUserName ? (user != null ? user.UserName : "") :
-                field == FormAdvanced.LogUserID ? UserPrintCode : "");
+            User user = null;
+            foreach (User u in UserListST.Instance.UserList)
+            {
+                if (user == null && u.PrintCode == UserPrintCode)
+                {
+                    user = u;
+                }
+            }
+            SVGComponent barcode = null;
+            foreach (SVGComponent c in parser.Components)
+            {
+                if (barcode == null && c.ComponentType == ComponentType.Barcode)
+                {
+                    barcode = c;
+                }
+            }
+            var values = new List<string>();
+            foreach (string field in Properties.Settings1.Default.LogString)
+            {
+                values.Add(field == FormAdvanced.LogDate ? now.ToShortDateString() :
+                    field == FormAdvanced.LogTime ? now.ToLongTimeString() :
+                    field == FormAdvanced.LogTemplateInfo ? job.Template + " " + parser.GetLogValues() :
+                    field == FormAdvanced.LogBarcodeOut ? (barcode != null ? barcode.Text : "") :
+                    field == FormAdvanced.LogUserName ? (user != null ? user.UserName : "") :
+                    field == FormAdvanced.LogUserID ? UserPrintCode : "");
+            }
             try
             {
                 File.AppendAllText(LogFile, string.Join("\t", values) + Environment.NewLine);
@@ -236,9 +253,27 @@ namespace QuaroTro
             {
                 return printers.GetPrinter(job.PrinterToUse);
             }
-            Func<TorlafenPrinter, bool> fits = p => job.IsCassettePrinterJob ? p is CassettePrinter : p is SlidePrinter;
             TorlafenPrinter current = printers.CurrentPrinter;
-            return current != null && fits(current) ? current : printers.Printers.FirstOrDefault(fits);
+            if (Fits(job, current))
+            {
+                return current;
+            }
+            foreach (TorlafenPrinter printer in printers.Printers)
+            {
+                if (Fits(job, printer))
+                {
+                    return printer;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// A cassette job prints on a cassette printer, any other on a slide printer.
+        /// </summary>
+        private static bool Fits(PrintJob job, TorlafenPrinter printer)
+        {
+            return job.IsCassettePrinterJob ? printer is CassettePrinter : printer is SlidePrinter;
         }
 
         /// <summary>
@@ -256,12 +291,12 @@ namespace QuaroTro
             }
             if (printer.SystemError.Count > 0)
             {
-                return string.Join(", ", printer.SystemError.Cast<SPSystemErrors>());
+                return string.Join(", ", printer.SystemError.ToArray());
             }
             var cassettePrinter = printer as CassettePrinter;
             if (cassettePrinter != null && cassettePrinter.RobotError.Count > 0)
             {
-                return string.Join(", ", cassettePrinter.RobotError.Cast<RobotErrors>());
+                return string.Join(", ", cassettePrinter.RobotError.ToArray());
             }
             return null;
         }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Xml;
 using Svg;
 
@@ -108,9 +107,10 @@ namespace QuaroTro
 
         private void ReadComponents(XmlElement parent)
         {
-            foreach (XmlElement element in parent.ChildNodes.OfType<XmlElement>())
+            foreach (XmlNode node in parent.ChildNodes)
             {
-                if (NotComponents.Contains(element.Name))
+                var element = node as XmlElement;
+                if (element == null || Array.IndexOf(NotComponents, element.Name) >= 0)
                 {
                     continue;
                 }
@@ -140,7 +140,14 @@ namespace QuaroTro
             {
                 return -1;
             }
-            XmlElement desc = _document.DocumentElement.ChildNodes.OfType<XmlElement>().FirstOrDefault(e => e.LocalName == "desc");
+            XmlElement desc = null;
+            foreach (XmlNode node in _document.DocumentElement.ChildNodes)
+            {
+                if (desc == null && node is XmlElement && node.LocalName == "desc")
+                {
+                    desc = (XmlElement)node;
+                }
+            }
             int number;
             if (desc != null && int.TryParse(desc.GetAttribute(AttrTemplateNumber), NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
             {
@@ -154,7 +161,12 @@ namespace QuaroTro
         /// </summary>
         public int GetLastField(int barcodeIndex)
         {
-            return _components.Count == 0 ? 0 : _components.Max(c => c.InputBarcodeField);
+            int last = 0;
+            foreach (SVGComponent component in _components)
+            {
+                last = Math.Max(last, component.InputBarcodeField);
+            }
+            return last;
         }
 
         /// <summary>
@@ -162,12 +174,27 @@ namespace QuaroTro
         /// </summary>
         public int GetNumberOfInputFields()
         {
-            return _components.Count(c => c.InputBarcodeField > 0);
+            int count = 0;
+            foreach (SVGComponent component in _components)
+            {
+                if (component.InputBarcodeField > 0)
+                {
+                    count++;
+                }
+            }
+            return count;
         }
 
         public SVGComponent GetComponentForBarcodeInput(int field)
         {
-            return _components.FirstOrDefault(c => c.InputBarcodeField == field);
+            foreach (SVGComponent component in _components)
+            {
+                if (component.InputBarcodeField == field)
+                {
+                    return component;
+                }
+            }
+            return null;
         }
 
         /// <summary>
@@ -175,10 +202,12 @@ namespace QuaroTro
         /// </summary>
         public string GetBarcodeFormat(bool input, int barcodeIndex)
         {
-            return string.Join(TemplateDelimiter.ToString(), _components
-                .Where(c => (input ? c.InputBarcodeField : c.OutputBarcodeField) > 0)
-                .OrderBy(c => input ? c.InputBarcodeField : c.OutputBarcodeField)
-                .Select(c => c.ComponentID));
+            var ids = new List<string>();
+            foreach (SVGComponent component in InFieldOrder(input ? InputFields : OutputFields))
+            {
+                ids.Add(component.ComponentID);
+            }
+            return string.Join(TemplateDelimiter.ToString(), ids);
         }
 
         /// <summary>
@@ -186,7 +215,12 @@ namespace QuaroTro
         /// </summary>
         public string GetLogFormat(int logIndex)
         {
-            return string.Join(TemplateDelimiter.ToString(), _components.Where(c => c.LogField > 0).OrderBy(c => c.LogField).Select(c => c.ComponentID));
+            var ids = new List<string>();
+            foreach (SVGComponent component in InFieldOrder(LogFields))
+            {
+                ids.Add(component.ComponentID);
+            }
+            return string.Join(TemplateDelimiter.ToString(), ids);
         }
 
         /// <summary>
@@ -194,7 +228,12 @@ namespace QuaroTro
         /// </summary>
         public string GetLogValues()
         {
-            return string.Join(TemplateDelimiter.ToString(), _components.Where(c => c.LogField > 0).OrderBy(c => c.LogField).Select(ValueOf));
+            var values = new List<string>();
+            foreach (SVGComponent component in InFieldOrder(LogFields))
+            {
+                values.Add(ValueOf(component));
+            }
+            return string.Join(TemplateDelimiter.ToString(), values);
         }
 
         /// <summary>
@@ -207,7 +246,7 @@ namespace QuaroTro
             {
                 return;
             }
-            XmlElement span = element.GetElementsByTagName("tspan", SvgNamespace).OfType<XmlElement>().FirstOrDefault();
+            XmlElement span = (XmlElement)element.GetElementsByTagName("tspan", SvgNamespace).Item(0);
             (span ?? element).InnerText = text ?? "";
             SVGComponent component = ComponentOf(componentID);
             component.Text = text;
@@ -286,9 +325,12 @@ namespace QuaroTro
             }
             try
             {
-                foreach (SVGComponent date in _components.Where(c => c.ComponentType == ComponentType.DateText && !_filledDates.Contains(c.ComponentID ?? "")))
+                foreach (SVGComponent date in _components.ToArray())
                 {
-                    UpdateXMLComponent(date.ComponentID, DateTime.Now.ToString(date.DateStyle, CultureInfo.InvariantCulture));
+                    if (date.ComponentType == ComponentType.DateText && !_filledDates.Contains(date.ComponentID ?? ""))
+                    {
+                        UpdateXMLComponent(date.ComponentID, DateTime.Now.ToString(date.DateStyle, CultureInfo.InvariantCulture));
+                    }
                 }
                 UpdateBarcodes();
 
@@ -367,7 +409,7 @@ namespace QuaroTro
         {
             FileSVG = job.SVGFile;
             Refresh();
-            foreach (SVGComponent component in _components.ToList())
+            foreach (SVGComponent component in _components.ToArray())
             {
                 if (component.ComponentType == ComponentType.CopyText)
                 {
@@ -410,13 +452,18 @@ namespace QuaroTro
         /// </summary>
         private void UpdateBarcodes()
         {
-            string data = string.Join(TemplateDelimiter.ToString(), _components
-                .Where(c => c.OutputBarcodeField > 0 && c.ComponentType != ComponentType.Barcode)
-                .OrderBy(c => c.OutputBarcodeField)
-                .Select(ValueOf));
-            foreach (SVGComponent barcode in _components.Where(c => c.ComponentType == ComponentType.Barcode))
+            var values = new List<string>();
+            foreach (SVGComponent component in InFieldOrder(OutputFields))
             {
-                XmlElement element = ElementOf(barcode.ComponentID);
+                if (component.ComponentType != ComponentType.Barcode)
+                {
+                    values.Add(ValueOf(component));
+                }
+            }
+            string data = string.Join(TemplateDelimiter.ToString(), values);
+            foreach (SVGComponent barcode in _components)
+            {
+                XmlElement element = barcode.ComponentType == ComponentType.Barcode ? ElementOf(barcode.ComponentID) : null;
                 if (element == null)
                 {
                     continue;
@@ -456,7 +503,12 @@ namespace QuaroTro
             {
                 double value;
                 string text = root.GetAttribute(size);
-                string unit = new string(text.SkipWhile(c => char.IsDigit(c) || c == '.').ToArray());
+                int digits = 0;
+                while (digits < text.Length && (char.IsDigit(text[digits]) || text[digits] == '.'))
+                {
+                    digits++;
+                }
+                string unit = text.Substring(digits);
                 if (double.TryParse(text.Substring(0, text.Length - unit.Length), NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                 {
                     root.SetAttribute(size, (value * _scale).ToString(CultureInfo.InvariantCulture) + unit);
@@ -471,7 +523,7 @@ namespace QuaroTro
         {
             string templateFolder = Path.GetDirectoryName(FileSVG);
             string jobFolder = Path.GetDirectoryName(svgFile);
-            foreach (XmlElement image in output.GetElementsByTagName("image", SvgNamespace).OfType<XmlElement>())
+            foreach (XmlElement image in output.GetElementsByTagName("image", SvgNamespace))
             {
                 string href = image.GetAttribute("href", XlinkNamespace);
                 if (string.IsNullOrEmpty(href) || href.StartsWith("data:"))
@@ -501,7 +553,46 @@ namespace QuaroTro
 
         private SVGComponent ComponentOf(string componentID)
         {
-            return _components.First(c => c.ComponentID == componentID);
+            foreach (SVGComponent component in _components)
+            {
+                if (component.ComponentID == componentID)
+                {
+                    return component;
+                }
+            }
+            throw new InvalidOperationException("No component " + componentID);
+        }
+
+        private const int InputFields = 0, OutputFields = 1, LogFields = 2;
+
+        private static int FieldNumber(SVGComponent component, int kind)
+        {
+            return kind == InputFields ? component.InputBarcodeField : kind == OutputFields ? component.OutputBarcodeField : component.LogField;
+        }
+
+        /// <summary>
+        /// The components with a field number of that kind, in field order; components of the
+        /// same number keep their template order.
+        /// </summary>
+        private List<SVGComponent> InFieldOrder(int kind)
+        {
+            var ordered = new List<SVGComponent>();
+            int last = 0;
+            foreach (SVGComponent component in _components)
+            {
+                last = Math.Max(last, FieldNumber(component, kind));
+            }
+            for (int field = 1; field <= last; field++)
+            {
+                foreach (SVGComponent component in _components)
+                {
+                    if (FieldNumber(component, kind) == field)
+                    {
+                        ordered.Add(component);
+                    }
+                }
+            }
+            return ordered;
         }
 
         /// <summary>

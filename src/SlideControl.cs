@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -84,8 +83,12 @@ namespace QuaroTro
                 {
                     return _cassetteTypes ? comboBoxExCassetteType.SelectedIndex + 1 : 0;
                 }
-                foreach (KeyValuePair<Control, SVGComponent> field in _fields.Where(f => f.Value.ComponentType == ComponentType.OptionText))
+                foreach (KeyValuePair<Control, SVGComponent> field in _fields)
                 {
+                    if (field.Value.ComponentType != ComponentType.OptionText)
+                    {
+                        continue;
+                    }
                     int index = ((ComboBox)field.Key).SelectedIndex;
                     if (index >= 0 && index < field.Value.ComponentOptions.Count)
                     {
@@ -166,7 +169,7 @@ namespace QuaroTro
             string[] types = printer.GetStatus(3, current) ? printer.GetHopperTypeStringsFromFlash() : new string[0];
             int selected = comboBoxExCassetteType.SelectedIndex;
             comboBoxExCassetteType.Items.Clear();
-            comboBoxExCassetteType.Items.AddRange(types.Cast<object>().ToArray());
+            comboBoxExCassetteType.Items.AddRange(types);
             if (types.Length > 0)
             {
                 comboBoxExCassetteType.SelectedIndex = selected >= 0 && selected < types.Length ? selected : 0;
@@ -201,17 +204,29 @@ namespace QuaroTro
             string chosen = SelectedTemplate != null ? SelectedTemplate.FullPath : null;
             TemplateHandler handler = _torlafenPrinters.CurrentPrinter is CassettePrinter ? TemplateHandler.CassetteTemplates : TemplateHandler.SlideTemplates;
             handler.RefreshTemplates();
-            _templates = handler.Templates.OrderBy(t => t.TemplateName).ToList();
+            _templates = new List<TemplateFile>(handler.Templates);
+            _templates.Sort(ByName);
 
             _loading = true;
             comboBoxExTemplates.Items.Clear();
-            comboBoxExTemplates.Items.AddRange(_templates.Select(t => (object)Path.GetFileNameWithoutExtension(t.TemplateName)).ToArray());
+            int index = -1, last = -1;
+            for (int i = 0; i < _templates.Count; i++)
+            {
+                comboBoxExTemplates.Items.Add(Path.GetFileNameWithoutExtension(_templates[i].TemplateName));
+                if (index < 0 && _templates[i].FullPath == chosen)
+                {
+                    index = i;
+                }
+                if (last < 0 && _templates[i].TemplateName == Settings1.Default.LastTemplateSelected)
+                {
+                    last = i;
+                }
+            }
             _loading = false;
 
-            int index = _templates.FindIndex(t => t.FullPath == chosen);
             if (index < 0)
             {
-                index = _templates.FindIndex(t => t.TemplateName == Settings1.Default.LastTemplateSelected);
+                index = last;
             }
             if (index < 0 && _templates.Count > 0)
             {
@@ -265,7 +280,14 @@ namespace QuaroTro
             var job = new PrintJob();
             ArrayList values = JobParser.Instance.ReadFields(jobData ?? "", ref job, jobSource);
 
-            int index = _templates.FindIndex(t => t.TemplateNumber == job.Template);
+            int index = -1;
+            for (int i = 0; i < _templates.Count && index < 0; i++)
+            {
+                if (_templates[i].TemplateNumber == job.Template)
+                {
+                    index = i;
+                }
+            }
             if (index < 0 && _templates.Count == 1)
             {
                 index = 0;
@@ -281,10 +303,13 @@ namespace QuaroTro
             }
             for (int i = 0; i < values.Count; i++)
             {
-                KeyValuePair<Control, SVGComponent> field = _fields.FirstOrDefault(f => f.Value.InputBarcodeField == i + 1);
-                if (field.Key != null)
+                foreach (KeyValuePair<Control, SVGComponent> field in _fields)
                 {
-                    SetFieldValue(field.Key, field.Value, values[i].ToString());
+                    if (field.Value.InputBarcodeField == i + 1)
+                    {
+                        SetFieldValue(field.Key, field.Value, values[i].ToString());
+                        break;
+                    }
                 }
             }
             _pendingJobID = jobID;
@@ -294,7 +319,14 @@ namespace QuaroTro
 
         private void OpenTemplateFile(string path)
         {
-            int index = _templates.FindIndex(t => Path.GetFullPath(t.FullPath) == Path.GetFullPath(path));
+            int index = -1;
+            for (int i = 0; i < _templates.Count && index < 0; i++)
+            {
+                if (Path.GetFullPath(_templates[i].FullPath) == Path.GetFullPath(path))
+                {
+                    index = i;
+                }
+            }
             if (index < 0)
             {
                 var parser = new SVGParser(ParserType.Input);
@@ -377,14 +409,13 @@ namespace QuaroTro
                     input = date;
                     break;
                 case ComponentType.OptionText:
-                    input = Choices(component, component.ComponentOptions.OfType<TextOption>().Select(o => o.Name), component.OptionTextIndex);
+                    input = Choices(component, OptionNames(component, typeof(TextOption)), component.OptionTextIndex);
                     break;
                 case ComponentType.Image:
-                    input = Choices(component, component.ComponentOptions.OfType<ImageOption>().Select(o => o.Name), component.ImageIndex);
+                    input = Choices(component, OptionNames(component, typeof(ImageOption)), component.ImageIndex);
                     break;
                 case ComponentType.Color:
-                    List<ColorOption> colors = component.ComponentOptions.OfType<ColorOption>().ToList();
-                    input = Choices(component, colors.Select(o => o.Name), colors.FindIndex(o => ColorString(o.ColorValue) == component.ColorBlockString));
+                    input = Choices(component, OptionNames(component, typeof(ColorOption)), ColorIndex(component, component.ColorBlockString));
                     break;
                 default:
                     if (component.EnableCheckBox || IsHiddenByDefault(component))
@@ -398,16 +429,66 @@ namespace QuaroTro
             return input;
         }
 
-        private ComboBoxEx Choices(SVGComponent component, IEnumerable<string> names, int selected)
+        private ComboBoxEx Choices(SVGComponent component, List<string> names, int selected)
         {
             var choices = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList };
-            choices.Items.AddRange(names.Cast<object>().ToArray());
+            choices.Items.AddRange(names.ToArray());
             if (selected >= 0 && selected < choices.Items.Count)
             {
                 choices.SelectedIndex = selected;
             }
             choices.SelectedIndexChanged += Field_Changed;
             return choices;
+        }
+
+        /// <summary>
+        /// The names of the component's options of that kind.
+        /// </summary>
+        private static List<string> OptionNames(SVGComponent component, Type kind)
+        {
+            var names = new List<string>();
+            foreach (object option in component.ComponentOptions)
+            {
+                if (option is TextOption && kind == typeof(TextOption))
+                {
+                    names.Add(((TextOption)option).Name);
+                }
+                else if (option is ImageOption && kind == typeof(ImageOption))
+                {
+                    names.Add(((ImageOption)option).Name);
+                }
+                else if (option is ColorOption && kind == typeof(ColorOption))
+                {
+                    names.Add(((ColorOption)option).Name);
+                }
+            }
+            return names;
+        }
+
+        /// <summary>
+        /// The index among the component's colour options of the colour written as that string, or
+        /// -1.
+        /// </summary>
+        private static int ColorIndex(SVGComponent component, string value)
+        {
+            int index = 0;
+            foreach (object option in component.ComponentOptions)
+            {
+                if (option is ColorOption)
+                {
+                    if (ColorString(((ColorOption)option).ColorValue) == value)
+                    {
+                        return index;
+                    }
+                    index++;
+                }
+            }
+            return -1;
+        }
+
+        private static int ByName(TemplateFile a, TemplateFile b)
+        {
+            return string.Compare(a.TemplateName, b.TemplateName);
         }
 
         /// <summary>
@@ -438,7 +519,7 @@ namespace QuaroTro
                 var choices = (ComboBox)input;
                 if (component.ComponentType == ComponentType.Color)
                 {
-                    index = component.ComponentOptions.OfType<ColorOption>().ToList().FindIndex(o => ColorString(o.ColorValue) == value);
+                    index = ColorIndex(component, value);
                 }
                 else if (!int.TryParse(value, out index))
                 {
@@ -558,8 +639,12 @@ namespace QuaroTro
         /// </summary>
         private bool FieldsAreValid()
         {
-            foreach (KeyValuePair<Control, SVGComponent> field in _fields.Where(f => f.Value.InputBarcodeField > 0 && f.Value.ComponentType == ComponentType.EditText))
+            foreach (KeyValuePair<Control, SVGComponent> field in _fields)
             {
+                if (field.Value.InputBarcodeField <= 0 || field.Value.ComponentType != ComponentType.EditText)
+                {
+                    continue;
+                }
                 string value = field.Key.Text;
                 if (value.Trim().Length == 0)
                 {
@@ -633,8 +718,23 @@ namespace QuaroTro
             {
                 job.CassetteTypeToLoad = CurrentSlideType;
             }
-            job.JobData = string.Join(Settings1.Default.BarcodeInDelimiter.ToString(), _fields.Where(f => f.Value.InputBarcodeField > 0)
-                .OrderBy(f => f.Value.InputBarcodeField).Select(f => f.Key.Text));
+            var values = new List<string>();
+            int lastField = 0;
+            foreach (KeyValuePair<Control, SVGComponent> field in _fields)
+            {
+                lastField = Math.Max(lastField, field.Value.InputBarcodeField);
+            }
+            for (int number = 1; number <= lastField; number++)
+            {
+                foreach (KeyValuePair<Control, SVGComponent> field in _fields)
+                {
+                    if (field.Value.InputBarcodeField == number)
+                    {
+                        values.Add(field.Key.Text);
+                    }
+                }
+            }
+            job.JobData = string.Join(Settings1.Default.BarcodeInDelimiter.ToString(), values);
             try
             {
                 Directory.CreateDirectory(folder);
@@ -674,10 +774,13 @@ namespace QuaroTro
 
         private void Queue_JobCompleted(object sender, EventArgs e)
         {
-            if (_launchJobID != null && QueueHandler.Instance.CompletedJobs.Any(j => j.JobID == _launchJobID))
+            foreach (PrintJob completed in QueueHandler.Instance.CompletedJobs)
             {
-                _launchJobID = null;
-                ShutDownApp = true;
+                if (_launchJobID != null && completed.JobID == _launchJobID)
+                {
+                    _launchJobID = null;
+                    ShutDownApp = true;
+                }
             }
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Management;
 
 namespace QuaroTro
@@ -39,7 +38,7 @@ namespace QuaroTro
             {
                 lock (_printersLock)
                 {
-                    return _printers.ToList();
+                    return new List<TorlafenPrinter>(_printers);
                 }
             }
         }
@@ -104,7 +103,12 @@ namespace QuaroTro
             {
                 CurrentPrinter = GetPrinter(CurrentPrinter.PrinterName);
             }
-            _trace.LogMsg("ScanForPrinters found " + found.Count + " printer(s): " + string.Join(", ", found.Select(p => p.PrinterName)));
+            var names = new List<string>();
+            foreach (TorlafenPrinter printer in found)
+            {
+                names.Add(printer.PrinterName);
+            }
+            _trace.LogMsg("ScanForPrinters found " + found.Count + " printer(s): " + string.Join(", ", names));
         }
 
         /// <summary>
@@ -114,7 +118,14 @@ namespace QuaroTro
         {
             lock (_printersLock)
             {
-                return _printers.FirstOrDefault(p => p.PrinterName == name);
+                foreach (TorlafenPrinter printer in _printers)
+                {
+                    if (printer.PrinterName == name)
+                    {
+                        return printer;
+                    }
+                }
+                return null;
             }
         }
     }

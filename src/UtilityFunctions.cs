@@ -26,13 +26,15 @@ namespace QuaroTro
         }
 
         /// <summary>
-        /// True when a web page answers within the given number of milliseconds.
+        /// True when the host of the product's web site answers within the given number of
+        /// milliseconds.
         /// </summary>
         public static bool CheckForInternetConnection(int timeoutMs)
         {
             try
             {
-                var request = (HttpWebRequest)WebRequest.Create("http://www.google.com");
+                var site = new Uri(Properties.Settings1.Default.OEMWebSiteInfo);
+                var request = (HttpWebRequest)WebRequest.Create(site.GetLeftPart(UriPartial.Authority));
                 request.Timeout = timeoutMs;
                 request.Method = "HEAD";
                 using (request.GetResponse())

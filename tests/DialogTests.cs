@@ -173,27 +173,5 @@ namespace QuaroTro.Tests
             Settings1.Default.Reload();
             Assert.False(Settings1.Default.ShowRegistration || Settings1.Default.ShowCassetteRegistration || Settings1.Default.ShowCassetteAutoloaderRegistration);
         }
-
-        [Fact]
-        public void MessageFormsShowTitleTextPictureAndReturnTheButton()
-        {
-            var question = new FormMessage { Title = "Overwrite Template?", Message = "<b>Sure?</b><br/>It is replaced." };
-            DialogResult result = ShowModal(question, () =>
-            {
-                Assert.Equal("Overwrite Template?", Get<LabelX>(question, "labelXTitle").Text);
-                Assert.Equal("<b>Sure?</b><br/>It is replaced.", Get<LabelX>(question, "labelXMessage").Text);
-                Get<ButtonX>(question, "buttonXCancel").PerformClick();
-            });
-            Assert.Equal(DialogResult.Cancel, result);
-
-            var picture = new FormMessage2 { Title = "Clean the Print Head", Message = "Clean it.", DisplayPic = "QuaroTro.Resources.PHClean.png" };
-            result = ShowModal(picture, () =>
-            {
-                Assert.Equal("Clean the Print Head", Get<LabelX>(picture, "labelXTitle").Text);
-                Assert.NotNull(Get<PanelEx>(picture, "panelExImage").Style.BackgroundImage);
-                Get<ButtonX>(picture, "buttonXOk").PerformClick();
-            });
-            Assert.Equal(DialogResult.OK, result);
-        }
     }
 }

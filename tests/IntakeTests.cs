@@ -102,7 +102,7 @@ namespace QuaroTro.Tests
             // Mono keeps the registry value the search reads first; this machine names itself.
             using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion"))
             {
-                key.SetValue("ProductName", "Debian GNU/Linux");
+                key.SetValue("ProductName", "Test System");
             }
             Settings1.Default.AltScannerName = "Serial Device";
             string file = TestPaths.DataFolder() + "\\scanner.txt";

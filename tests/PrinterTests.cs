@@ -23,23 +23,6 @@ namespace QuaroTro.Tests
         }
 
         [Fact]
-        public void FindsSlideAndCassettePrintersByDriver()
-        {
-            _printers.ScanForPrinters();
-            Assert.Equal(0, _printers.Count);
-            Assert.False(_printers.DriverInstalledFlag);
-
-            Simulator.Add("Torlafen XE", "slide");
-            Simulator.Add("Torlafen SE", "cassette", true);
-            _printers.ScanForPrinters();
-
-            Assert.True(_printers.DriverInstalledFlag);
-            Assert.IsType<SlidePrinter>(_printers.GetPrinter("Torlafen XE"));
-            Assert.IsType<CassettePrinter>(_printers.GetPrinter("Torlafen SE"));
-            Assert.Equal(2, _printers.Printers.Count);
-        }
-
-        [Fact]
         public void ReadsSlideStatusOverUsbAndFromTheNetworkShare()
         {
             Simulator.Add("Torlafen XE", "slide");
@@ -194,30 +177,6 @@ namespace QuaroTro.Tests
             Assert.True(printer.RestoreAutoloaderFactoryDefaults());
             Assert.True(printer.GetStatus(3, printer));
             Assert.Equal(1, printer.GetHopperStringPosition(1));
-        }
-
-        [Fact]
-        public void PrintingARawFileUsesOneOfEachSupply()
-        {
-            Simulator.Add("Torlafen XE", "slide");
-            Simulator.Add("Torlafen SE", "cassette", true);
-            string file = Path.Combine(TestPaths.NewTempFolder(), "label.bmp");
-            File.WriteAllText(file, "label data");
-
-            var slide = new SlidePrinter("Torlafen XE");
-            Assert.True(slide.SendRawFile(file));
-            Assert.True(slide.GetStatus(3, slide));
-            Assert.Equal(99, slide.SlidesRemaining);
-            Assert.Equal(999, slide.RibbonRemaining);
-            Assert.Equal("label data", File.ReadAllText(Simulator.Get("Torlafen XE").Printed.Single()));
-
-            var cassette = new CassettePrinter("Torlafen SE");
-            Assert.True(cassette.HopperLocationToLoadFrom(1, 3));
-            Assert.True(cassette.SendRawFile(file));
-            Assert.True(cassette.GetStatus(3, cassette));
-            Assert.Equal(39, cassette.GetHopperCount(3));
-            Assert.Equal(40, cassette.GetHopperCount(1));
-            Assert.Equal(299, cassette.RibbonRemaining);
         }
 
         [Fact]

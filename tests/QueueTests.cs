@@ -97,8 +97,11 @@ namespace QuaroTro.Tests
             Assert.Equal("No printer for this job", Completed("Q2").ErrorString);
 
             // A job without a label ends in error and does not hold up the next one.
-            _queue.AddJobToQueue(new PrintJob { JobID = "Q3", Copies = 1, CopiesToPrint = 1, JobSource = JobSource.Scan });
-            _queue.AddJobToQueue(MakeJob("Q4", 1));
+            // The queue takes a job only while its lock is free, as the program's callers retry.
+            var noLabel = new PrintJob { JobID = "Q3", Copies = 1, CopiesToPrint = 1, JobSource = JobSource.Scan };
+            PrintJob next = MakeJob("Q4", 1);
+            WaitFor(() => _queue.AddJobToQueue(noLabel));
+            WaitFor(() => _queue.AddJobToQueue(next));
             WaitFor(() => Completed("Q4") != null);
             Assert.Equal(JobState.CompletedError, Completed("Q3").State);
             Assert.Equal(JobState.CompletedSuccessfully, Completed("Q4").State);

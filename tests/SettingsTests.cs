@@ -212,7 +212,7 @@ namespace QuaroTro.Tests
                 var opened = AnswerNewForms(() => Click(f, "buttonXHopperDialog"), d => d.Close(), f);
                 Assert.Single(opened);
 
-                // Ctrl+Shift+A opens the autoloader's idle display setting.
+                // Ctrl+Shift+A opens the service settings, the autoloader's idle display among them.
                 Raise(f, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Shift | Keys.A));
                 Get<TextBoxX>(f, "textBoxXAutoloaderLine2").Text = "  READY TO PRINT";
                 Click(f, "buttonXSetAutoloaderDisplay");
@@ -338,7 +338,8 @@ namespace QuaroTro.Tests
             Settings1.Default.LogString.AddRange(new[] { "Date", "Time", "Template Info", "Output Barcode" });
             Settings1.Default.Save();
         }
-            [Fact]
+
+        [Fact]
         public void SoftwareInfoShowsTheVersionAndAsksTheUpdaterForUpdates()
         {
             string versions = TestPaths.ProgramFile("SWFWUpdater/LatestVersions.txt");

@@ -38,7 +38,7 @@ namespace QuaroTro.Tests
         }
 
         /// <summary>
-        /// A network unit name no other test uses; its share folder is removed by Dispose.
+        /// A network unit name no other test uses; RemoveShare removes its share folder.
         /// </summary>
         public static string NewUnit()
         {

@@ -1,3 +1,5 @@
+// Stand-in for the DevComponents DotNetBar control suite (see Markup.cs): forms, labels, buttons,
+// panels, expandable panels, tooltips and message boxes.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -12,7 +14,6 @@ namespace DevComponents.DotNetBar
     /// </summary>
     public class Office2007Form : Form
     {
-        public bool EnableGlass { get; set; }
     }
 
     /// <summary>
@@ -51,7 +52,6 @@ namespace DevComponents.DotNetBar
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public Color SingleLineColor { get; set; }
-        public int PaddingLeft { get; set; }
 
         public bool WordWrap { get; set; }
 
@@ -618,11 +618,6 @@ namespace DevComponents.DotNetBar
         {
             _toolTip.SetToolTip(control, info == null ? null : Markup.ToPlainText(string.Join(Environment.NewLine,
                 new[] { info.HeaderText, info.BodyText, info.FooterText }).Trim()));
-        }
-
-        public string GetToolTip(Control control)
-        {
-            return _toolTip.GetToolTip(control);
         }
     }
 

@@ -1,3 +1,5 @@
+// Stand-in for the DevComponents DotNetBar control suite (see Markup.cs): text boxes, check boxes,
+// combo boxes, list views, group panels and number inputs.
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,3 +1,5 @@
+// Stand-in for the DevComponents DotNetBar control suite (see Markup.cs): the renderer and its
+// named button colour tables.
 using System.Collections.ObjectModel;
 using System.Drawing;
 

@@ -1,3 +1,5 @@
+// Stand-in for the DevComponents DotNetBar control suite (see Markup.cs): style enumerations and
+// the styles that controls hold.
 using System.Drawing;
 
 namespace DevComponents.DotNetBar

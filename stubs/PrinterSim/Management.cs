@@ -11,9 +11,9 @@ using TorlafenSim;
 
 namespace System.Management
 {
-    public enum AuthenticationLevel { Default, None, Connect, Call, Packet, PacketIntegrity, PacketPrivacy, Unchanged }
+    public enum AuthenticationLevel { Default }
 
-    public enum ImpersonationLevel { Default, Anonymous, Identify, Impersonate, Delegate }
+    public enum ImpersonationLevel { Impersonate }
 
     public class ConnectionOptions
     {

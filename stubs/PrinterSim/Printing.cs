@@ -7,7 +7,7 @@ using TorlafenSim;
 
 namespace System.Printing
 {
-    public enum PrintSystemDesiredAccess { None, AdministrateServer, AdministratePrinter, UsePrinter, EnumerateServer }
+    public enum PrintSystemDesiredAccess { AdministratePrinter, UsePrinter }
 
     public class PrintServer
     {

@@ -1,3 +1,5 @@
+// Stand-in for the Torlafen printers (see SimulatedPrinter.cs): the command-line tool that plugs
+// simulated printers in and sets their state.
 using System;
 using System.Globalization;
 using System.Linq;

@@ -64,7 +64,6 @@ namespace TorlafenSim
         public List<Hopper> Hoppers { get; set; } = new List<Hopper>();
         public int CurrentHopper { get; set; } = 1;
         public string DisplayText { get; set; } = "";
-        public string RobotHopperStrings { get; set; } = "";
 
         public byte MediaType { get; set; } = 1;
         /// <summary>Slides in the cartridge, or cassettes fed by hand.</summary>
@@ -93,7 +92,6 @@ namespace TorlafenSim
         public int Resets { get; set; }
         public int RibbonCalibrations { get; set; }
         public int FactoryResets { get; set; }
-        public int PreloadedSlides { get; set; }
 
         public bool QueuePaused { get; set; }
         public int NextJobId { get; set; } = 1;
@@ -110,11 +108,6 @@ namespace TorlafenSim
         public bool IsNetwork
         {
             get { return Name.IndexOf("pti-", StringComparison.OrdinalIgnoreCase) >= 0; }
-        }
-
-        public int FrameSize
-        {
-            get { return IsCassette ? 208 : 128; }
         }
 
         public static SimulatedPrinter Create(string name, string model, bool autoloader)
@@ -390,7 +383,6 @@ namespace TorlafenSim
                 {
                     return false;
                 }
-                PreloadedSlides++;
                 return true;
             }
             if (data[7] != Sum(data, 0, 7))
@@ -498,7 +490,6 @@ namespace TorlafenSim
                     }
                     return Autoloader;
                 case 0x11:
-                    RobotHopperStrings = Encoding.ASCII.GetString(f, 8, f.Length - 8);
                     return Autoloader;
                 case 0x15:
                     for (int i = 0; i < Hoppers.Count; i++)
