@@ -1,3 +1,5 @@
+// Stand-in for the Torlafen printers (see SimulatedPrinter.cs): the folder that keeps each
+// simulated printer, named by the TORLAFEN_PRINTER_SIM environment variable.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -148,8 +150,16 @@ namespace TorlafenSim
             {
                 Serializer.Serialize(stream, printer);
             }
-            File.Copy(temp, Path.Combine(folder, "printer.xml"), true);
-            File.Delete(temp);
+            // Renamed over the old file, so that a reader never sees a half-written one.
+            string file = Path.Combine(folder, "printer.xml");
+            if (File.Exists(file))
+            {
+                File.Replace(temp, file, null);
+            }
+            else
+            {
+                File.Move(temp, file);
+            }
             WriteNetworkFiles(printer);
         }
 
