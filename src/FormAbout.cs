@@ -159,12 +159,12 @@ namespace QuaroTro
                                    bHasAutoLoader;
 
                         // When an autoloader is attached, the same printer is listed a second
-                        // time, with the same version and -fwrobotTrue.
+                        // time, with the robot firmware and -fwrobotTrue.
                         if (cassettePrinter.IsAutoLoaderAttached)
                         {
                             bHasAutoLoader = true;
 
-                            version = cassettePrinter.FWVersion.Substring(0, 4);
+                            version = cassettePrinter.RobotFirmware.Substring(0, 4);
                             CmdLine += " -fwprinter\"" +
                                        printer.PrinterName
                                        + "\"  -fwver" +

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
@@ -51,14 +50,14 @@ namespace QuaroTro
                 _cassettePrinter = new CassettePrinter(_torlafenPrinters.CurrentPrinter.PrinterName);
                 if (_cassettePrinter.GetStatus(3, _torlafenPrinters.CurrentPrinter))
                 {
-                    _typeNames = _cassettePrinter.GetHopperTypeStringsFromFlash().ToList();
+                    _typeNames = new List<string>(_cassettePrinter.GetHopperTypeStringsFromFlash());
                 }
             }
 
             for (int i = 0; i < 4; i++)
             {
                 _types[i].Items.Clear();
-                _types[i].Items.AddRange(_typeNames.Cast<object>().ToArray());
+                _types[i].Items.AddRange(_typeNames.ToArray());
                 int position = _cassettePrinter != null ? _cassettePrinter.GetHopperStringPosition(i + 1) : 0;
                 if (position > 0 && position <= _typeNames.Count)
                 {
@@ -77,7 +76,7 @@ namespace QuaroTro
             {
                 return;
             }
-            List<string> names = _typeNames.ToList();
+            List<string> names = new List<string>(_typeNames);
             foreach (ComboBoxEx type in _types)
             {
                 string name = type.Text.Trim();
@@ -88,14 +87,22 @@ namespace QuaroTro
             }
             if (names.Count != _typeNames.Count)
             {
-                string strings = string.Concat(names.Select(n => n + Delimiter));
+                string strings = "";
+                foreach (string name in names)
+                {
+                    strings += name + Delimiter;
+                }
                 if (!_cassettePrinter.SetHopperTypeStringsInFlash(strings) || !_cassettePrinter.SetHopperTypeStrings(strings))
                 {
                     _trace.LogError("Unable to store the hopper type strings");
                 }
             }
 
-            int[] positions = _types.Select(t => names.IndexOf(t.Text.Trim()) + 1).ToArray();
+            int[] positions = new int[_types.Length];
+            for (int i = 0; i < _types.Length; i++)
+            {
+                positions[i] = names.IndexOf(_types[i].Text.Trim()) + 1;
+            }
             if (!_cassettePrinter.SetHopperType(positions[0], positions[1], positions[2], positions[3]))
             {
                 _trace.LogError("Unable to set the hopper types");

@@ -711,7 +711,7 @@ namespace QuaroTro
                 CopiesToPrint = integerInputCopies.Value,
                 CopyToStartFrom = 1,
                 SlideType = CurrentSlideType,
-                IsCassettePrinterJob = _torlafenPrinters.CurrentPrinter is CassettePrinter,
+                IsCassettePrinterJob = (printer ?? _torlafenPrinters.CurrentPrinter) is CassettePrinter,
                 PrinterToUse = printer != null ? printer.PrinterName : null
             };
             if (job.IsCassettePrinterJob)

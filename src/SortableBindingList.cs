@@ -35,16 +35,20 @@ namespace QuaroTro
         protected override void ApplySortCore(PropertyDescriptor prop, ListSortDirection direction)
         {
             var items = (List<T>)Items;
-            Comparer<object> comparer = Comparer<object>.Default;
-            items.Sort((a, b) =>
-            {
-                int result = comparer.Compare(prop.GetValue(a), prop.GetValue(b));
-                return direction == ListSortDirection.Ascending ? result : -result;
-            });
             _sortProperty = prop;
             _sortDirection = direction;
+            items.Sort(CompareItems);
             _isSorted = true;
             OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
+        }
+
+        /// <summary>
+        /// Orders two items by the sort property, in the sort direction.
+        /// </summary>
+        private int CompareItems(T first, T second)
+        {
+            int result = Comparer<object>.Default.Compare(_sortProperty.GetValue(first), _sortProperty.GetValue(second));
+            return _sortDirection == ListSortDirection.Ascending ? result : -result;
         }
 
         protected override void RemoveSortCore()

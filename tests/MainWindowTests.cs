@@ -100,6 +100,21 @@ namespace QuaroTro.Tests
         }
 
         [Fact]
+        public void LaunchWithTemplateAndPrinterPrintsThereAndCloses()
+        {
+            Settings1.Default.LastPrinterUsed = "Torlafen SE";
+            string launch = TestPaths.NewTempFolder();
+            new ICSharpCode.SharpZipLib.Zip.FastZip().ExtractZip(TestPaths.ProgramFile("SampleSlideTemplates.zip"), launch, "");
+            var window = new Form1 { LaunchWithTemplate = launch + "/SlideLabel/SlideLabel.svg", LaunchTemplatePrinter = "Torlafen XE" };
+            ShowModal(window, () => WaitFor(() => !window.Visible, 60));
+
+            PrintJob job = QueueHandler.Instance.CompletedJobs.Where(j => j.JobID.StartsWith("Setup_")).OrderBy(j => j.JobID).Last();
+            Assert.Equal("Torlafen XE", job.PrinterToUse);
+            Assert.False(job.IsCassettePrinterJob);
+            Assert.Single(Simulator.Get("Torlafen XE").Printed);
+        }
+
+        [Fact]
         public void PrinterErrorShowsItsDialogUntilTheErrorClears()
         {
             RunMainWindow(window =>

@@ -387,8 +387,9 @@ namespace QuaroTro.Tests
                 Assert.True(File.Exists(saved + ".zip"), saved);
                 File.Delete(saved + ".zip");
 
+                // The cassette printer is up to date; its robot (2.11) is not.
                 boxes = AnswerNewForms(() => Get<ButtonX>(about, "buttonXCheckForUpdates").PerformClick(), d => d.Close(), about);
-                Assert.Contains(boxes, t => t.Contains("The software and firmware are up to date."));
+                Assert.Contains(boxes, t => t.Contains("|An update is available. Install it now?"));
                 about.Close();
             }, window));
         }

@@ -37,12 +37,17 @@ namespace QuaroTro.Tests
         /// </summary>
         public static string DataFolder()
         {
-            Assembly program = typeof(TracerST).Assembly;
-            string dir = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\" +
-                program.GetCustomAttribute<AssemblyCompanyAttribute>().Company + "\\" +
-                program.GetCustomAttribute<AssemblyProductAttribute>().Product;
+            string dir = DataFolderPath();
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        public static string DataFolderPath()
+        {
+            Assembly program = typeof(TracerST).Assembly;
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+                program.GetCustomAttribute<AssemblyCompanyAttribute>().Company,
+                program.GetCustomAttribute<AssemblyProductAttribute>().Product);
         }
     }
 }
