@@ -7,6 +7,7 @@ using Xunit;
 
 namespace QuaroTro.Tests
 {
+    [Collection(ProgramDataCollection.Name)]
     public class CoreTests
     {
         [Fact]

@@ -12,6 +12,7 @@ using static QuaroTro.Tests.FormTester;
 
 namespace QuaroTro.Tests
 {
+    [Collection(ProgramDataCollection.Name)]
     public class DialogTests
     {
         public DialogTests()

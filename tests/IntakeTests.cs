@@ -16,6 +16,7 @@ namespace QuaroTro.Tests
     /// Jobs that arrive from the barcode scanner (a socat pseudo-terminal pair) and from the
     /// stand-in plug-in.
     /// </summary>
+    [Collection(ProgramDataCollection.Name)]
     public class IntakeTests
     {
         private static string _scannerDevice;

@@ -1,72 +1,68 @@
 using System;
 using System.IO;
 using Microsoft.Win32;
-using Xunit.Abstractions;
-using Xunit.Sdk;
-
-[assembly: Xunit.TestFramework("QuaroTro.Tests.KeptProgramData", "QuaroTro.Tests")]
+using Xunit;
 
 namespace QuaroTro.Tests
 {
     /// <summary>
-    /// Runs the tests as xunit does, on a data folder of their own: before the run the program's
-    /// data folder is put aside and the registry value the tests set is noted; after the run the
-    /// tests' folder is removed and both are put back as they were.
+    /// Every test class is in this collection: its fixture gives the run a data folder of its own.
     /// </summary>
-    public class KeptProgramData : XunitTestFramework
+    [CollectionDefinition(Name)]
+    public class ProgramDataCollection : ICollectionFixture<KeptProgramData>
+    {
+        public const string Name = "Program data";
+    }
+
+    /// <summary>
+    /// Before the run the program's data folder is put aside and the registry value the tests set
+    /// is noted; after the run the tests' folder is removed and both are put back as they were.
+    /// </summary>
+    public class KeptProgramData : IDisposable
     {
         private const string SystemKey = @"SOFTWARE\Microsoft\Windows NT\CurrentVersion";
         private const string SystemValue = "ProductName";
 
-        public KeptProgramData(IMessageSink messageSink) : base(messageSink)
+        private readonly string _data = TestPaths.DataFolderPath();
+        private readonly string _aside;
+        private readonly bool _companyExisted;
+        private readonly object _value;
+
+        public KeptProgramData()
         {
-            DisposalTracker.Add(new Keeper());
+            _aside = _data + ".before-tests";
+            _companyExisted = Directory.Exists(Path.GetDirectoryName(_data));
+            if (Directory.Exists(_data))
+            {
+                Directory.Move(_data, _aside);
+            }
+            _value = Registry.GetValue(Registry.LocalMachine.Name + "\\" + SystemKey, SystemValue, null);
         }
 
-        private class Keeper : IDisposable
+        public void Dispose()
         {
-            private readonly string _data = TestPaths.DataFolderPath();
-            private readonly string _aside;
-            private readonly bool _companyExisted;
-            private readonly object _value;
-
-            public Keeper()
+            if (Directory.Exists(_data))
             {
-                _aside = _data + ".before-tests";
-                _companyExisted = Directory.Exists(Path.GetDirectoryName(_data));
-                if (Directory.Exists(_data))
-                {
-                    Directory.Move(_data, _aside);
-                }
-
-                _value = Registry.GetValue(Registry.LocalMachine.Name + "\\" + SystemKey, SystemValue, null);
+                Directory.Delete(_data, true);
+            }
+            if (Directory.Exists(_aside))
+            {
+                Directory.Move(_aside, _data);
+            }
+            else if (!_companyExisted && Directory.Exists(Path.GetDirectoryName(_data)))
+            {
+                Directory.Delete(Path.GetDirectoryName(_data), true);
             }
 
-            public void Dispose()
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(SystemKey))
             {
-                if (Directory.Exists(_data))
+                if (_value != null)
                 {
-                    Directory.Delete(_data, true);
+                    key.SetValue(SystemValue, _value);
                 }
-                if (Directory.Exists(_aside))
+                else
                 {
-                    Directory.Move(_aside, _data);
-                }
-                else if (!_companyExisted && Directory.Exists(Path.GetDirectoryName(_data)))
-                {
-                    Directory.Delete(Path.GetDirectoryName(_data), true);
-                }
-
-                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(SystemKey))
-                {
-                    if (_value != null)
-                    {
-                        key.SetValue(SystemValue, _value);
-                    }
-                    else
-                    {
-                        key.DeleteValue(SystemValue, false);
-                    }
+                    key.DeleteValue(SystemValue, false);
                 }
             }
         }

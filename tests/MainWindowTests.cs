@@ -14,6 +14,7 @@ namespace QuaroTro.Tests
     /// <summary>
     /// The main window as the program starts it, on simulated printers.
     /// </summary>
+    [Collection(ProgramDataCollection.Name)]
     public class MainWindowTests
     {
         private readonly string _data = TestPaths.DataFolder();

@@ -12,6 +12,7 @@ using static QuaroTro.Tests.FormTester;
 
 namespace QuaroTro.Tests
 {
+    [Collection(ProgramDataCollection.Name)]
     public class PrinterTests
     {
         private readonly TorlafenPrinters _printers = TorlafenPrinters.Instance;

@@ -13,6 +13,7 @@ using static QuaroTro.Tests.FormTester;
 
 namespace QuaroTro.Tests
 {
+    [Collection(ProgramDataCollection.Name)]
     public class QueueTests
     {
         private readonly QueueHandler _queue = QueueHandler.Instance;

@@ -15,6 +15,7 @@ namespace QuaroTro.Tests
     /// <summary>
     /// The Settings dialog, the About box and the start-up checks, used from the main window.
     /// </summary>
+    [Collection(ProgramDataCollection.Name)]
     public class SettingsTests
     {
         public SettingsTests()

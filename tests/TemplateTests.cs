@@ -9,6 +9,7 @@ using ZXing;
 
 namespace QuaroTro.Tests
 {
+    [Collection(ProgramDataCollection.Name)]
     public class TemplateTests
     {
         public TemplateTests()
