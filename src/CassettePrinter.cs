@@ -1110,9 +1110,8 @@ namespace QuaroTro
                 this.RobotError.Add(RobotErrors.CassetteLost);
             }
 
-            // Any value above 0x1000 adds Unknown on top of the named bits. That includes bit 12
-            // combined with lower bits.
-            if (bError > 0x1000)
+            // A bit above 0x1000 has no name and adds Unknown on top of the named bits.
+            if (bError > 0x1FFF)
             {
                 this.RobotError.Add(RobotErrors.Unknown);
                 _trace.LogMsg("Unknown RobotError: " + bError);
@@ -1680,9 +1679,7 @@ namespace QuaroTro
                             }
                             else if ((_cassettePrinterStatus.PrintStatus & 32) > 0)
                             {
-                                // Clearing here drops every error just decoded from ErrorFlag, so
-                                // OutputFull is the only entry left.
-                                SystemError.Clear();
+                                // OutputFull sits alongside the errors just decoded from ErrorFlag.
                                 PrintingStatus = SPPrintingStatus.CurrentCassettePrinted;
                                 SystemError.Add(SPSystemErrors.OutputFull);
                             }
@@ -2181,6 +2178,7 @@ namespace QuaroTro
                 Marshal.Copy(setupCmd, 0, pData, 8);
 
                 fSendSysSetup = _printer.SendBytesToPrinter(_printer.Printer, pData, 8);
+                Marshal.FreeCoTaskMem(pData);
             }
             catch (Exception Ex)
             {
@@ -2507,6 +2505,7 @@ namespace QuaroTro
                 Marshal.Copy(clb, 0, pData, clb.Length);
 
                 fHopperTypes = _printer.SendBytesToPrinter(_printer.Printer, pData, clb.Length);
+                Marshal.FreeCoTaskMem(pData);
             }
             catch (Exception Ex)
             {
@@ -2703,6 +2702,13 @@ namespace QuaroTro
                 GetFlashPageData(3, out buffer2, false);
             }
 
+            // An offline network printer gives no page at all.
+            if (buffer == null || buffer2 == null)
+            {
+                _trace.LogError("Incorrect or no Flash data");
+                return new string[0];
+            }
+
             if (buffer[11] != 2 || buffer2[11] != 3)
             {
                 _trace.LogError("Incorrect or no Flash data");
@@ -2713,7 +2719,7 @@ namespace QuaroTro
                 pageData[i - 12] = buffer[i];
             }
 
-            for (int i = 268; i < pageData.Length; i++)
+            for (int i = 268; i < pageData.Length + 12; i++)
             {
                 pageData[i-12] = buffer2[i - 256];
             }
@@ -2787,6 +2793,7 @@ namespace QuaroTro
                     // first check if printer is connected to PC.
                     if (IsNetworkPrinterOnline() == false)
                     {
+                        Marshal.FreeCoTaskMem(pData);
                         pageData = null;
                         _trace.LogError("GetFlashPage returning false - printer offline");
                         return false;
@@ -2807,6 +2814,8 @@ namespace QuaroTro
                         System.Threading.Thread.Sleep(sleepVal);
                     }
                 }
+
+                Marshal.FreeCoTaskMem(pData);
             }
             catch (Exception Ex)
             {

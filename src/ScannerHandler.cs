@@ -200,10 +200,11 @@ namespace QuaroTro
                     altScannerVID = "NoSettingInConfig";
                 }
 
-                ManagementObjectSearcher searcher =
-                    new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_PnPEntity");
-
-                foreach (ManagementObject queryObj in searcher.Get())
+                using (ManagementObjectSearcher searcher =
+                    new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_PnPEntity"))
+                using (ManagementObjectCollection devices = searcher.Get())
+                foreach (ManagementObject queryObj in devices)
+                using (queryObj)
                 {
                     // Devices lacking Caption or PNPDeviceID throw here and are skipped, so one
                     // bad entry does not end the search.
@@ -232,8 +233,9 @@ namespace QuaroTro
                             }
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        _trace.LogException("SetAlternateScanner", ex);
                     }
                 }
             }
@@ -305,14 +307,14 @@ namespace QuaroTro
                 if (string.IsNullOrEmpty(message) && !tempJob.NeedsUIIntervention && !QuaroTro.Properties.Settings1.Default.MoveAllScannedJobsToPending)
                 {
                     int counter = 10;
-                    // Up to 11 attempts 100 ms apart; after the last failure the post-decrement
-                    // leaves counter at -1, so the check below sends the job to pending.
+                    // Up to 11 attempts 100 ms apart; only after the last failure does the
+                    // post-decrement leave counter at -1, so the check below sends the job to pending.
                     while (!_queue.AddJobToQueue(tempJob) && counter-- > 0)
                     {
                         _trace.LogMsg("Scanner: Retry on adding job to queue");
                         System.Threading.Thread.Sleep(100);
                     }
-                    if (counter <= 0)
+                    if (counter < 0)
                     {
                         _trace.LogError("!!!! Unable to add job to queue (Scanner)");
                         _queue.AddJobToPending(tempJob);

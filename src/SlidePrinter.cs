@@ -532,7 +532,8 @@ namespace QuaroTro
                 SystemError.Add(SPSystemErrors.RibbonSupplyContact);
             if ((bError & (int)0x4000) > 0)
                 SystemError.Add(SPSystemErrors.RibbonJamError);
-            if (bError > (int)0x4000)
+            // Bit 15 is the only one without a name.
+            if ((bError & (int)0x8000) > 0)
             {
                 SystemError.Add(SPSystemErrors.UnknownError);
                 _trace.LogMsg("Unknown SystemError: " + bError);
@@ -1330,8 +1331,9 @@ namespace QuaroTro
                 IntPtr cmd = Marshal.AllocCoTaskMem(8);
                 Marshal.Copy(cmdCollection, 0, cmd, 8);
 
-                return (bool)
-                    _printer.SendBytesToPrinter(_printer.Printer, cmd, 8);
+                bool sent = _printer.SendBytesToPrinter(_printer.Printer, cmd, 8);
+                Marshal.FreeCoTaskMem(cmd);
+                return sent;
             }
             catch (Exception ex)
             {

@@ -107,7 +107,7 @@ namespace QuaroTro
 
         /// <summary>
         /// Two accepted shapes: a UNC name "\\pti...\share" gives the host part, e.g. "\\PTI-5\Lab"
-        /// gives "PTI-5"; otherwise the text from "pti" to the first ")" is taken. Returns whether
+        /// gives "PTI-5"; otherwise the text from "pti" to the next ")" is taken. Returns whether
         /// NetworkUnitName was set.
         /// </summary>
         private bool DetermineNetworkUnitName(string Printer)
@@ -130,10 +130,10 @@ namespace QuaroTro
                 else if (iPos != -1)
                 {
 
-                    int iPosParen = Printer.IndexOf(")", StringComparison.OrdinalIgnoreCase);
+                    // The first ")" after "pti" ends the unit name.
+                    int iPosParen = Printer.IndexOf(")", iPos, StringComparison.OrdinalIgnoreCase);
                     if (iPosParen != -1)
                     {
-                        // If ")" comes before "pti" the length is negative and Substring throws.
                         NetworkUnitName = Printer.Substring(iPos, iPosParen - iPos);
                         fUnitNameSet = true;
                     }
@@ -162,20 +162,25 @@ namespace QuaroTro
             ManagementScope oMs = new ManagementScope("\\\\" + System.Environment.MachineName, oConn);
             //query system for printer information
             ObjectQuery oQuery = new ObjectQuery("select * from Win32_Printer");
-            ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(oMs, oQuery);
-            ManagementObjectCollection oReturnCollection = oSearcher.Get();
-            foreach (ManagementObject oReturn in oReturnCollection)
+            using (ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(oMs, oQuery))
+            using (ManagementObjectCollection oReturnCollection = oSearcher.Get())
             {
-                strPrinterName = oReturn["Name"].ToString();
-                if (strPrinterName.Equals(printerName))
+                foreach (ManagementObject oReturn in oReturnCollection)
                 {
-                    // WorkOffline comes back as a boolean, so its string form is compared
-                    // case-insensitively with "true".
-                    if (oReturn["WorkOffline"].ToString().ToLower().Equals("true"))
+                    using (oReturn)
                     {
-                        return false;
+                        strPrinterName = oReturn["Name"].ToString();
+                        if (strPrinterName.Equals(printerName))
+                        {
+                            // WorkOffline comes back as a boolean, so its string form is compared
+                            // case-insensitively with "true".
+                            if (oReturn["WorkOffline"].ToString().ToLower().Equals("true"))
+                            {
+                                return false;
+                            }
+                            return true;
+                        }
                     }
-                    return true;
                 }
             }
             return false;
@@ -194,15 +199,20 @@ namespace QuaroTro
             ManagementScope oMs = new ManagementScope("\\\\" + System.Environment.MachineName, oConn);
             //query system for printer information
             ObjectQuery oQuery = new ObjectQuery("select * from Win32_Printer");
-            ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(oMs, oQuery);
-            ManagementObjectCollection oReturnCollection = oSearcher.Get();
-            if (oReturnCollection != null)
+            using (ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(oMs, oQuery))
+            using (ManagementObjectCollection oReturnCollection = oSearcher.Get())
             {
-                foreach (ManagementObject oReturn in oReturnCollection)
+                if (oReturnCollection != null)
                 {
-                    if (oReturn.Properties["DriverName"].Value.ToString() == printerName)
+                    foreach (ManagementObject oReturn in oReturnCollection)
                     {
-                        return (oReturn.Properties["Name"].Value.ToString());
+                        using (oReturn)
+                        {
+                            if (oReturn.Properties["DriverName"].Value.ToString() == printerName)
+                            {
+                                return (oReturn.Properties["Name"].Value.ToString());
+                            }
+                        }
                     }
                 }
             }

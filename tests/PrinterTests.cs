@@ -73,6 +73,7 @@ namespace QuaroTro.Tests
                 frame[70]++;
                 File.WriteAllBytes(status, frame);
                 Assert.False(new SlidePrinter(name).GetStatus(3, null));
+                Assert.Equal(unit, new SlidePrinter("Lab (2) Slide (" + unit + ")").NetworkUnitName);
             }
             finally
             {
@@ -174,6 +175,11 @@ namespace QuaroTro.Tests
             Assert.Equal(new[] { "Biopsy", "Standard", "Micro" }, printer.GetHopperTypeStringsFromFlash());
             Assert.Equal(new[] { "Standard", "Biopsy", null, "Micro" }, printer.GetInstalledHopperTypeStrings());
             Assert.Equal(2, printer.HopperToLoadFrom(1));
+
+            // A network printer that is off gives no hopper strings.
+            var offline = new CassettePrinter("Lab Cassette (" + Simulator.NewUnit() + ")");
+            Assert.Empty(offline.GetHopperTypeStringsFromFlash());
+            Assert.Null(offline.GetInstalledHopperTypeStrings());
 
             Assert.True(printer.RestoreAutoloaderFactoryDefaults());
             Assert.True(printer.GetStatus(3, printer));
