@@ -553,6 +553,7 @@ namespace QuaroTro
             FormMessage f = new FormMessage();
             f.Message = message;
             f.ShowDialog();
+            f.Dispose();
         }
         /// <summary>
         /// Shows the current printer's text without asking the printer for fresh status first.

@@ -553,6 +553,8 @@ namespace QuaroTro
 
                     if (b.Name == _torlafenPrinters.CurrentPrinter.PrinterName)
                     {
+                        // The image made on the last poll is replaced, so it is released.
+                        Image oldImage = b.Image;
                         // A non-null cassette printer without an autoloader gets the plain
                         // cassette image. A null _cassettePrinter, or an attached autoloader, gets
                         // the robotic feed image.
@@ -565,6 +567,10 @@ namespace QuaroTro
                         {
                             b.Image = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("QuaroTro.Resources.AutoloaderSmall.png"));
                             b.Text = "<div align=\"center\">" + GetPrinterDisplayName(_torlafenPrinters.CurrentPrinter) + "<br/>(Robotic Feed)</div>";
+                        }
+                        if (oldImage != null)
+                        {
+                            oldImage.Dispose();
                         }
                     }
                 }

@@ -299,13 +299,11 @@ namespace QuaroTro
                     else if (pp is CassettePrinter)
                     {
                         // A fresh CassettePrinter is made from the name so that its autoloader
-                        // status can be read. This also replaces the form-wide _cassettePrinter,
-                        // which other handlers use.
+                        // status can be read. The form-wide _cassettePrinter stays the selected one.
                         var printer = new CassettePrinter(pp.PrinterName);
-                        _cassettePrinter = printer;
-                        _cassettePrinter.GetStatus(3, _cassettePrinter);
+                        printer.GetStatus(3, printer);
 
-                        if (_cassettePrinter != null && !_cassettePrinter.IsAutoLoaderAttached)
+                        if (!printer.IsAutoLoaderAttached)
                         {
                             button1.Image = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("QuaroTro.Resources.CassettePrinterSmall.png"));
                             button1.Text = button1.Text =
@@ -521,6 +519,7 @@ namespace QuaroTro
                 PointToScreen(new Point(panelExCassettes.Left,
                     ClientSize.Height - panelExSupplyStatus.Height - _status.Height - 6));
             _status.ShowDialog();
+            _status.Dispose();
         }
 
         /// <summary>

@@ -180,6 +180,7 @@ namespace QuaroTro
 			FormMessage formCurrent = new FormMessage { Title = sError, Message = sMessage };
 		    // The dialog is modal, so the caller blocks until the user closes it.
 		    formCurrent.ShowDialog();
+		    formCurrent.Dispose();
 
 		}
         

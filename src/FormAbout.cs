@@ -91,9 +91,9 @@ namespace QuaroTro
 
         private void buttonXGenerateReport_Click(object sender, EventArgs e)
         {
-            // The report path is the desktop plus "<ProductName>_MMddyyyy_hhmmss", with no
-            // extension added here. "hh" is the 12-hour clock with no AM/PM marker.
-            string destination = (Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\" + Application.ProductName + "_" + DateTime.Now.ToString("MMddyyyy_hhmmss"));
+            // The report path is the desktop plus "<ProductName>_MMddyyyy_HHmmss", with no
+            // extension added here. "HH" is the 24-hour clock.
+            string destination = (Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\" + Application.ProductName + "_" + DateTime.Now.ToString("MMddyyyy_HHmmss"));
 
             _trace.LogMsg("Generating Tech Support Report");
             string reportErrMsg = "";

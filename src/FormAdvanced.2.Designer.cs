@@ -45,34 +45,40 @@ private void buttonXAddTemplate_Click(object sender, EventArgs e)
 
 					var bOverWrite = false;
 					ICSharpCode.SharpZipLib.Zip.ZipEntry theEntry;
-					while ((theEntry = entry.GetNextEntry()) != null)
+					try
 					{
-						templateNameTemp = theEntry.Name.Substring(theEntry.Name.IndexOf("/") + 1);
-						if (templateNameTemp.Contains(".svg"))
+						while ((theEntry = entry.GetNextEntry()) != null)
 						{
-							if (!templateNameTemp.Contains("_tmp.svg"))
+							templateNameTemp = theEntry.Name.Substring(theEntry.Name.IndexOf("/") + 1);
+							if (templateNameTemp.Contains(".svg"))
 							{
-								// This file is the template image, set it as the last selected
-								QuaroTro.Properties.Settings1.Default.LastTemplateSelected = templateNameTemp;
-								QuaroTro.Properties.Settings1.Default.Save();
+								if (!templateNameTemp.Contains("_tmp.svg"))
+								{
+									// This file is the template image, set it as the last selected
+									QuaroTro.Properties.Settings1.Default.LastTemplateSelected = templateNameTemp;
+									QuaroTro.Properties.Settings1.Default.Save();
+								}
 							}
-						}
 
-						foreach (var templateDirectory in templateListing.GetDirectories())
-						{
-							if (templateDirectory.Name == theEntry.Name.Trim(new char[] { '/' }))
+							foreach (var templateDirectory in templateListing.GetDirectories())
 							{
-								bOverWrite = true;
-								break;
-							}
-							if (templateDirectory.Name == theEntry.Name.Substring(0, theEntry.Name.IndexOf("/")))
-							{
-								bOverWrite = true;
-								break;
-							}
-						}						
+								if (templateDirectory.Name == theEntry.Name.Trim(new char[] { '/' }))
+								{
+									bOverWrite = true;
+									break;
+								}
+								if (templateDirectory.Name == theEntry.Name.Split('/')[0])
+								{
+									bOverWrite = true;
+									break;
+								}
+							}						
+						}
 					}
-					entry.Close();
+					finally
+					{
+						entry.Close();
+					}
 
 					if (bOverWrite)
 					{
@@ -83,11 +89,11 @@ private void buttonXAddTemplate_Click(object sender, EventArgs e)
 						
 						if (result == DialogResult.Cancel)
 						{
-							return;
+							continue;
 						}
 						
 						// UI will update automatically when showing a new template IF we are overwriting the currently selected template
-						if (previousTemplateSelection == templateNameTemp)
+						if (previousTemplateSelection == QuaroTro.Properties.Settings1.Default.LastTemplateSelected)
 						{
 							this.OnTemplateAdded(null);
 						}
@@ -392,9 +398,9 @@ private void expandablePanelSoftwareInfo_ExpandedChanging(object sender, DevComp
 		{
 			this.expandablePanelPrinterInfo.Expanded = false;
 		}
-		if (this.expandablePanelPrinterInfo.Expanded == true)
+		if (this.expandablePanelLogging.Expanded == true)
 		{
-			this.expandablePanelPrinterInfo.Expanded = false;
+			this.expandablePanelLogging.Expanded = false;
 		}
 		if (this.expandablePanelSoftwareInfo.Expanded == true)
 		{

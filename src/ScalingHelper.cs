@@ -262,8 +262,8 @@ namespace QuaroTro
         public bool IsControlVisibilityManaged(Control control)
         {
             bool bRes = false;
-            ControlParams controlParams = _initialControlVals[control.Name];
-            if (controlParams != null)
+            ControlParams controlParams;
+            if (_initialControlVals.TryGetValue(control.Name, out controlParams))
             {
                 if (controlParams._bVisibilityManaged)
                     bRes = true;
@@ -280,8 +280,8 @@ namespace QuaroTro
         public bool SetVisibility(Control control, bool bVisible)
         {
             bool bRes = false;
-            ControlParams controlParams = _initialControlVals[control.Name];
-            if (controlParams != null)
+            ControlParams controlParams;
+            if (_initialControlVals.TryGetValue(control.Name, out controlParams))
             {
                 if (controlParams._bVisibilityManaged)
                 {

@@ -211,6 +211,11 @@ namespace QuaroTro.Tests
                 Assert.Equal(2000u, Settings1.Default.CassetteHeadCleanCounter);
                 Assert.Equal("CassetteLabel", Get<ComboBoxEx>(Get<SlideControl>(window, "_ctrlSlide"), "comboBoxExTemplates").Text);
 
+                // Each status poll gives the button a new picture and releases the one before.
+                System.Drawing.Image shown = Item(printers, "Torlafen SE").Image;
+                WaitFor(() => Item(printers, "Torlafen SE").Image != shown);
+                Assert.Throws<ArgumentException>(() => shown.Width);
+
                 var opened = new System.Collections.Generic.List<Form>();
                 AnswerNewForms(() => Get<PanelEx>(window, "panelExSlides").PerformClick(), f => { opened.Add(f); f.Close(); }, window);
                 Raise(Get<LabelX>(window, "labelXCassettesRemaining"), "OnMouseEnter", EventArgs.Empty);
@@ -222,9 +227,13 @@ namespace QuaroTro.Tests
                 AnswerNewForms(() => Get<ButtonX>(window, "buttonX_SetupPrinters").PerformClick(), f => { opened.Add(f); f.Close(); }, window);
                 Assert.IsType<FormPrinters>(opened.Last());
 
+                // A second cassette printer listed after the selected one does not take its place.
+                Item(printers, "Torlafen SE").RaiseClick();
                 Simulator.Add("Torlafen XE 2", "slide");
+                Simulator.Add("Torlafen SE 2", "cassette");
                 Get<ButtonX>(window, "buttonX_refreshPrinters").PerformClick();
-                Assert.Equal(3, printers.Items.Count);
+                Assert.Equal(4, printers.Items.Count);
+                Assert.Equal("Torlafen SE", Get<CassettePrinter>(window, "_cassettePrinter").PrinterName);
             });
         }
 

@@ -137,6 +137,11 @@ namespace QuaroTro.Tests
 
             ShowModal(form, () =>
             {
+                // A control the screen's layout helper never recorded is not one it manages.
+                var layout = Get<ScalingHelper>(screen, "_scalingHelper");
+                Assert.False(layout.IsControlVisibilityManaged(new Label()));
+                Assert.False(layout.SetVisibility(new Label(), true));
+
                 click("buttonXPause");
                 Assert.True(_queue.QueuePaused);
                 _queue.AddJobToQueue(MakeJob("S1", 1));
