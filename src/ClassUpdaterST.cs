@@ -51,29 +51,30 @@ namespace QuaroTro
             string arguments = "-lang" + lang + " -quick " + fwCommandLine + " -swver" + swVer + " -link\"" + EscapeQuoted(link) + "\"";
             try
             {
-                Process checkOnly = Process.Start(application, arguments);
-
-                // Process.Start can return null when no new process is started. The method then
-                // falls through and returns false.
-                if (checkOnly != null)
+                using (Process checkOnly = Process.Start(application, arguments))
                 {
-                    // This blocks the calling thread until the updater exits, with no timeout.
-                    checkOnly.WaitForExit();
-                    // Exit code 4 means only firmware needs updating and 1 means nothing does. Any
-                    // other code is treated as a failed check.
-                    if (checkOnly.ExitCode == 4)
+                    // Process.Start can return null when no new process is started. The method then
+                    // falls through and returns false.
+                    if (checkOnly != null)
                     {
-                        _trace.LogMsg("FW ONLY update NEEDED");
-                        fwUpdateNeeded = true;
-                        return true;
+                        // This blocks the calling thread until the updater exits, with no timeout.
+                        checkOnly.WaitForExit();
+                        // Exit code 4 means only firmware needs updating and 1 means nothing does. Any
+                        // other code is treated as a failed check.
+                        if (checkOnly.ExitCode == 4)
+                        {
+                            _trace.LogMsg("FW ONLY update NEEDED");
+                            fwUpdateNeeded = true;
+                            return true;
+                        }
+                        if (checkOnly.ExitCode == 1)
+                        {
+                            _trace.LogMsg("NO update NEEDED");
+                            return true;
+                        }
+                        _trace.LogMsg("Unable to communicate with update server.  Exit code: " + checkOnly.ExitCode);
+                        return false;
                     }
-                    if (checkOnly.ExitCode == 1)
-                    {
-                        _trace.LogMsg("NO update NEEDED");
-                        return true;
-                    }
-                    _trace.LogMsg("Unable to communicate with update server.  Exit code: " + checkOnly.ExitCode);
-                    return false;
                 }
             }
 
@@ -95,35 +96,36 @@ namespace QuaroTro
                                " -quick -fwprinter\"" + EscapeQuoted(printer) + "\" -swver" + swVersion + " -link\"" + EscapeQuoted(link) + "\"";
             try
             {
-                Process checkOnly = Process.Start(application, arguments);
-
-                if (checkOnly != null)
+                using (Process checkOnly = Process.Start(application, arguments))
                 {
-                    checkOnly.WaitForExit();
-                    // Exit codes 2 and 3 both mean software needs updating, and 1 means nothing
-                    // does. The return value reports whether the check worked, while the out flag
-                    // reports whether an update is needed.
-                    if (checkOnly.ExitCode == 2)
+                    if (checkOnly != null)
                     {
-                        _trace.LogMsg("FW and SW updates NEEDED");
-                        swUpdateNeeded = true;
+                        checkOnly.WaitForExit();
+                        // Exit codes 2 and 3 both mean software needs updating, and 1 means nothing
+                        // does. The return value reports whether the check worked, while the out flag
+                        // reports whether an update is needed.
+                        if (checkOnly.ExitCode == 2)
+                        {
+                            _trace.LogMsg("FW and SW updates NEEDED");
+                            swUpdateNeeded = true;
 
-                        return true;
-                    }
-                    if (checkOnly.ExitCode == 3)
-                    {
-                        _trace.LogMsg("SW ONLY update NEEDED");
-                        swUpdateNeeded = true;
+                            return true;
+                        }
+                        if (checkOnly.ExitCode == 3)
+                        {
+                            _trace.LogMsg("SW ONLY update NEEDED");
+                            swUpdateNeeded = true;
 
-                        return true;
+                            return true;
+                        }
+                        if (checkOnly.ExitCode == 1)
+                        {
+                            _trace.LogMsg("NO update NEEDED");
+                            return true;
+                        }
+                        _trace.LogMsg("Unable to communicate with update server.  Exit code: " + checkOnly.ExitCode);
+                        return false;
                     }
-                    if (checkOnly.ExitCode == 1)
-                    {
-                        _trace.LogMsg("NO update NEEDED");
-                        return true;
-                    }
-                    _trace.LogMsg("Unable to communicate with update server.  Exit code: " + checkOnly.ExitCode);
-                    return false;
                 }
             }
 

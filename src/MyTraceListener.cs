@@ -49,11 +49,12 @@ namespace QuaroTro
                         time = s1.Replace(':', ';');
                         string zipFileName = _logPath + "\\" + time + ".zip";
 
-                        ZipFile zipFile = ZipFile.Create(zipFileName);
-                        zipFile.BeginUpdate();
-                        zipFile.Add(_logFile, Path.GetFileName(_logFile));
-                        zipFile.CommitUpdate();
-                        zipFile.Close();
+                        using (ZipFile zipFile = ZipFile.Create(zipFileName))
+                        {
+                            zipFile.BeginUpdate();
+                            zipFile.Add(_logFile, Path.GetFileName(_logFile));
+                            zipFile.CommitUpdate();
+                        }
 
                         //empty the file
                         FileStream fs = fi.Open(FileMode.Create, FileAccess.Write, FileShare.ReadWrite);

@@ -141,22 +141,22 @@ namespace QuaroTro {
         private void DeSerializeUserSettings() {
 
             if (File.Exists(_userFile)) {
-                FileStream SettingsFile = new FileStream(_userFile, FileMode.Open);
+                using (FileStream SettingsFile = new FileStream(_userFile, FileMode.Open)) {
 
-                XmlSerializer xmlFormat = new XmlSerializer(typeof(List<User>));
+                    XmlSerializer xmlFormat = new XmlSerializer(typeof(List<User>));
 
-                XmlReaderSettings readerSettings = new XmlReaderSettings();
-                // DTDs are refused and no resolver is set, so a user file cannot pull in external
-                // entities or expand entity definitions.
-                readerSettings.DtdProcessing = DtdProcessing.Prohibit;
-                readerSettings.XmlResolver = null;
-                XmlReader reader = XmlReader.Create(SettingsFile, readerSettings);
+                    XmlReaderSettings readerSettings = new XmlReaderSettings();
+                    // DTDs are refused and no resolver is set, so a user file cannot pull in external
+                    // entities or expand entity definitions.
+                    readerSettings.DtdProcessing = DtdProcessing.Prohibit;
+                    readerSettings.XmlResolver = null;
+                    XmlReader reader = XmlReader.Create(SettingsFile, readerSettings);
 
-                // Replaces the whole in-memory list; any users added before this call are dropped.
-                UserList = (List<User>)xmlFormat.Deserialize(reader);
+                    // Replaces the whole in-memory list; any users added before this call are dropped.
+                    UserList = (List<User>)xmlFormat.Deserialize(reader);
 
-                reader.Close();
-                SettingsFile.Close();
+                    reader.Close();
+                }
             }
         }
 

@@ -31,6 +31,7 @@ namespace QuaroTro
             string pathSystemData = (Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\" +
                      Application.CompanyName + "\\" +
                      Application.ProductName + "\\");
+            ZipFile zip = null;
             try
             {
                 string strDateTime = System.DateTime.Now.ToString();
@@ -43,7 +44,7 @@ namespace QuaroTro
                 //create zip file to save logging
                 string strFileName;
                 strFileName = pathIn + "\\" + strDateTime + ".zip";
-                ZipFile zip = ZipFile.Create(strFileName);
+                zip = ZipFile.Create(strFileName);
                 zip.BeginUpdate();
 
                 string textFileName = pathIn + "\\QuaroTroCrashInfo.txt";
@@ -91,6 +92,8 @@ namespace QuaroTro
             }
             catch
             {
+                if (zip != null)
+                    zip.Close();
                 result = "Exception creating crash report";
                 return false;
             }
@@ -103,12 +106,13 @@ namespace QuaroTro
                      Application.ProductName + "\\");
             string pathPTData = (Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) +
                      "\\PTI");
+            ZipFile zip = null;
             try
             {
                 // pathIn is a path without an extension, and the info text file goes into its
                 // directory. For example "C:\Out\report" gives "C:\Out\report.zip" and
                 // "C:\Out\QuaroTroInfo.txt".
-                ZipFile zip = ZipFile.Create(pathIn + ".zip");
+                zip = ZipFile.Create(pathIn + ".zip");
                 zip.BeginUpdate();
 
                 string textFileName = System.IO.Path.GetDirectoryName(pathIn) 
@@ -125,11 +129,12 @@ namespace QuaroTro
                 AddZip(zip, pathSystemData + "Users.xml");
 
                 // The machine and user TEMP folders can differ, so the driver debug file is looked
-                // for in both. AddZip skips whichever one is absent.
+                // for in both; the user one is kept under its own name. Absent files are skipped.
                 string tempEnv = Environment.GetEnvironmentVariable("TEMP",EnvironmentVariableTarget.Machine);
                 AddZip(zip, tempEnv + "\\TorlafenDrv.dbg");
                 tempEnv = Environment.GetEnvironmentVariable("TEMP", EnvironmentVariableTarget.User);
-                AddZip(zip, tempEnv + "\\TorlafenDrv.dbg");
+                if (File.Exists(tempEnv + "\\TorlafenDrv.dbg"))
+                    zip.Add(tempEnv + "\\TorlafenDrv.dbg", "User_TorlafenDrv.dbg");
 
                 string pathPrinterData_Slide = pathPTData + "\\Drivers\\Slide Printer";
                 string pathPrinterData_Cassette = pathPTData + "\\Drivers\\Cassette Printer";
@@ -226,6 +231,8 @@ namespace QuaroTro
             }
             catch (Exception ex)
             {
+                if (zip != null)
+                    zip.Close();
                 result = "Error saving crash report " + pathIn + ".zip\r\n" + ex.Message;
                 return false;
             }
