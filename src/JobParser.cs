@@ -71,8 +71,8 @@ namespace QuaroTro
                 jobIn.NeedsUIIntervention = true;
             }
 
-            // InvalidType (255) marks a cassette field whose type was empty. This check runs after
-            // the template check, so its message replaces the template message.
+            // InvalidType (255) marks a cassette field whose type was empty or not a number. This
+            // check runs after the template check, so its message replaces the template message.
             if (jobIn.IsCassettePrinterJob && jobIn.CassetteTypeToLoad == InvalidType)
             {
                 errMsg = "Unable to find Cassette Type to print";
@@ -317,8 +317,9 @@ namespace QuaroTro
             if (Properties.Settings1.Default.BRIROLORMode)
             {
                  _trace.LogMsg("BRIROLOR Mode");
-                 foreach (string s in fieldList)
+                 foreach (string field in fieldList)
                  {
+                     string s = field.TrimStart();
                      // The marker must sit at index 2 of the trimmed field: two characters come
                      // first, then S, C or BM. Fields that match none of the three are dropped, so
                      // the field count check can reject them later.
@@ -413,7 +414,9 @@ namespace QuaroTro
                     {
                         string strCasstteType = s.Replace(Properties.Settings1.Default.CassetteIdentifierStartChar, "");
                         strCasstteType = strCasstteType.Replace(Properties.Settings1.Default.CassetteIdentifierEndChar, "");
-                        jobIn.CassetteTypeToLoad = !string.IsNullOrEmpty(strCasstteType) ? int.Parse(strCasstteType) : InvalidType;
+                        // A type that is empty or not a number is reported as invalid.
+                        int cassetteType;
+                        jobIn.CassetteTypeToLoad = int.TryParse(strCasstteType, out cassetteType) ? cassetteType : InvalidType;
                         jobIn.IsCassettePrinterJob = true;
                     }
                     else if (s.TrimStart().StartsWith(Properties.Settings1.Default.CassetteIdentifierStartChar) && s.TrimEnd().EndsWith(Properties.Settings1.Default.CassetteIdentifierEndChar))
@@ -644,9 +647,7 @@ namespace QuaroTro
                     _trace.LogException(msgOut, e);
                     return msgOut;
                 }
-                // Only the upper bound is checked here. Negative values are not caught by this
-                // test.
-                if (optVal >= svgcomp.ComponentOptions.Count)
+                if (optVal < 0 || optVal >= svgcomp.ComponentOptions.Count)
                 {
                     msgOut = _myStringHandler.GetString("ErrOptionOutOfRange").Replace("%SCANFIELD%", optVal.ToString()).Replace("%FIELDNAME%", svgcomp.ComponentID);
                     _trace.LogMsg(msgOut);

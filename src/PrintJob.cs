@@ -591,6 +591,8 @@ namespace QuaroTro
             dest.IsCassettePrinterJob = source.IsCassettePrinterJob;
             dest.CassetteFormIndex = source.CassetteFormIndex;
             dest.CassetteTypeToLoad = source.CassetteTypeToLoad;
+            dest.HopperToLoadFrom = source.HopperToLoadFrom;
+            dest.IncrementingJob = source.IncrementingJob;
             dest.StatusString = source.StatusString;
             dest.State = source.State;
             dest.TimeCompleted = source.TimeCompleted;

@@ -95,7 +95,7 @@ namespace QuaroTro
             buttonXClearCompleted.Text = _myStringHandler.GetString("Clear");
             buttonXClearCurrent.Text = _myStringHandler.GetString("Clear");
             labelXCompletedJobs.Text = _myStringHandler.GetString("CompletedJobs");
-            labelXCurrentJobs.Text = _myStringHandler.GetString("CurrentJobs");
+            UpdatePausedState();
         }
 
         private void SetupItemPanel()
@@ -184,23 +184,25 @@ namespace QuaroTro
                     // the whole range is reprinted, from copy 1 to Copies.
                     if (showUI)
                     {
-                        FormReprint reprint = new FormReprint();
-                        reprint.CopiesDefined = true;
-                        reprint.CopyDefined = true;
-                        reprint.EndNumber = job.Copies;
-                        reprint.StartPosition = FormStartPosition.CenterScreen;
+                        using (FormReprint reprint = new FormReprint())
+                        {
+                            reprint.CopiesDefined = true;
+                            reprint.CopyDefined = true;
+                            reprint.EndNumber = job.Copies;
+                            reprint.StartPosition = FormStartPosition.CenterScreen;
 
-                        if (DialogResult.OK == reprint.ShowDialog())
-                        {
-                            newJob.CopyToStartFrom = reprint.StartNumber;
-                            newJob.CopiesToPrint = reprint.Copies;
-                            newJob.Copies = reprint.EndNumber;
-                        }
-                        else
-                        {
-                            // Cancelling the dialog returns before the counter is incremented or
-                            // any file is written, so nothing is left behind.
-                            return;
+                            if (DialogResult.OK == reprint.ShowDialog())
+                            {
+                                newJob.CopyToStartFrom = reprint.StartNumber;
+                                newJob.CopiesToPrint = reprint.Copies;
+                                newJob.Copies = reprint.EndNumber;
+                            }
+                            else
+                            {
+                                // Cancelling the dialog returns before the counter is incremented or
+                                // any file is written, so nothing is left behind.
+                                return;
+                            }
                         }
                     }
                     else
@@ -243,7 +245,8 @@ namespace QuaroTro
                         newJob.State = JobState.Waiting;
                         newJob.StatusString = _myStringHandler.GetString("Waiting");
                         // AddJobToQueue is tried up to 11 times in all, with 100 ms sleeps between
-                        // tries. This blocks the calling thread for about a second at most.
+                        // tries. This blocks the calling thread for about a second at most. Only
+                        // when the last try fails does retryCount end at -1.
                         int retryCount = 10;
                         while (!_queue.AddJobToQueue(newJob) && retryCount-- > 0)
                         {
@@ -251,7 +254,7 @@ namespace QuaroTro
                             Thread.Sleep(100);
                         }
 
-                        if (retryCount <= 0)
+                        if (retryCount < 0)
                         {
                             _trace.LogError("!!!! Unable to add job to queue !!!!");
                         }
@@ -322,7 +325,8 @@ namespace QuaroTro
         private void buttonXReprintMutliples_Click(object sender, EventArgs e)
         {
             // The queue is paused so that reprints added while each dialog is open wait until
-            // every selected job has been handled.
+            // every selected job has been handled. A queue the user paused stays paused.
+            bool wasPaused = _queue.QueuePaused;
             _queue.PauseQueue();
             foreach (DevComponents.DotNetBar.ButtonItem btn in itemPanelCompletedJobs.Items)
             {
@@ -332,7 +336,10 @@ namespace QuaroTro
                     ReprintJob(id, true);
                 }
             }
-            _queue.ResumeQueue();
+            if (!wasPaused)
+            {
+                _queue.ResumeQueue();
+            }
         }
 
         private void buttonXClearCurrent_Click(object sender, EventArgs e)

@@ -239,10 +239,14 @@ namespace QuaroTro
 
                             using (TextReader readFileStream = new StreamReader(_serverCurrentFile))
                             {
-                                // The list object is replaced, not refilled. Anything still
-                                // holding the previous QueuedJobs reference keeps the old
-                                // contents, which is why QueueUpdated is raised right after.
-                                QueuedJobs = (BindingList<PrintJob>)mySerializer.Deserialize(readFileStream);
+                                // The list is refilled, not replaced, so every lock taken on
+                                // QueuedJobs stays on the same object.
+                                BindingList<PrintJob> serverJobs = (BindingList<PrintJob>)mySerializer.Deserialize(readFileStream);
+                                QueuedJobs.Clear();
+                                foreach (PrintJob job in serverJobs)
+                                {
+                                    QueuedJobs.Add(job);
+                                }
                                 if (QueueUpdated != null)
                                     QueueUpdated(this, null);
                             }
@@ -354,10 +358,11 @@ namespace QuaroTro
                         // File.Create truncates any existing file. The completed lists are written
                         // as SortableBindingList<PrintJob>, which is the type
                         // DeSerializeCompletedJobs expects.
-                        FileStream fs = File.Create(_serverCompletedFile);
-                        XmlSerializer xs = new XmlSerializer(typeof(SortableBindingList<PrintJob>));
-                        xs.Serialize(fs, CompletedJobs);
-                        fs.Close();
+                        using (FileStream fs = File.Create(_serverCompletedFile))
+                        {
+                            XmlSerializer xs = new XmlSerializer(typeof(SortableBindingList<PrintJob>));
+                            xs.Serialize(fs, CompletedJobs);
+                        }
                     }
                     catch (Exception e)
                     {
@@ -367,10 +372,11 @@ namespace QuaroTro
 
                 try
                 {
-                    FileStream fs = File.Create(_completedFile);
-                    XmlSerializer xs = new XmlSerializer(typeof(SortableBindingList<PrintJob>));
-                    xs.Serialize(fs, CompletedJobs);
-                    fs.Close();
+                    using (FileStream fs = File.Create(_completedFile))
+                    {
+                        XmlSerializer xs = new XmlSerializer(typeof(SortableBindingList<PrintJob>));
+                        xs.Serialize(fs, CompletedJobs);
+                    }
                 }
                 catch (Exception e)
                 {
@@ -395,12 +401,20 @@ namespace QuaroTro
                     {
                         if (File.Exists(_serverCompletedFile))
                         {
-                            FileStream fs = new FileStream(_serverCompletedFile, FileMode.Open);
-                            XmlSerializer xs = new XmlSerializer(typeof(SortableBindingList<PrintJob>));
-                            CompletedJobs = (SortableBindingList<PrintJob>)(xs.Deserialize(fs));      
-                            if (QueueUpdated != null)
-                                QueueUpdated(this, null);
-                            fs.Close();
+                            using (FileStream fs = new FileStream(_serverCompletedFile, FileMode.Open))
+                            {
+                                XmlSerializer xs = new XmlSerializer(typeof(SortableBindingList<PrintJob>));
+                                // Refilled, not replaced, so every lock taken on CompletedJobs
+                                // stays on the same object.
+                                SortableBindingList<PrintJob> serverJobs = (SortableBindingList<PrintJob>)(xs.Deserialize(fs));
+                                CompletedJobs.Clear();
+                                foreach (PrintJob job in serverJobs)
+                                {
+                                    CompletedJobs.Add(job);
+                                }
+                                if (QueueUpdated != null)
+                                    QueueUpdated(this, null);
+                            }
                         }
                     }
                     catch (Exception e)
@@ -412,10 +426,11 @@ namespace QuaroTro
                 {
                     try
                     {
-                        FileStream fs = new FileStream(_completedFile, FileMode.Open);
-                        XmlSerializer xs = new XmlSerializer(typeof(SortableBindingList<PrintJob>));
-                        CompletedJobs = (SortableBindingList<PrintJob>)(xs.Deserialize(fs));
-                        fs.Close();
+                        using (FileStream fs = new FileStream(_completedFile, FileMode.Open))
+                        {
+                            XmlSerializer xs = new XmlSerializer(typeof(SortableBindingList<PrintJob>));
+                            CompletedJobs = (SortableBindingList<PrintJob>)(xs.Deserialize(fs));
+                        }
                     }
                     catch (Exception e)
                     {
@@ -898,15 +913,18 @@ namespace QuaroTro
         /// <param name="jobName"></param>
         public void PauseQueue(string jobName)
         {
-            // This is enumerated without taking the QueuedJobs lock. If no job matches, neither
-            // the printer nor QueuePaused changes.
-            foreach (PrintJob job in QueuedJobs)
+            // This is enumerated under the QueuedJobs lock. If no job matches, neither the
+            // printer nor QueuePaused changes.
+            lock (QueuedJobs)
             {
-                if (job.JobID == jobName)
+                foreach (PrintJob job in QueuedJobs)
                 {
-                    _trace.LogMsg("QueueHandler: Pausing Queue");
-                    PausePrintQueue(job.PrinterToUse);
-                    QueuePaused = true;
+                    if (job.JobID == jobName)
+                    {
+                        _trace.LogMsg("QueueHandler: Pausing Queue");
+                        PausePrintQueue(job.PrinterToUse);
+                        QueuePaused = true;
+                    }
                 }
             }
         }
@@ -926,13 +944,16 @@ namespace QuaroTro
         /// <param name="jobName"></param>
         public void ResumeQueue(string jobName)
         {
-            foreach (PrintJob job in QueuedJobs)
+            lock (QueuedJobs)
             {
-                if (job.JobID == jobName)
+                foreach (PrintJob job in QueuedJobs)
                 {
-                    _trace.LogMsg("QueueHandler: Resuming Queue");
-                    ResumePrintQueue(job.PrinterToUse);
-                    QueuePaused = false;
+                    if (job.JobID == jobName)
+                    {
+                        _trace.LogMsg("QueueHandler: Resuming Queue");
+                        ResumePrintQueue(job.PrinterToUse);
+                        QueuePaused = false;
+                    }
                 }
             }
         }
@@ -999,17 +1020,20 @@ namespace QuaroTro
         /// </summary>
         public void ClearCurrentJobs()
         {
-            // This loop runs backwards without a lock, because each DeleteJobInQueue call removes
-            // the job at i from QueuedJobs.
-            for (int i = QueuedJobs.Count - 1; i >= 0; i--)
+            // This loop runs backwards, because each DeleteJobInQueue call removes the job at i
+            // from QueuedJobs. The lock keeps the print worker from removing jobs meanwhile.
+            lock (QueuedJobs)
             {
-                try
+                for (int i = QueuedJobs.Count - 1; i >= 0; i--)
                 {
-                    DeleteJobInQueue(QueuedJobs[i].JobID);
-                }
-                catch (Exception e)
-                {
-                    _trace.LogException("Exception clearing current jobs ", e);
+                    try
+                    {
+                        DeleteJobInQueue(QueuedJobs[i].JobID);
+                    }
+                    catch (Exception e)
+                    {
+                        _trace.LogException("Exception clearing current jobs ", e);
+                    }
                 }
             }
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Globalization;
 using System.IO;
 using System.Xml;
 
@@ -136,6 +135,7 @@ namespace QuaroTro
             MinValue = 0;
             Incrementing = false;
             PadWithZeros = false;
+            Visible = true;
             _namespaces = namespacesIn;
         }
 
@@ -354,14 +354,11 @@ namespace QuaroTro
         private void ParseFillColor(XmlAttribute attr)
         {
             int colorHex;
-            // The first character is dropped as the '#'. An empty fill value throws here, because
-            // this call is outside the try.
-            string val = attr.Value.Remove(0, 1);
             try
             {
-                // Any fill that is not hex, such as "none" or "url(#g)", falls back to 0 and gives
-                // "000".
-                colorHex = int.Parse(val, NumberStyles.AllowHexSpecifier);
+                // "#rrggbb", "#rgb" and colour names are read. Any other fill, such as "none" or
+                // "url(#g)", falls back to 0 and gives "000".
+                colorHex = System.Drawing.ColorTranslator.FromHtml(attr.Value).ToArgb() & 0xFFFFFF;
             }
             catch (Exception)
             {
@@ -493,7 +490,7 @@ namespace QuaroTro
         {
             // Visible is set only when HideByDefault is present. Any value other than the exact,
             // case-sensitive "True" makes the component visible. Without the attribute, Visible
-            // keeps its value, which is false on a new instance.
+            // keeps its value, which is true on a new instance.
             XmlNode child = nodeIn;
             if (child.Attributes != null)
                 foreach (XmlAttribute attr in child.Attributes)

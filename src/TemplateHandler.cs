@@ -90,8 +90,10 @@ namespace QuaroTro {
                         if (_cassetteInstance == null) {
                             var templatePath = new List<string>();
                             templatePath.Add(CassetteTemplatePath);
-                            _cassetteInstance = new TemplateHandler(templatePath);
-                            _cassetteInstance.RefreshTemplates();
+                            // Published only once filled, so no other thread sees an empty list.
+                            var handler = new TemplateHandler(templatePath);
+                            handler.RefreshTemplates();
+                            _cassetteInstance = handler;
                         }
                     }
                 }
@@ -111,8 +113,10 @@ namespace QuaroTro {
                         if (_slideInstance == null) {
                             var templatePath = new List<string>();
                             templatePath.Add(SlideTemplatePath);
-                            _slideInstance = new TemplateHandler(templatePath);
-                            _slideInstance.RefreshTemplates();
+                            // Published only once filled, so no other thread sees an empty list.
+                            var handler = new TemplateHandler(templatePath);
+                            handler.RefreshTemplates();
+                            _slideInstance = handler;
                         }
                     }
                 }
@@ -137,8 +141,10 @@ namespace QuaroTro {
                             var templatePath = new List<string>();
                             templatePath.Add(SlideTemplatePath);
                             templatePath.Add(CassetteTemplatePath);
-                            _allInstance = new TemplateHandler(templatePath);
-                            _allInstance.RefreshTemplates();
+                            // Published only once filled, so no other thread sees an empty list.
+                            var handler = new TemplateHandler(templatePath);
+                            handler.RefreshTemplates();
+                            _allInstance = handler;
                         }
                     }
                 }

@@ -125,6 +125,11 @@ namespace QuaroTro.Tests
                 Assert.Equal(JobState.CompletedSuccessfully, Completed(scan).State);
                 Assert.Equal(39, Simulator.Get("Torlafen SE").Hoppers[1].Count);
                 Assert.Equal(40, Simulator.Get("Torlafen SE").Hoppers[0].Count);
+
+                // A cassette type that is not a number holds the job in pending.
+                string badType = "^A^;[1];(1);S24-01235;A1";
+                Scan(badType);
+                WaitFor(() => Pending(badType) != null);
             });
         }
 

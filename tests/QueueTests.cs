@@ -168,6 +168,11 @@ namespace QuaroTro.Tests
                 click("buttonXReprint");
                 WaitFor(() => Completed("S3_RP7") != null);
                 Assert.Equal(JobState.CompletedSuccessfully, Completed("S3_RP7").State);
+                // A reprint's copy of a job keeps its hopper and incrementing flag.
+                var cassetteCopy = new PrintJob();
+                PrintJob.CloneSlideJob(new PrintJob { HopperToLoadFrom = 3, IncrementingJob = true }, cassetteCopy);
+                Assert.Equal(3, cassetteCopy.HopperToLoadFrom);
+                Assert.True(cassetteCopy.IncrementingJob);
                 Assert.Equal(2, Simulator.Get("Torlafen XE").Printed.Count);
 
                 WaitFor(() => item(completed, "S3") != null);
@@ -175,12 +180,16 @@ namespace QuaroTro.Tests
                 {
                     other.Checked = other.Name == "S3";
                 }
+                // Reprinting several keeps the queue as the user paused it.
+                click("buttonXPause");
                 var dialogs = AnswerNewForms(() => click("buttonXReprintMutliples"), f =>
                 {
                     Get<IntegerInput>(f, "integerInputSlidesToPrint").Value = 1;
                     Get<ButtonX>(f, "buttonXPrint").PerformClick();
                 }, form);
                 Assert.Single(dialogs);
+                Assert.True(_queue.QueuePaused);
+                click("buttonXPause");
                 WaitFor(() => Completed("S3_RP8") != null);
                 Assert.Equal(3, Simulator.Get("Torlafen XE").Printed.Count);
 
@@ -236,8 +245,13 @@ namespace QuaroTro.Tests
                 sameServer.AddJobToQueue(new PrintJob { JobID = "N3", JobData = "[1];(1);C" });
                 Settings1.Default.ServerOnlyMode = false;
                 Settings1.Default.ClientOnlyMode = true;
+                // The lists are refreshed in place: the queue's locks stay on the same objects.
+                var queued = client.QueuedJobs;
+                var completed = client.CompletedJobs;
                 client.UpdateClientOnlyJobs();
                 Assert.Equal(new[] { "N3" }, client.QueuedJobs.Select(j => j.JobID).ToArray());
+                Assert.Same(queued, client.QueuedJobs);
+                Assert.Same(completed, client.CompletedJobs);
             }
             finally
             {

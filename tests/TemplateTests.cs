@@ -44,18 +44,23 @@ namespace QuaroTro.Tests
         {
             string folder = TestPaths.NewTempFolder();
             new FastZip().ExtractZip(TestPaths.ProgramFile("SampleSlideTemplates.zip"), folder, "");
+            // The band drawn in a short hex colour.
+            string file = folder + "/SlideLabel/SlideLabel.svg";
+            File.WriteAllText(file, File.ReadAllText(file).Replace("fill=\"#FFFFFF\"><title>Band", "fill=\"#ff0\"><title>Band"));
             var parser = new SVGParser(ParserType.Input);
-            Assert.Equal(1, parser.GetTemplateForFile(folder + "/SlideLabel/SlideLabel.svg"));
+            Assert.Equal(1, parser.GetTemplateForFile(file));
             Assert.Equal(7, parser.GetLastField(0));
 
             SVGComponent caseField = parser.GetComponentForBarcodeInput(2);
             Assert.Equal(ComponentType.EditText, caseField.ComponentType);
+            Assert.True(caseField.Visible);
             parser.UpdateXMLComponent(caseField.ComponentID, "S24-01234");
             parser.UpdateXMLComponent(parser.GetComponentForBarcodeInput(3).ComponentID, "DOE, JOHN");
             parser.UpdateXMLComponent(parser.GetComponentForBarcodeInput(4).ComponentID, "PAS");
             parser.UpdateXMLCheck(parser.GetComponentForBarcodeInput(5).ComponentID, false, ComponentType.StaticText);
             SVGComponent band = parser.GetComponentForBarcodeInput(6);
             Assert.Equal(ComponentType.Color, band.ComponentType);
+            Assert.Equal("110", band.ColorBlockString);
             parser.UpdateXMLColor(band.ComponentID, 0xFFFF00);
             parser.UpdateXMLImage(parser.GetComponentForBarcodeInput(7).ComponentID, "Blue.png");
 
