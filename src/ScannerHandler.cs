@@ -203,39 +203,43 @@ namespace QuaroTro
                 using (ManagementObjectSearcher searcher =
                     new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_PnPEntity"))
                 using (ManagementObjectCollection devices = searcher.Get())
-                foreach (ManagementObject queryObj in devices)
-                using (queryObj)
                 {
-                    // Devices lacking Caption or PNPDeviceID throw here and are skipped, so one
-                    // bad entry does not end the search.
-                    try
+                    foreach (ManagementObject queryObj in devices)
                     {
-                        // Only serial-port devices qualify; their captions end in a port tag such
-                        // as "(COM5)".
-                        if (queryObj["Caption"].ToString().Contains("(COM"))  //"(COM5)"
+                        using (queryObj)
                         {
-                            string caption = queryObj["Caption"].ToString();
-
-                            if (caption.Contains(scannerToLookFor) ||
-                                queryObj["PNPDeviceID"].ToString().Contains(altScannerVID))
+                            // Devices lacking Caption or PNPDeviceID throw here; the error is logged
+                            // and the device skipped, so one bad entry does not end the search.
+                            try
                             {
-                                string foundAlternateScanner = queryObj["Caption"].ToString();
+                                // Only serial-port devices qualify; their captions end in a port tag such
+                                // as "(COM5)".
+                                if (queryObj["Caption"].ToString().Contains("(COM"))  //"(COM5)"
+                                {
+                                    string caption = queryObj["Caption"].ToString();
 
-                                var pathToScannerFile = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) +
-                                          System.IO.Path.DirectorySeparatorChar +
-                                          Application.CompanyName + System.IO.Path.DirectorySeparatorChar + Application.ProductName +
-                                          System.IO.Path.DirectorySeparatorChar + @"scanner.txt";
-                                System.IO.File.WriteAllText(pathToScannerFile, foundAlternateScanner);
-                                _trace.LogMsg("Alternate scanner set into scanner.txt: " + foundAlternateScanner);
-                                // Only the first match is written; later matching devices are
-                                // ignored.
-                                break;
+                                    if (caption.Contains(scannerToLookFor) ||
+                                        queryObj["PNPDeviceID"].ToString().Contains(altScannerVID))
+                                    {
+                                        string foundAlternateScanner = queryObj["Caption"].ToString();
+
+                                        var pathToScannerFile = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) +
+                                                  System.IO.Path.DirectorySeparatorChar +
+                                                  Application.CompanyName + System.IO.Path.DirectorySeparatorChar + Application.ProductName +
+                                                  System.IO.Path.DirectorySeparatorChar + @"scanner.txt";
+                                        System.IO.File.WriteAllText(pathToScannerFile, foundAlternateScanner);
+                                        _trace.LogMsg("Alternate scanner set into scanner.txt: " + foundAlternateScanner);
+                                        // Only the first match is written; later matching devices are
+                                        // ignored.
+                                        break;
+                                    }
+                                }
+                            }
+                            catch (Exception ex)
+                            {
+                                _trace.LogException("SetAlternateScanner", ex);
                             }
                         }
-                    }
-                    catch (Exception ex)
-                    {
-                        _trace.LogException("SetAlternateScanner", ex);
                     }
                 }
             }
