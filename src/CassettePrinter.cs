@@ -191,7 +191,7 @@ namespace QuaroTro
             public byte RobotPGAVersion;
 
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 18)]
-            public char[] RobotFlipperFirmareVersion;
+            public char[] RobotFlipperFirmwareVersion;
 
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
             public char[] DisplayVersion;
@@ -605,27 +605,27 @@ namespace QuaroTro
                     try
                     {
                         // request the header flash
-                        byte[] getSlideStatus = new byte[8];
-                        getSlideStatus[0] = 0x1B;
-                        getSlideStatus[1] = 0x04;
-                        getSlideStatus[2] = 0x12;
-                        getSlideStatus[3] = (byte)'A';
-                        getSlideStatus[4] = 0;
-                        getSlideStatus[5] = 0;
-                        getSlideStatus[6] = 0;
+                        byte[] getFlashPage = new byte[8];
+                        getFlashPage[0] = 0x1B;
+                        getFlashPage[1] = 0x04;
+                        getFlashPage[2] = 0x12;
+                        getFlashPage[3] = (byte)'A';
+                        getFlashPage[4] = 0;
+                        getFlashPage[5] = 0;
+                        getFlashPage[6] = 0;
 
                         // calc checksum
                         byte chksum = 0;
                         for (int i = 0; i < 7; i++)
                         {
-                            chksum += getSlideStatus[i];
+                            chksum += getFlashPage[i];
                         }
 
-                        getSlideStatus[7] = chksum;
+                        getFlashPage[7] = chksum;
 
                         // send it through the print channel
                         IntPtr pData = Marshal.AllocCoTaskMem(8);
-                        Marshal.Copy(getSlideStatus, 0, pData, 8);
+                        Marshal.Copy(getFlashPage, 0, pData, 8);
 
                         bool fileSetupOK = true;
 
@@ -735,7 +735,7 @@ namespace QuaroTro
 
         public override bool SetUSBSerial(byte bSerial)
         {
-            bool fSetSlideType;
+            bool fSetUSBSerial;
 
             // Only 0 to 9 is accepted, and it is sent as the ASCII digit '0' + n. Larger values
             // return false without sending anything.
@@ -764,20 +764,20 @@ namespace QuaroTro
                     IntPtr pData = Marshal.AllocCoTaskMem(8);
                     Marshal.Copy(setUSBser, 0, pData, 8);
 
-                    fSetSlideType = _printer.SendBytesToPrinter(_printer.Printer, pData, 8);
+                    fSetUSBSerial = _printer.SendBytesToPrinter(_printer.Printer, pData, 8);
                 }
                 catch (Exception Ex)
                 {
                     _trace.LogException("Sending Set Slide Type: ", Ex);
-                    fSetSlideType = false;
+                    fSetUSBSerial = false;
                 }
             }
             else
             {
-                fSetSlideType = false;
+                fSetUSBSerial = false;
             }
 
-            return fSetSlideType;
+            return fSetUSBSerial;
         }
 
         public override string GetString(bool getFlashData)
@@ -1488,7 +1488,7 @@ namespace QuaroTro
                     this.IsAutoLoaderAttached = true;
                     this.RobotChecksum = new string(_cassettePrinterStatus.RobotFirmwareChecksum);
                     this.RobotPGAVersion = _cassettePrinterStatus.RobotPGAVersion;
-                    this.RobotFlipperFirmware = new string(_cassettePrinterStatus.RobotFlipperFirmareVersion);
+                    this.RobotFlipperFirmware = new string(_cassettePrinterStatus.RobotFlipperFirmwareVersion);
                     this.DisplayVersion = new string(_cassettePrinterStatus.DisplayVersion);
                 }
                 else
@@ -1577,7 +1577,7 @@ namespace QuaroTro
                             while (retries > 0)
                             {
                                 retries--;
-                                byte[] buffer = new byte[208];
+                                byte[] buffer = new byte[CassettePrinterStatusBytes];
 
                                 // read the status bytes
                                 int readStat = deviceStream.Read(buffer, 0, buffer.Length);
@@ -1628,13 +1628,13 @@ namespace QuaroTro
                 {
                     try
                     {
-                        byte[] buffer = new byte[208];
+                        byte[] buffer = new byte[CassettePrinterStatusBytes];
                         int bytesRead = 0;
 
                         // read the status bytes
                         string fileName = "TORLAFEN";
                         GetStatusNetworkFilePath(ref fileName);
-                        _printer.ReadBytesFromPrinter(_printer.Printer, buffer, 208, ref bytesRead, "TORLAFEN");
+                        _printer.ReadBytesFromPrinter(_printer.Printer, buffer, CassettePrinterStatusBytes, ref bytesRead, "TORLAFEN");
 
                         // The struct is overwritten before the frame is checked, so Status can
                         // reflect a rejected frame. Unlike ParseStatusBytes, only the start byte
@@ -1642,7 +1642,7 @@ namespace QuaroTro
                         _cassettePrinterStatus = UtilityFunctions.BytesToStruct<CassettePrinterStatus>(buffer);
                         _cassettePrinterStatus.PrintsTotal = DNA.Endian.SwapUInt32(_cassettePrinterStatus.PrintsTotal);
 
-                        if (_cassettePrinterStatus.StartChar == 0x1b && bytesRead == 208)
+                        if (_cassettePrinterStatus.StartChar == 0x1b && bytesRead == CassettePrinterStatusBytes)
                         {
                             LastStatusValid = true;
 
@@ -1805,7 +1805,7 @@ namespace QuaroTro
                                 this.IsAutoLoaderAttached = true;
                                 this.RobotChecksum = new string(_cassettePrinterStatus.RobotFirmwareChecksum);
                                 this.RobotPGAVersion = _cassettePrinterStatus.RobotPGAVersion;
-                                this.RobotFlipperFirmware = new string(_cassettePrinterStatus.RobotFlipperFirmareVersion);
+                                this.RobotFlipperFirmware = new string(_cassettePrinterStatus.RobotFlipperFirmwareVersion);
                                 this.DisplayVersion = new string(_cassettePrinterStatus.DisplayVersion);
                             }
                             else
@@ -1931,8 +1931,7 @@ namespace QuaroTro
 
                 sendBuff[7] = chksum;
 
-                IntPtr pData = new IntPtr(0);
-                pData = Marshal.AllocCoTaskMem(8);
+                IntPtr pData = Marshal.AllocCoTaskMem(8);
                 Marshal.Copy(sendBuff, 0, pData, 8);
 
                 fRestoreFacDefaults = _printer.SendBytesToPrinter(_printer.Printer, pData, 8);
@@ -2434,7 +2433,7 @@ namespace QuaroTro
 
         private bool StoreFlashPageData(byte[] dataToSend, int pageNumber)
         {
-            bool fHopperTypes = false;
+            bool fStorePage = false;
 
             // Only page numbers 2 - 7 have data that gets written, only 256 bytes at a time.
             if((pageNumber < 2) || (pageNumber > 7) || (dataToSend.Length != 256))
@@ -2504,16 +2503,16 @@ namespace QuaroTro
                 IntPtr pData = Marshal.AllocCoTaskMem(clb.Length);
                 Marshal.Copy(clb, 0, pData, clb.Length);
 
-                fHopperTypes = _printer.SendBytesToPrinter(_printer.Printer, pData, clb.Length);
+                fStorePage = _printer.SendBytesToPrinter(_printer.Printer, pData, clb.Length);
                 Marshal.FreeCoTaskMem(pData);
             }
             catch (Exception Ex)
             {
                 _trace.LogException("Error writing hopper strings", Ex);
-                fHopperTypes = false;
+                fStorePage = false;
             }
 
-            return fHopperTypes;
+            return fStorePage;
         }
 
         public bool SetHopperType(int hopper1, int hopper2, int hopper3, int hopper4)
@@ -2739,7 +2738,7 @@ namespace QuaroTro
             }
 
             // split it into four records
-            string[] sep = { "$\r\n" };
+            string[] sep = { delim };
             // The split yields at most 17 records and drops empty ones.
             string[] stringsFound = hopperTypes.Split(sep, 17, StringSplitOptions.RemoveEmptyEntries);
 
@@ -2760,27 +2759,27 @@ namespace QuaroTro
 
             try
             {
-                byte[] getSlideStatus = new byte[8];
-                getSlideStatus[0] = 0x1B;
-                getSlideStatus[1] = 0x04;
-                getSlideStatus[2] = 0x12;
-                getSlideStatus[3] = (byte)pageNumber;
-                getSlideStatus[4] = 0;
-                getSlideStatus[5] = 0;
-                getSlideStatus[6] = 0;
+                byte[] getFlashPage = new byte[8];
+                getFlashPage[0] = 0x1B;
+                getFlashPage[1] = 0x04;
+                getFlashPage[2] = 0x12;
+                getFlashPage[3] = (byte)pageNumber;
+                getFlashPage[4] = 0;
+                getFlashPage[5] = 0;
+                getFlashPage[6] = 0;
 
                 // calculate checksum
                 byte chksum = 0;
                 for (int i = 0; i < 7; i++)
                 {
-                    chksum += getSlideStatus[i];
+                    chksum += getFlashPage[i];
                 }
 
-                getSlideStatus[7] = chksum;
+                getFlashPage[7] = chksum;
 
                 // send it through the print channel
                 IntPtr pData = Marshal.AllocCoTaskMem(8);
-                Marshal.Copy(getSlideStatus, 0, pData, 8);
+                Marshal.Copy(getFlashPage, 0, pData, 8);
 
                 bool fileSetupOK = true;
 
@@ -2926,17 +2925,15 @@ namespace QuaroTro
         /// </summary>
         private int CheckForHopperRemoval()
         {
-            int bHopperRemoved = 0;
-
             for (int i = 1; i <= 4; i++)
             {
-                if (GetHopperCount(i) == (int)(HopperMissing))
+                if (GetHopperCount(i) == HopperMissing)
                 {
                     return i;
                 }
             }
 
-            return bHopperRemoved;
+            return 0;
         }
 
         /// <summary>
@@ -2969,17 +2966,17 @@ namespace QuaroTro
 
         public bool IsCassetteTypeInstalled(int cassetteType)
         {
-            bool cassetteType1Present = false;
+            bool cassetteTypePresent = false;
 
             for (int i = 1; i <= 4; i++)
             {
                 if (GetHopperStringPosition(i) == cassetteType)
                 {
-                    cassetteType1Present = true;
+                    cassetteTypePresent = true;
                 }
             }
 
-            return cassetteType1Present;
+            return cassetteTypePresent;
         }
 
         /// <summary>

@@ -76,7 +76,6 @@ namespace QuaroTro
             _trace = TracerST.Instance;
             TestMode = false;
             _scannerStarted = false;
-            _trace = TracerST.Instance;
             _jobParser = JobParser.Instance;
             _myStringHandler = StringHandlerST.Instance;
             _queue = QueueHandler.Instance;
@@ -182,8 +181,8 @@ namespace QuaroTro
             {
                 string scannerToLookFor = QuaroTro.Properties.Settings1.Default.AltScannerName;
 
-                RegistryKey ProductName = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion");
-                var productValue = (string)ProductName.GetValue("ProductName");
+                RegistryKey productKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion");
+                var productValue = (string)productKey.GetValue("ProductName");
 
                 // Windows 10 machines use a separate name setting, since the device caption there
                 // can differ.
@@ -221,14 +220,12 @@ namespace QuaroTro
                                     if (caption.Contains(scannerToLookFor) ||
                                         queryObj["PNPDeviceID"].ToString().Contains(altScannerVID))
                                     {
-                                        string foundAlternateScanner = queryObj["Caption"].ToString();
-
                                         var pathToScannerFile = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) +
                                                   System.IO.Path.DirectorySeparatorChar +
                                                   Application.CompanyName + System.IO.Path.DirectorySeparatorChar + Application.ProductName +
                                                   System.IO.Path.DirectorySeparatorChar + @"scanner.txt";
-                                        System.IO.File.WriteAllText(pathToScannerFile, foundAlternateScanner);
-                                        _trace.LogMsg("Alternate scanner set into scanner.txt: " + foundAlternateScanner);
+                                        System.IO.File.WriteAllText(pathToScannerFile, caption);
+                                        _trace.LogMsg("Alternate scanner set into scanner.txt: " + caption);
                                         // Only the first match is written; later matching devices are
                                         // ignored.
                                         break;

@@ -156,7 +156,7 @@ namespace QuaroTro
         private bool GetFlashChipInfo(bool ribbon, ref string manf, ref string description, ref string lotNumber)
         {
             bool rVal = false;
-            string sNetworkFailureReason = "TORLAFEN";
+            string fileName = "TORLAFEN";
 
             lock (this)
             {
@@ -184,7 +184,7 @@ namespace QuaroTro
                         IntPtr cmd = Marshal.AllocCoTaskMem(8);
                         Marshal.Copy(cmdCollection, 0, cmd, 8);
 
-                        bool wasNetworkFaxAccess = true;
+                        bool fileSetupOK = true;
                         int timeToWaitForResponseMs = 100;
                         // An offline network printer returns false before anything is sent. Page
                         // 65 passed below equals command byte 3 (0x41).
@@ -193,7 +193,7 @@ namespace QuaroTro
                             if (!IsNetworkPrinterOnline())
                                 return false;
 
-                            wasNetworkFaxAccess = SetupForNetworkFileAccess(ref sNetworkFailureReason, 65);
+                            fileSetupOK = SetupForNetworkFileAccess(ref fileName, 65);
 
                             timeToWaitForResponseMs = 1000;
                         }
@@ -201,7 +201,7 @@ namespace QuaroTro
                         {
                             // If network setup fails, nothing is sent, but the read below still
                             // runs.
-                            if (wasNetworkFaxAccess)
+                            if (fileSetupOK)
                             {
                                 _printer.SendBytesToPrinter(_printer.Printer, cmd, 8);
                                 System.Threading.Thread.Sleep(timeToWaitForResponseMs);
@@ -220,49 +220,49 @@ namespace QuaroTro
                 {
                     byte[] resp = new byte[270];
                     int bytesRead = 0;
-                    if (ReadBytesFromPrinter(_printer.Printer, resp, 270, ref bytesRead, sNetworkFailureReason, false))
+                    if (ReadBytesFromPrinter(_printer.Printer, resp, 270, ref bytesRead, fileName, false))
                     {
                         // One extra read covers a reply that arrived short. If it is still not 270
                         // bytes, the result is false.
                         if (bytesRead != 270)
                         {
-                            ReadBytesFromPrinter(_printer.Printer, resp, 270, ref bytesRead, sNetworkFailureReason, false);
+                            ReadBytesFromPrinter(_printer.Printer, resp, 270, ref bytesRead, fileName, false);
                         }
                         if (bytesRead == 270)
                         {
                             // Description occupies bytes 84–117 and manufacturer 118–151. Each is
                             // 34 ASCII bytes with trailing white space removed.
-                            string ombre = System.Text.Encoding.ASCII.GetString(resp, 84, 34).TrimEnd();
-                            string[] fb = ombre.Split(';');
+                            string chipText = System.Text.Encoding.ASCII.GetString(resp, 84, 34).TrimEnd();
+                            string[] parts = chipText.Split(';');
 
                             // Two ';' parts give a description only. Three parts give a
                             // description and a lot number, and the middle part is dropped. Any
                             // other count, including four or more, falls to the space rule below.
-                            if (fb.Length == 2)
+                            if (parts.Length == 2)
                             {
                                 // No Lot
-                                description = fb[0];
+                                description = parts[0];
                             }
-                            else if (fb.Length == 3)
+                            else if (parts.Length == 3)
                             {
                                 // With Lot
-                                description = fb[0];
-                                lotNumber = fb[2];
+                                description = parts[0];
+                                lotNumber = parts[2];
                             }
                             else
                             {
                                 // there are no ';'
-                                string[] foo = ombre.Split(' ');
+                                string[] words = chipText.Split(' ');
                                 // When the last space-separated word has exactly two characters,
                                 // two characters are cut from the end, so "ABC DE" becomes "ABC "
                                 // with its space kept. An empty text stays empty.
-                                if (foo.Length > 0 && foo[foo.Length - 1].Length == 2)
+                                if (words.Length > 0 && words[words.Length - 1].Length == 2)
                                 {
-                                    description = ombre.Remove(ombre.Length - 2);
+                                    description = chipText.Remove(chipText.Length - 2);
                                 }
                                 else
                                 {
-                                    description = ombre;
+                                    description = chipText;
                                 }
                             }
 
@@ -491,27 +491,27 @@ namespace QuaroTro
         private void ProcessErrorByte(ushort bError)
         {
             SystemError.Clear();
-            if ((bError & (int)0x0001) > 0)
+            if ((bError & 0x0001) > 0)
                 SystemError.Add(SPSystemErrors.HeadLifterError);
-            if ((bError & (int)0x0002) > 0)
+            if ((bError & 0x0002) > 0)
                 SystemError.Add(SPSystemErrors.InvalidRibbon);
-            if ((bError & (int)0x0004) > 0)
+            if ((bError & 0x0004) > 0)
                 SystemError.Add(SPSystemErrors.RibbonAdvanceError);
-            if ((bError & (int)0x0008) > 0)
+            if ((bError & 0x0008) > 0)
                 SystemError.Add(SPSystemErrors.PaperJamError);
-            if ((bError & (int)0x0010) > 0)
+            if ((bError & 0x0010) > 0)
                 SystemError.Add(SPSystemErrors.PaperOut);
-            if ((bError & (int)0x0020) > 0)
+            if ((bError & 0x0020) > 0)
                 SystemError.Add(SPSystemErrors.HeadLoadingError);
-            if ((bError & (int)0x0040) > 0)
+            if ((bError & 0x0040) > 0)
                 SystemError.Add(SPSystemErrors.RibbonPWMError);
-            if ((bError & (int)0x0080) > 0)
+            if ((bError & 0x0080) > 0)
                 SystemError.Add(SPSystemErrors.InvalidCartridge);
             // Uses the raw RibbonType byte of the current status. 0xFF gives RibbonOut, and any
             // other value gives InvalidRibbon.
-            if ((bError & (int)0x0100) > 0)
+            if ((bError & 0x0100) > 0)
             {
-                if (_slidePrinterStatus.RibbonType != (int)0xFF)
+                if (_slidePrinterStatus.RibbonType != 0xFF)
                 {
                     SystemError.Add(SPSystemErrors.InvalidRibbon);
                 }
@@ -520,20 +520,20 @@ namespace QuaroTro
                     SystemError.Add(SPSystemErrors.RibbonOut);
                 }
             }
-            if ((bError & (int)0x0200) > 0)
+            if ((bError & 0x0200) > 0)
                 SystemError.Add(SPSystemErrors.RibbonBreak);
-            if ((bError & (int)0x0400) > 0)
+            if ((bError & 0x0400) > 0)
                 SystemError.Add(SPSystemErrors.ModelNumber);
-            if ((bError & (int)0x0800) > 0)
+            if ((bError & 0x0800) > 0)
                 SystemError.Add(SPSystemErrors.OutputFull);
-            if ((bError & (int)0x1000) > 0)
+            if ((bError & 0x1000) > 0)
                 SystemError.Add(SPSystemErrors.SlideCartridgeContact);
-            if ((bError & (int)0x2000) > 0)
+            if ((bError & 0x2000) > 0)
                 SystemError.Add(SPSystemErrors.RibbonSupplyContact);
-            if ((bError & (int)0x4000) > 0)
+            if ((bError & 0x4000) > 0)
                 SystemError.Add(SPSystemErrors.RibbonJamError);
             // Bit 15 is the only one without a name.
-            if ((bError & (int)0x8000) > 0)
+            if ((bError & 0x8000) > 0)
             {
                 SystemError.Add(SPSystemErrors.UnknownError);
                 _trace.LogMsg("Unknown SystemError: " + bError);
@@ -603,7 +603,7 @@ namespace QuaroTro
                         IntPtr cmd = Marshal.AllocCoTaskMem(24);
                         Marshal.Copy(cmdCollection, 0, cmd, 24);
 
-                        rVal = (bool)_printer.SendBytesToPrinter(_printer.Printer, cmd, 24);
+                        rVal = _printer.SendBytesToPrinter(_printer.Printer, cmd, 24);
                     }
                 }
                 catch (Exception ex)
@@ -733,15 +733,15 @@ namespace QuaroTro
                     return false;
                 }
 
-                using (SafeFileHandle fileHandlePtr = DirectUSBCommunication.createDeviceHandle(hidPath))
+                using (SafeFileHandle fileHandle = DirectUSBCommunication.createDeviceHandle(hidPath))
                 {
-                    using (var fileStream = new FileStream(fileHandlePtr, FileAccess.ReadWrite))
+                    using (var fileStream = new FileStream(fileHandle, FileAccess.ReadWrite))
                     {
 
                         while (retries > 0)
                         {
                             retries--;
-                            byte[] bytes = new byte[128];
+                            byte[] bytes = new byte[SlidePrinterStatusBytes];
                             int bytesRead = fileStream.Read(bytes, 0, bytes.Length);
                             // A short read or a bad checksum uses up one retry. Reads follow each
                             // other with no pause.
@@ -753,7 +753,7 @@ namespace QuaroTro
                         }
                         fileStream.Close();
                     }
-                    fileHandlePtr.Close();
+                    fileHandle.Close();
                 }
             }
             catch (Exception ex)
@@ -936,16 +936,16 @@ namespace QuaroTro
                 {
                     try
                     {
-                        byte[] byteArray = new byte[128];
+                        byte[] byteArray = new byte[SlidePrinterStatusBytes];
                         int bytesRead = 0;
-                        _printer.ReadBytesFromPrinter(_printer.Printer, byteArray, 128, ref bytesRead, "TORLAFEN");
+                        _printer.ReadBytesFromPrinter(_printer.Printer, byteArray, SlidePrinterStatusBytes, ref bytesRead, "TORLAFEN");
 
                         _slidePrinterStatus = UtilityFunctions.BytesToStruct<SlidePrinterStatus>(byteArray);
 
                         // A report is accepted on a 0x1B start byte and a full 128-byte read. The
                         // field mapping below mirrors ParseStatusBytes, so a change to one needs
                         // the same change in the other.
-                        if ((_slidePrinterStatus.StartChar == 0x1B) && (bytesRead == 128))
+                        if ((_slidePrinterStatus.StartChar == 0x1B) && (bytesRead == SlidePrinterStatusBytes))
                         {
                             _slidePrinterStatus.TotalSlidesPrinted = DNA.Endian.SwapUInt32(_slidePrinterStatus.TotalSlidesPrinted);
                             _slidePrinterStatus.SlidesLeft = DNA.Endian.SwapUInt16(_slidePrinterStatus.SlidesLeft);
@@ -1065,10 +1065,10 @@ namespace QuaroTro
                             break;
                         }
                     }
-                    catch (Exception ID)
+                    catch (Exception ex)
                     {
                         // An exception counts as one failed attempt and the loop continues.
-                        _trace.LogException("SlidePrinter Status:  Getting Status", ID);
+                        _trace.LogException("SlidePrinter Status:  Getting Status", ex);
                     }
                     // The test sees the value before the decrement, so nRetries of 0 still allows
                     // one attempt. The wrapped uint is never used because the method returns at
@@ -1142,8 +1142,7 @@ namespace QuaroTro
                 IntPtr cmd = Marshal.AllocCoTaskMem(8);
                 Marshal.Copy(cmdCollection, 0, cmd, 8);
 
-                return (bool)
-                    _printer.SendBytesToPrinter(_printer.Printer, cmd, 8);
+                return _printer.SendBytesToPrinter(_printer.Printer, cmd, 8);
             }
             catch (Exception ex)
             {
@@ -1179,8 +1178,7 @@ namespace QuaroTro
                 IntPtr cmd = Marshal.AllocCoTaskMem(8);
                 Marshal.Copy(cmdCollection, 0, cmd, 8);
 
-                return (bool)
-                    _printer.SendBytesToPrinter(_printer.Printer, cmd, 8);
+                return _printer.SendBytesToPrinter(_printer.Printer, cmd, 8);
             }
             catch (Exception ex)
             {
@@ -1291,8 +1289,7 @@ namespace QuaroTro
                 IntPtr cmd = Marshal.AllocCoTaskMem(8);
                 Marshal.Copy(cmdCollection, 0, cmd, 8);
 
-                return (bool)
-                    _printer.SendBytesToPrinter(_printer.Printer, cmd, 8);
+                return _printer.SendBytesToPrinter(_printer.Printer, cmd, 8);
             }
             catch (Exception ex)
             {
@@ -1369,8 +1366,7 @@ namespace QuaroTro
                 IntPtr cmd = Marshal.AllocCoTaskMem(8);
                 Marshal.Copy(cmdCollection, 0, cmd, 8);
 
-                return (bool)
-                    _printer.SendBytesToPrinter(_printer.Printer, cmd, 8);
+                return _printer.SendBytesToPrinter(_printer.Printer, cmd, 8);
             }
             catch (Exception ex)
             {
@@ -1388,7 +1384,7 @@ namespace QuaroTro
         /// <summary>
         /// Pack = 1 leaves no padding, so this layout is exactly 128 bytes, one status report. The
         /// parsers index raw bytes by these offsets. VersionDate is 16 one-byte chars under the
-        /// default ANSI marshalling, which places FwChecksum at 24–27, SetupErroFlag at 35,
+        /// default ANSI marshalling, which places FwChecksum at 24–27, SetupErrorFlag at 35,
         /// MagentaRibbonAdjust, CyanRibbonAdjust and BlackRibbonAdjust at 93–95, and ChecksumStatus
         /// at 127. Adding, removing or resizing a field shifts every one of those positions.
         /// </summary>
@@ -1416,7 +1412,7 @@ namespace QuaroTro
             public byte OEMNumberForLockout;
             public byte OutputFlag;
             public byte HeadLiftSensor;
-            public byte SetupErroFlag;
+            public byte SetupErrorFlag;
 
             public byte RibbonSupplySensorHigh;
             public byte RibbonSupplySensorLow;
