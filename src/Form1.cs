@@ -132,7 +132,7 @@ namespace QuaroTro
 		private bool _updateDisplay = false;
 		// this variable is only updated with the timer is restarted.
 		// this guarantees that trhe timer interval isn't changed randomly
-		private int _updateDisplayInverval;
+		private int _updateDisplayInterval;
 
 		public string LaunchWithTemplate = "";
 		public string LaunchTemplatePrinter;
@@ -393,32 +393,32 @@ namespace QuaroTro
 			// name takes the else branch.
 			if (sender.GetType().Name == "LabelX")
 			{
-				DevComponents.DotNetBar.LabelX l1 = (DevComponents.DotNetBar.LabelX) sender;
+				DevComponents.DotNetBar.LabelX label = (DevComponents.DotNetBar.LabelX) sender;
 
 				//
 				// make an initial font. dont' know why this doesn't work above, otherwise
 				// it would be better
-				using (Font tempFont = new Font(l1.Font.Name, l1.Font.SizeInPoints))
+				using (Font tempFont = new Font(label.Font.Name, label.Font.SizeInPoints))
 				{
 					// get the correct font size
 					SizeF calcSize;
 					// The minimum is 5 points and the maximum is the label's current size, so text
 					// only ever shrinks to fit and never grows past its current size.
-					using (Font GF = AppropriateFont(e.Graphics, 5, l1.Font.SizeInPoints,
-					                                 l1.Size, l1.Text, tempFont, out calcSize))
+					using (Font fittedFont = AppropriateFont(e.Graphics, 5, label.Font.SizeInPoints,
+					                                 label.Size, label.Text, tempFont, out calcSize))
 					{
 						// Sizes are compared with a tolerance so float rounding does not count as
 						// a change. The font is replaced only on a real change, because assigning
 						// a new Font can trigger another paint.
-						if (Math.Abs(GF.SizeInPoints - l1.Font.SizeInPoints) > 0.00001)
+						if (Math.Abs(fittedFont.SizeInPoints - label.Font.SizeInPoints) > 0.00001)
 						{
-							l1.Font = new Font(l1.Font.FontFamily, GF.SizeInPoints, l1.Font.Style);
+							label.Font = new Font(label.Font.FontFamily, fittedFont.SizeInPoints, label.Font.Style);
 						}
 					}
 
 					//
 					// set the correct font color
-					l1.ForeColor = QuaroTro.Properties.Settings1.Default.OEMStatusText;
+					label.ForeColor = QuaroTro.Properties.Settings1.Default.OEMStatusText;
 				}
 			}
 			else
@@ -788,13 +788,12 @@ namespace QuaroTro
 				{
 					// make the new path
 					string sFileNew = _programDataPath + "\\Plugins\\" + Path.GetFileName(sFile);
-					string sFileCurrent = sFile;
 					// A plugin file that is not yet in the data folder is always copied. This copy
 					// is not guarded, so an exception here ends the method.
 					if (!File.Exists(sFileNew))
 					{
 						_trace.LogMsg("Copying Plugin File: " + sFileNew);
-						File.Copy(sFileCurrent, sFileNew);
+						File.Copy(sFile, sFileNew);
 					}
 					else
 					{
@@ -814,7 +813,7 @@ namespace QuaroTro
 							                                 version.FileMinorPart, version.FileBuildPart);
 
 							// get the new file's version
-							var verinfo = FileVersionInfo.GetVersionInfo(sFileCurrent);
+							var verinfo = FileVersionInfo.GetVersionInfo(sFile);
 							var fileVersionNew = new Version(verinfo.FileMajorPart,
 							                                 verinfo.FileMinorPart, verinfo.FileBuildPart);
 
@@ -830,15 +829,15 @@ namespace QuaroTro
 								// if the one we are updating from is a greater number than
 								// the one already installed, then we copy
 								//
-								_trace.LogMsg("Copying Plugin File" + sFileCurrent + " to " + sFileNew);
+								_trace.LogMsg("Copying Plugin File" + sFile + " to " + sFileNew);
 								try
 								{
-									File.Copy(sFileCurrent, sFileNew, true); 
+									File.Copy(sFile, sFileNew, true); 
 								}
 								catch (Exception exception)
 								{
 									_trace.LogException(
-										"Exception Copying Plugin File" + sFileCurrent + " to " + sFileNew, exception);
+										"Exception Copying Plugin File" + sFile + " to " + sFileNew, exception);
 
 								}
 							}

@@ -274,12 +274,12 @@ namespace QuaroTro
 
             byte j = 0;
 
-            foreach (TorlafenPrinter pp in _torlafenPrinters.Printers)
+            foreach (TorlafenPrinter listedPrinter in _torlafenPrinters.Printers)
             {
                 j++;
 
                 ButtonItem button1 = new ButtonItem();
-                button1.Name = pp.PrinterName;
+                button1.Name = listedPrinter.PrinterName;
                 button1.ImagePosition = eImagePosition.Left;
                 button1.ItemAlignment = eItemAlignment.Far;
                 button1.ButtonStyle = eButtonStyle.ImageAndText;
@@ -287,33 +287,33 @@ namespace QuaroTro
                 button1.Click += button_PrinterClick;
                 button1.AutoCheckOnClick = true;
                 button1.ColorTable = eButtonColor.Orange;
-                pp.GetStatus(3, pp);
+                listedPrinter.GetStatus(3, listedPrinter);
 
                 {
-                    if (pp is SlidePrinter)
+                    if (listedPrinter is SlidePrinter)
                     {
                         button1.Image = new Bitmap((Assembly.GetExecutingAssembly().GetManifestResourceStream("QuaroTro.Resources.SlidePrinterSmall.png")));
                         button1.Text = button1.Text =
-                            "<div align=\"center\">" + GetPrinterDisplayName(pp) + "</div>";
+                            "<div align=\"center\">" + GetPrinterDisplayName(listedPrinter) + "</div>";
                     }
-                    else if (pp is CassettePrinter)
+                    else if (listedPrinter is CassettePrinter)
                     {
                         // A fresh CassettePrinter is made from the name so that its autoloader
                         // status can be read. The form-wide _cassettePrinter stays the selected one.
-                        var printer = new CassettePrinter(pp.PrinterName);
+                        var printer = new CassettePrinter(listedPrinter.PrinterName);
                         printer.GetStatus(3, printer);
 
                         if (!printer.IsAutoLoaderAttached)
                         {
                             button1.Image = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("QuaroTro.Resources.CassettePrinterSmall.png"));
                             button1.Text = button1.Text =
-                                "<div align=\"center\">" + GetPrinterDisplayName(pp) + "</div>";
+                                "<div align=\"center\">" + GetPrinterDisplayName(listedPrinter) + "</div>";
 
                         }
                         else
                         {
                             button1.Image = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("QuaroTro.Resources.AutoloaderSmall.png"));
-                            button1.Text = "<div align=\"center\">" + GetPrinterDisplayName(pp) + "<br/>(Robotic Feed)</div>";
+                            button1.Text = "<div align=\"center\">" + GetPrinterDisplayName(listedPrinter) + "<br/>(Robotic Feed)</div>";
                         }
                     }
                 }

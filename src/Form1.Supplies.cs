@@ -21,7 +21,7 @@ namespace QuaroTro
 {
     public partial class Form1 : Office2007Form
     {
-        #region Base Excess Code
+        #region Supplies display
         /// <summary>
         /// Refreshes the slide and cassette panels from the current printer. When nothing changed
         /// since the last call and startup is false, only visibility and the hopper checks run.
@@ -68,13 +68,13 @@ namespace QuaroTro
                 {
                     _cassettePrinter.GetStatus(PrintableInfo.ALL_INFO, _torlafenPrinters.CurrentPrinter);
 
-                    // _updateDisplayInverval counts valid polls while an autoloader is attached.
+                    // _updateDisplayInterval counts valid polls while an autoloader is attached.
                     // Once it passes 45, the idle display is set and _updateDisplay turns true.
                     // Nothing shown here clears that flag, so this happens once.
                     if (_updateDisplay == false && _cassettePrinter.IsAutoLoaderAttached)
                     {
-                        _updateDisplayInverval++;
-                        if (_updateDisplayInverval > 45)
+                        _updateDisplayInterval++;
+                        if (_updateDisplayInterval > 45)
                         {
                             _updateDisplay = true;
                             SetCassettePrinterIdleDisplay(_cassettePrinter);
@@ -116,8 +116,8 @@ namespace QuaroTro
                     if (_torlafenPrinters.CurrentPrinter.SlidesRemaining < QuaroTro.Properties.Settings1.Default.ShowSlideRefillAt)
                     {
                         _trace.LogMsg("Slides are below empty level ask if this is a new cartridge");
-                        var frm1 = new FormSlideLevel {StartPosition = FormStartPosition.CenterScreen};
-                        frm1.ShowDialog();
+                        var frmSlideLevel = new FormSlideLevel {StartPosition = FormStartPosition.CenterScreen};
+                        frmSlideLevel.ShowDialog();
 
                     }
                 }
@@ -589,7 +589,7 @@ namespace QuaroTro
         }
         #endregion
 
-        #region Excess Event handlers
+        #region Settings events
         private void myAdv_TemplateDeleted(object sender, TemplateDeleteEvent e)
         {
             // The template on screen is cleared before the control is told about the deletion.

@@ -612,13 +612,13 @@ namespace QuaroTro
             if (nImageType == 0)
             {
                 //file is named: ink_level_icons_Lx.png where x is the 0-5 image_index created above
-                string resourcPath = "QuaroTro.Resources.Ribbons.ink_level_icons_L" + image_index + ".png";
+                string resourcePath = "QuaroTro.Resources.Ribbons.ink_level_icons_L" + image_index + ".png";
 
                 //read this file as a stream
                 try{
                     // A missing resource or unreadable stream is logged and leaves the result
                     // null, so callers may get a null background image.
-                    levelImage = new Bitmap(thisExe.GetManifestResourceStream(resourcPath));
+                    levelImage = new Bitmap(thisExe.GetManifestResourceStream(resourcePath));
                 }
                 catch (Exception ex)
                 {
@@ -628,12 +628,12 @@ namespace QuaroTro
             }
             else if (nImageType == 1)
             {
-                string resourcPath = "QuaroTro.Resources.Slides.Slide_printer_icons_L" + image_index + ".png";
+                string resourcePath = "QuaroTro.Resources.Slides.Slide_printer_icons_L" + image_index + ".png";
 
                 //read this file as a stream
                 try
                 {
-                    levelImage = new Bitmap(thisExe.GetManifestResourceStream(resourcPath));
+                    levelImage = new Bitmap(thisExe.GetManifestResourceStream(resourcePath));
                 }
                 catch (Exception ex)
                 {
@@ -642,11 +642,11 @@ namespace QuaroTro
             }
             else if (nImageType == 2)
             {
-                string resourcPath = "QuaroTro.Resources.Cassettes.cartridge_level_icons_L" + image_index + ".png";
+                string resourcePath = "QuaroTro.Resources.Cassettes.cartridge_level_icons_L" + image_index + ".png";
 
                 try
                 {
-                    levelImage = new Bitmap(thisExe.GetManifestResourceStream(resourcPath));
+                    levelImage = new Bitmap(thisExe.GetManifestResourceStream(resourcePath));
                 }
                 catch (Exception ex)
                 {
@@ -655,11 +655,11 @@ namespace QuaroTro
             }
             else if (nImageType == 3)
             {
-                string resourcPath = "QuaroTro.Resources.BlackRibbons.black_ink_level_icons_L" + image_index + ".png";
+                string resourcePath = "QuaroTro.Resources.BlackRibbons.black_ink_level_icons_L" + image_index + ".png";
 
                 try
                 {
-                    levelImage = new Bitmap(thisExe.GetManifestResourceStream(resourcPath));
+                    levelImage = new Bitmap(thisExe.GetManifestResourceStream(resourcePath));
                 }
                 catch (Exception ex)
                 {
