@@ -243,9 +243,9 @@ namespace QuaroTro
                         updateAvailableMsg = _myStringHandler.GetString("UpdateAvailMsg");
                     }
 
-                    var result1 = DevComponents.DotNetBar.MessageBoxEx.Show(updateAvailableMsg, _myStringHandler.GetString("UpdateAvailTitle"),
+                    var result = DevComponents.DotNetBar.MessageBoxEx.Show(updateAvailableMsg, _myStringHandler.GetString("UpdateAvailTitle"),
                         MessageBoxButtons.OKCancel);
-                    if (result1 == DialogResult.OK)
+                    if (result == DialogResult.OK)
                     {
                         string sStartApp = "";
                         // The application path is passed for restart only for a software update.

@@ -284,7 +284,7 @@ namespace QuaroTro
             checkBoxXShowSlideLevel.TextColor = Properties.Settings1.Default.OEMDataPanelText;
             #endregion
 
-            #region Look at all the forms color continuing label to save space
+            #region Label paint handlers
 
             //Body Text
             labelX1.Paint += OnPaint_BodyTextLabel;

@@ -79,13 +79,13 @@ namespace QuaroTro
         private void ReloadUserList()
         {
             listViewEx1.Items.Clear();
-            var tmpString = new string[3];
+            var columns = new string[3];
             foreach (User user in _users.UserList)
             {
-                tmpString[0] = user.UserName;
-                tmpString[1] = user.PrintCode;
-                tmpString[2] = user.UserType.ToString();
-                var item = new ListViewItem(tmpString);
+                columns[0] = user.UserName;
+                columns[1] = user.PrintCode;
+                columns[2] = user.UserType.ToString();
+                var item = new ListViewItem(columns);
                 listViewEx1.Items.Add(item);
             }
 
@@ -150,8 +150,8 @@ namespace QuaroTro
             if (listViewEx1.SelectedItems.Count > 0)
             {
                 // The user is identified only by the name in the first column, not by the row.
-                string temp = listViewEx1.SelectedItems[0].SubItems[0].Text;
-                _users.RemoveUser(temp);
+                string userName = listViewEx1.SelectedItems[0].SubItems[0].Text;
+                _users.RemoveUser(userName);
                 ReloadUserList();
             }
         }

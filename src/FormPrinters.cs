@@ -149,11 +149,11 @@ namespace QuaroTro
 			if (itemPanel1.SelectedItems.Count > 0)
 			{
 				var btn = itemPanel1.SelectedItems[0] as ButtonItem;
-				var mytext = new MessageTextBox(_myStringHandler.GetString("NameofPrinter"), true, true);
-				if (mytext.ShowDialog() == DialogResult.OK)
+				var nameDialog = new MessageTextBox(_myStringHandler.GetString("NameofPrinter"), true, true);
+				if (nameDialog.ShowDialog() == DialogResult.OK)
 				{
 					this.Cursor = Cursors.WaitCursor;
-					RenamePrinter(btn.Name, mytext.SText);
+					RenamePrinter(btn.Name, nameDialog.SText);
 				}
 			}
 			// The rescan and rebuild also run when nothing is selected or the dialog is cancelled.

@@ -112,11 +112,11 @@ namespace QuaroTro
             }
             else if (CopyDefined)
             {
-                int Slide;
+                int firstSlide;
                 int slidecopies;
-                Slide = integerInputStartingSlide.Value;
+                firstSlide = integerInputStartingSlide.Value;
                 slidecopies = integerInputSlidesToPrint.Value;
-                for (int i = Slide; i < (Slide + slidecopies); i++)
+                for (int i = firstSlide; i < (firstSlide + slidecopies); i++)
                 {
                     desc += _myStringHandler.GetString("Slide") + " " + i.ToString() + "<br/>";
                 }

@@ -6,7 +6,7 @@ namespace QuaroTro
 {
     public sealed partial class FormAdvanced : DevComponents.DotNetBar.Office2007Form
     {
-        #region Windows Erzeugtem Code (Template File Management)
+        #region Template File Management
 
 private void buttonXAddTemplate_Click(object sender, EventArgs e)
 {
@@ -165,7 +165,7 @@ private void checkBoxXShowSlideLevel_CheckedChanged(object sender, EventArgs e)
 
 #endregion
 
-        #region Windows Erzeugtem Code (Printer Settings)
+        #region Printer Settings
 
 private void buttonXSetSlideType_Click(object sender, EventArgs e)
 {
@@ -200,7 +200,7 @@ private void checkBoxXPreload_CheckedChanged(object sender, EventArgs e)
 
 #endregion
 
-        #region Windows Erzeugtem Code (Plugin/LIS Settings)
+        #region Plugin/LIS Settings
 
 private void expandablePanelPlugins_ExpandedChanging(object sender, DevComponents.DotNetBar.ExpandedChangeEventArgs e)
 {
@@ -281,7 +281,7 @@ private void buttonXLearnMore_Click(object sender, EventArgs e)
 
 #endregion
 
-        #region Windows Erzeugtem Code (Software Info)
+        #region Software Info
 
 private void buttonXCheckForUpdates_Click(object sender, EventArgs e)
 {
@@ -425,7 +425,7 @@ private void buttonXTransferLicenseToComputer_Click(object sender, EventArgs e)
 
 #endregion
 
-        #region Windows Erzeugtem Code (Plugin/LIS Settings 2)
+        #region Licence Transfer
 private void buttonXTransferLicenseToUSB_Click(object sender, EventArgs e)
 {
 	if (!LicenseManager.Transfer_PCtoUSB(System.Windows.Forms.Application.StartupPath))
@@ -436,7 +436,7 @@ private void buttonXTransferLicenseToUSB_Click(object sender, EventArgs e)
 }
 #endregion
 
-        #region Windows Erzeugtem Code (Software Info 2)
+        #region Software Info Panel
 private void buttonXClear_Click(object sender, EventArgs e)
 {
 	panelEx1.Text = "";
@@ -454,7 +454,7 @@ private void expandablePanelSoftwareInfo_ExpandedChanged(object sender, DevCompo
 
 #endregion
 
-        #region Windows Erzeugtem Code (Update UI Tracking)
+        #region LIS and Scanner Default Templates
 private void buttonXLISDefault_Click(object sender, EventArgs e)
 {
 	if (itemPanel1.SelectedItems.Count > 0)
@@ -695,7 +695,7 @@ private void itemPanel1_ItemClick(object sender, EventArgs e)
 	UpdateScannerDefaultButtons();
 }
 
-#region Windows Erzeugtem Code (Ribbon Stuff)
+#region Pending Queue Options
 
 private void checkBoxXMoveAllScannedJobsToPending_CheckedChanged(object sender, EventArgs e)
 {
@@ -711,7 +711,7 @@ private void checkBoxXMoveAllLISJobsToPending_CheckedChanged(object sender, Even
 
 #endregion 
 
-#region Windows Erzeugtem Code (Color Offsets)
+#region Color Offsets
 
 private void buttonXSetColorType2Offset_Click(object sender, EventArgs e)
 {
@@ -764,13 +764,13 @@ private void buttonXSetBlackType2Offset_Click(object sender, EventArgs e)
 
 #endregion 
 
-#region Windows Erzeugtem Code (Disc Printer Settings)
+#region Cassette Printer Settings
 
 private void buttonXHopperDialog_Click(object sender, EventArgs e)
 {
-	var f1 = new FormHopperTypes(true);
-	f1.StartPosition = FormStartPosition.CenterScreen;
-	f1.ShowDialog();
+	var frmHopperTypes = new FormHopperTypes(true);
+	frmHopperTypes.StartPosition = FormStartPosition.CenterScreen;
+	frmHopperTypes.ShowDialog();
 }
 private void comboBoxExCassetteMode_SelectedIndexChanged(object sender, EventArgs e)
 {
@@ -882,7 +882,7 @@ private void buttonXRestoreAutoloaderDefaults_Click(object sender, EventArgs e)
 
 #endregion 
 
-#region Windows Erzeugtem Code (New - Startup oprions for Networking & Client ID Assigned)
+#region Startup options for Networking & Client ID
 
 private void checkBoxXClientOnlyMode_CheckedChanged(object sender, EventArgs e)
 {
