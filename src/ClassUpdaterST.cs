@@ -23,7 +23,6 @@ namespace QuaroTro
         public void StartUpdate(string updaterPath, string swVersion, string fwCommandLine,string link, string runAfter)
         {
             _trace.LogMsg("Checking if update is available");
-            string application = updaterPath;
             string arguments;
             int lang = Settings1.Default.Language;
             if (!string.IsNullOrEmpty(runAfter))
@@ -38,20 +37,19 @@ namespace QuaroTro
                 arguments = "-lang" + lang + " " + fwCommandLine + " -swver" + swVersion + " -link\"" + EscapeQuoted(link) + "\"";
             }
             // This call does not wait for the updater or check its exit code.
-            Process.Start(application, arguments);
+            Process.Start(updaterPath, arguments);
         }
 
         public bool FWUpdateAvailable(string fwCommandLine, string updaterPath, string link, string swVer, out bool fwUpdateNeeded)
         {
             fwUpdateNeeded = false;
             _trace.LogMsg("Checking if firmware update is available");
-            string application = updaterPath;
             int lang = Settings1.Default.Language;
             // The -quick switch asks the updater only to report through its exit code.
             string arguments = "-lang" + lang + " -quick " + fwCommandLine + " -swver" + swVer + " -link\"" + EscapeQuoted(link) + "\"";
             try
             {
-                using (Process checkOnly = Process.Start(application, arguments))
+                using (Process checkOnly = Process.Start(updaterPath, arguments))
                 {
                     // Process.Start can return null when no new process is started. The method then
                     // falls through and returns false.
@@ -90,13 +88,12 @@ namespace QuaroTro
         {
             swUpdateNeeded = false;
             _trace.LogMsg("Checking if software update is available");
-            string application = updaterPath;
             int lang = Settings1.Default.Language;
             string arguments = "-lang" + lang +
                                " -quick -fwprinter\"" + EscapeQuoted(printer) + "\" -swver" + swVersion + " -link\"" + EscapeQuoted(link) + "\"";
             try
             {
-                using (Process checkOnly = Process.Start(application, arguments))
+                using (Process checkOnly = Process.Start(updaterPath, arguments))
                 {
                     if (checkOnly != null)
                     {

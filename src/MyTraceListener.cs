@@ -45,8 +45,7 @@ namespace QuaroTro
                         // The date and time text follows the current culture; '/' and ':' are
                         // replaced because Windows file names cannot contain them.
                         string time = DateTime.Now.ToString();
-                        string s1 = time.Replace('/', '-');
-                        time = s1.Replace(':', ';');
+                        time = time.Replace('/', '-').Replace(':', ';');
                         string zipFileName = _logPath + "\\" + time + ".zip";
 
                         using (ZipFile zipFile = ZipFile.Create(zipFileName))

@@ -27,8 +27,7 @@ namespace QuaroTro {
         }
 
         public override string ToString() {
-            string s = UserName + " (" + PrintCode + ", " + UserType + ")";
-            return s;
+            return UserName + " (" + PrintCode + ", " + UserType + ")";
         }
     }
 
@@ -107,17 +106,17 @@ namespace QuaroTro {
 
         public bool RemoveUser(string name) {
 
-            User tmp = null;
+            User found = null;
 
             // If names were ever duplicated, the last match is the one removed.
             foreach (User user in UserList) {
                 if (user.UserName == name) {
-                    tmp = user;
+                    found = user;
                 }
             }
 
-            if (tmp != null) {
-                UserList.Remove(tmp);
+            if (found != null) {
+                UserList.Remove(found);
                 SerializeUserSettings();
                 return true;
             }
@@ -129,19 +128,19 @@ namespace QuaroTro {
         private void SerializeUserSettings() {
 
             // File.Create truncates the file, so each save rewrites the full list.
-            Stream SettingsFile = File.Create(_userFile);
+            Stream settingsFile = File.Create(_userFile);
 
             XmlSerializer xmlFormat = new XmlSerializer(typeof(List<User>));
 
-            xmlFormat.Serialize(SettingsFile, UserList);
-            SettingsFile.Close();
+            xmlFormat.Serialize(settingsFile, UserList);
+            settingsFile.Close();
         }
 
 
         private void DeSerializeUserSettings() {
 
             if (File.Exists(_userFile)) {
-                using (FileStream SettingsFile = new FileStream(_userFile, FileMode.Open)) {
+                using (FileStream settingsFile = new FileStream(_userFile, FileMode.Open)) {
 
                     XmlSerializer xmlFormat = new XmlSerializer(typeof(List<User>));
 
@@ -150,7 +149,7 @@ namespace QuaroTro {
                     // entities or expand entity definitions.
                     readerSettings.DtdProcessing = DtdProcessing.Prohibit;
                     readerSettings.XmlResolver = null;
-                    XmlReader reader = XmlReader.Create(SettingsFile, readerSettings);
+                    XmlReader reader = XmlReader.Create(settingsFile, readerSettings);
 
                     // Replaces the whole in-memory list; any users added before this call are dropped.
                     UserList = (List<User>)xmlFormat.Deserialize(reader);

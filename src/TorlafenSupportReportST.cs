@@ -38,8 +38,7 @@ namespace QuaroTro
                 // DateTime.Now.ToString() uses the current culture and can contain '/' and ':',
                 // which are not allowed in file names. For example "3/14/2024 2:05:09 PM" becomes
                 // "3-14-2024 2;05;09 PM".
-                string strTemp = strDateTime.Replace('/', '-');
-                strDateTime = strTemp.Replace(':', ';');
+                strDateTime = strDateTime.Replace('/', '-').Replace(':', ';');
 
                 //create zip file to save logging
                 string strFileName;
@@ -297,12 +296,12 @@ namespace QuaroTro
 
                     // The memory and processor queries sit inside the OS loop, so they repeat once
                     // per Win32_OperatingSystem instance.
-                    ManagementScope Scope = new ManagementScope();
-                    ObjectQuery Query = new ObjectQuery("SELECT Capacity FROM Win32_PhysicalMemory");
-                    ManagementObjectSearcher Searcher = new ManagementObjectSearcher(Scope, Query);
-                    ManagementObjectCollection QueryCollection = Searcher.Get();
+                    ManagementScope scope = new ManagementScope();
+                    ObjectQuery query = new ObjectQuery("SELECT Capacity FROM Win32_PhysicalMemory");
+                    ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+                    ManagementObjectCollection queryCollection = searcher.Get();
                     sReport += ("Memory" + sBrk);
-                    foreach (ManagementObject m in QueryCollection)
+                    foreach (ManagementObject m in queryCollection)
                     {
                         sReport += ("   Memory Stick Capacity: " + m.Properties["Capacity"].Value + sBrk);
                     }
@@ -364,7 +363,7 @@ namespace QuaroTro
                 // A Win32_PrintJob Name has the form "printer, jobId", so the text before the
                 // first comma is the printer name. For example "Slide, 12" gives "Slide". The
                 // comparison ignores case.
-                string[] jobDetail = jobName.Split(Convert.ToChar(","));
+                string[] jobDetail = jobName.Split(',');
                 string prnName = jobDetail[0];
                 string document = obj.Properties["Document"].Value.ToString();
 
