@@ -62,7 +62,7 @@ namespace QuaroTro
         {
             jobIn.JobData = dataIn;
             string errMsg = "";
-            ArrayList thefields = ReadFields(dataIn, ref jobIn, jobSource);
+            ArrayList fields = ReadFields(dataIn, ref jobIn, jobSource);
             TemplateHandler templHandler = jobIn.IsCassettePrinterJob ? TemplateHandler.CassetteTemplates : TemplateHandler.SlideTemplates;
 
             if (jobIn.Template == -1)
@@ -82,21 +82,21 @@ namespace QuaroTro
 
             if (!Properties.Settings1.Default.ClientOnlyMode)
             {
-                bool gotone = false;
+                bool slidePrinterFound = false;
                 bool typeFound = false;
                 bool autoLoader = false;
                 if (!jobIn.IsCassettePrinterJob)
                 {
                     //check if we have at least one printer
-                    foreach (TorlafenPrinter test in _torlafenPrinters.Printers)
+                    foreach (TorlafenPrinter printer in _torlafenPrinters.Printers)
                     {
-                        if (test is SlidePrinter)
+                        if (printer is SlidePrinter)
                         {
-                            gotone = true;
+                            slidePrinterFound = true;
                             break;
                         }
                     }
-                    if (!gotone)
+                    if (!slidePrinterFound)
                     {
                         errMsg = "No suitable printer online";
                         jobIn.NeedsUIIntervention = true;
@@ -107,14 +107,14 @@ namespace QuaroTro
 
 
                     //check if we have an autoloader, and if it has the correct cassettetype installed
-                    foreach (TorlafenPrinter test in _torlafenPrinters.Printers)
+                    foreach (TorlafenPrinter printer in _torlafenPrinters.Printers)
                     {
-                        if (test is CassettePrinter)
+                        if (printer is CassettePrinter)
                         {
                             if (jobIn.CassetteTypeToLoad != InvalidType)
                             {
                                 typeFound = true;
-                                CassettePrinter temp = new CassettePrinter(test.PrinterName);
+                                CassettePrinter cassettePrinter = new CassettePrinter(printer.PrinterName);
                                 bool status = false;
 
                                 // try this up to 5 times.  Seems to be erroring out on the first try a lot.
@@ -124,7 +124,7 @@ namespace QuaroTro
                                     // This runs up to five times in all: one call before the first
                                     // check, then four more while the counter goes 3, 2, 1, 0. It
                                     // stops at the first status that comes back true.
-                                    status = temp.GetStatus(3, test);
+                                    status = cassettePrinter.GetStatus(3, printer);
 
                                     if (status)
                                         break;
@@ -134,7 +134,7 @@ namespace QuaroTro
 
                                 // When the status calls all fail, the attached and installed
                                 // checks still run on whatever state the printer object holds.
-                                if (temp.IsAutoLoaderAttached && temp.IsCassetteTypeInstalled(jobIn.CassetteTypeToLoad))
+                                if (cassettePrinter.IsAutoLoaderAttached && cassettePrinter.IsCassetteTypeInstalled(jobIn.CassetteTypeToLoad))
                                 {
                                     autoLoader = true;
                                     break;
@@ -204,12 +204,12 @@ namespace QuaroTro
                 {
                     // Component numbers are 1-based: field i is validated against barcode input i
                     // + 1. Blank fields and fields without a matching component are skipped.
-                    for (int i = 0; i < thefields.Count; i++)
+                    for (int i = 0; i < fields.Count; i++)
                     {
-                        SVGComponent temp = _parser.GetComponentForBarcodeInput(i + 1);
-                        if ((thefields[i].ToString().TrimStart().Length > 0) && temp != null)
+                        SVGComponent component = _parser.GetComponentForBarcodeInput(i + 1);
+                        if ((fields[i].ToString().TrimStart().Length > 0) && component != null)
                         {
-                            errMsg = ValidateBarcodeComponent(thefields[i].ToString(), temp);
+                            errMsg = ValidateBarcodeComponent(fields[i].ToString(), component);
                             if (!String.IsNullOrEmpty(errMsg))
                                 break;
                         }
@@ -217,13 +217,13 @@ namespace QuaroTro
                 }
                 // make it required that the correct number of fields are in the barcode
 
-                if (thefields.Count != _parser.GetLastField(0))
+                if (fields.Count != _parser.GetLastField(0))
                 {
                     errMsg = "Wrong Number of Fields";
                     jobIn.NeedsUIIntervention = true;
                 }
                 // or fewer fields in the barcode than the template needs
-                if (thefields.Count < _parser.GetNumberOfInputFields())
+                if (fields.Count < _parser.GetNumberOfInputFields())
                 {
                     errMsg = "Wrong Number of Fields";
                     jobIn.NeedsUIIntervention = true;
@@ -248,9 +248,9 @@ namespace QuaroTro
             // components are still filled.
             if (String.IsNullOrEmpty(errMsg))
             {
-                for (int nField = 0; nField < thefields.Count; ++nField)
+                for (int nField = 0; nField < fields.Count; ++nField)
                 {
-                    errMsg = UpdateSVGComponent(thefields[nField].ToString(), nField + 1, ref jobIn);
+                    errMsg = UpdateSVGComponent(fields[nField].ToString(), nField + 1, ref jobIn);
                     if (!String.IsNullOrEmpty(errMsg))
                         break;
                 }
@@ -312,7 +312,7 @@ namespace QuaroTro
             // Soltelio data is a single 14-character field. It is later split into two 7-character
             // fields, for example "ABCDEFG1234567" gives "ABCDEFG" and "1234567".
             _soltelioJob = Properties.Settings1.Default.SoltelioMode && fieldList.Length == 1 && fieldList[0].Length == 14;
-            ArrayList thefields = new ArrayList();
+            ArrayList fields = new ArrayList();
 
             if (Properties.Settings1.Default.BRIROLORMode)
             {
@@ -333,8 +333,8 @@ namespace QuaroTro
                          // For surgical jobs the field order is prefix then remainder. Cytology
                          // and bone marrow put the remainder first and the prefix second, which
                          // matches their templates' field order.
-                         thefields.Add(s.Substring(0, 2) + "S-");
-                         thefields.Add(s.Substring(3, s.Length - 3));
+                         fields.Add(s.Substring(0, 2) + "S-");
+                         fields.Add(s.Substring(3, s.Length - 3));
                          jobIn.CassetteTypeToLoad = Properties.Settings1.Default.SurgicalCassetteType;
                          jobIn.IsCassettePrinterJob = true;
                          jobIn.NeedsUIIntervention = true;
@@ -343,8 +343,8 @@ namespace QuaroTro
                      {
                          nTempl = 14;
                          useTempID = true;
-                         thefields.Add(s.Substring(3, s.Length - 3));
-                         thefields.Add(s.Substring(0, 2));
+                         fields.Add(s.Substring(3, s.Length - 3));
+                         fields.Add(s.Substring(0, 2));
                          jobIn.CassetteTypeToLoad = Properties.Settings1.Default.CytologyCassetteType;
                          jobIn.IsCassettePrinterJob = true;
                          jobIn.NeedsUIIntervention = true;
@@ -354,8 +354,8 @@ namespace QuaroTro
                          nTempl = 13;
                          useTempID = true;
                          // "BM" is two letters, so the remainder starts at index 4 instead of 3.
-                         thefields.Add(s.Substring(4, s.Length - 4));
-                         thefields.Add(s.Substring(0, 2));
+                         fields.Add(s.Substring(4, s.Length - 4));
+                         fields.Add(s.Substring(0, 2));
                          jobIn.CassetteTypeToLoad = Properties.Settings1.Default.BoneMarrowCassetteType;
                          jobIn.IsCassettePrinterJob = true;
                          jobIn.NeedsUIIntervention = true;
@@ -401,9 +401,9 @@ namespace QuaroTro
                         {
                             int nNumFound = Convert.ToInt32(strCopiesFound);
                             nCopies = nNumFound;
-                            // The copy count is also added to thefields, so it is filled into a
+                            // The copy count is also added to fields, so it is filled into a
                             // template input and counts toward the field total.
-                            thefields.Add(nNumFound);
+                            fields.Add(nNumFound);
                         }
                         catch (Exception e)
                         {
@@ -412,17 +412,17 @@ namespace QuaroTro
                     }
                     else if (s.TrimStart().StartsWith(Properties.Settings1.Default.CassetteIdentifierStartChar) && s.TrimEnd().EndsWith(Properties.Settings1.Default.CassetteIdentifierEndChar) && s.Length > 1)
                     {
-                        string strCasstteType = s.Replace(Properties.Settings1.Default.CassetteIdentifierStartChar, "");
-                        strCasstteType = strCasstteType.Replace(Properties.Settings1.Default.CassetteIdentifierEndChar, "");
+                        string strCassetteType = s.Replace(Properties.Settings1.Default.CassetteIdentifierStartChar, "");
+                        strCassetteType = strCassetteType.Replace(Properties.Settings1.Default.CassetteIdentifierEndChar, "");
                         // A type that is empty or not a number is reported as invalid.
                         int cassetteType;
-                        jobIn.CassetteTypeToLoad = int.TryParse(strCasstteType, out cassetteType) ? cassetteType : InvalidType;
+                        jobIn.CassetteTypeToLoad = int.TryParse(strCassetteType, out cassetteType) ? cassetteType : InvalidType;
                         jobIn.IsCassettePrinterJob = true;
                     }
                     else if (s.TrimStart().StartsWith(Properties.Settings1.Default.CassetteIdentifierStartChar) && s.TrimEnd().EndsWith(Properties.Settings1.Default.CassetteIdentifierEndChar))
                     {
                         //Default to Disk in the drive
-                        string strCasstteType = s.Replace(Properties.Settings1.Default.CassetteIdentifierStartChar, "");
+                        string strCassetteType = s.Replace(Properties.Settings1.Default.CassetteIdentifierStartChar, "");
                         jobIn.CassetteTypeToLoad = 0; // disk in drive cassette type
                         jobIn.IsCassettePrinterJob = true;
                     }
@@ -430,12 +430,12 @@ namespace QuaroTro
                     {
                         string first = s.Remove(7);
                         string second = s.Remove(0, 7);
-                        thefields.Add(first);
-                        thefields.Add(second);
+                        fields.Add(first);
+                        fields.Add(second);
                     }
                     else
                     {
-                        thefields.Add(s.Trim());
+                        fields.Add(s.Trim());
                     }
                 }
                 jobIn.Copies = nCopies;
@@ -489,7 +489,7 @@ namespace QuaroTro
                     }
                 }
             }
-            return thefields;
+            return fields;
         }
 
         /// <summary>
@@ -528,15 +528,15 @@ namespace QuaroTro
         /// component has this input number. Conversion failures are logged and swallowed, so the
         /// component keeps its template value.
         /// </summary>
-        private string UpdateSVGComponent(string scanField, int nComponent, ref PrintJob jobin)
+        private string UpdateSVGComponent(string scanField, int nComponent, ref PrintJob jobIn)
         {
             _trace.LogMsg("Updating Barcode Component # " + nComponent.ToString() + "  scanField: " + Form1.SanitizeString(scanField));
             string msgOut = "";
             // An empty field leaves the component unchanged and is not an error.
             if (String.IsNullOrEmpty(scanField))
                 return "";
-            SVGComponent temp = _parser.GetComponentForBarcodeInput(nComponent);
-            if (temp == null)
+            SVGComponent component = _parser.GetComponentForBarcodeInput(nComponent);
+            if (component == null)
             {
                 msgOut = _myStringHandler.GetString("ErrUnableToFindComponentForBarcode").Replace("%BARCODEFIELD%", nComponent.ToString()).Replace("%SCANFIELD%", scanField);
                 // The returned message keeps the raw field, while the logged copy uses the
@@ -545,20 +545,20 @@ namespace QuaroTro
                 _trace.LogMsg(scanLogOut);
 
             }
-            else if (temp.ComponentType == ComponentType.Image)
+            else if (component.ComponentType == ComponentType.Image)
             {
                 try
                 {
                     int optVal = System.Convert.ToInt32(scanField);
-                    ImageOption temp2 = (ImageOption)temp.ComponentOptions[optVal];
-                    _parser.UpdateXMLImage(temp.ComponentID, temp2.Path);
+                    ImageOption option = (ImageOption)component.ComponentOptions[optVal];
+                    _parser.UpdateXMLImage(component.ComponentID, option.Path);
                 }
                 catch (System.Exception e)
                 {
-                    _trace.LogException("Updating XML Image " + temp.ComponentID + "  ", e);
+                    _trace.LogException("Updating XML Image " + component.ComponentID + "  ", e);
                 }
             }
-            else if (temp.ComponentType == ComponentType.Color)
+            else if (component.ComponentType == ComponentType.Color)
             {
                 uint colVal = 0;
                 // Three digits, one per channel in R, G, B order. For example, "110" gives
@@ -580,38 +580,38 @@ namespace QuaroTro
                     }
 
                 }
-                _parser.UpdateXMLColor(temp.ComponentID, colVal);
+                _parser.UpdateXMLColor(component.ComponentID, colVal);
             }
-            else if (temp.ComponentType == ComponentType.NumericText || temp.ComponentType == ComponentType.EditText || temp.ComponentType == ComponentType.StaticText)
+            else if (component.ComponentType == ComponentType.NumericText || component.ComponentType == ComponentType.EditText || component.ComponentType == ComponentType.StaticText)
             {
-                if (temp.EnableCheckBox)
+                if (component.EnableCheckBox)
                 {
                     // Any '1' anywhere in the field checks the box; everything else unchecks it.
                     if (scanField.Contains("1"))
                     {
-                        _parser.UpdateXMLCheck(temp.ComponentID, true, temp.ComponentType);
+                        _parser.UpdateXMLCheck(component.ComponentID, true, component.ComponentType);
                     }
                     else
                     {
-                        _parser.UpdateXMLCheck(temp.ComponentID, false, temp.ComponentType);
+                        _parser.UpdateXMLCheck(component.ComponentID, false, component.ComponentType);
                     }
                 }
                 else
                 {
-                    _parser.UpdateXMLComponent(temp.ComponentID, scanField);
+                    _parser.UpdateXMLComponent(component.ComponentID, scanField);
                 }
             }
-            else if (temp.ComponentType == ComponentType.OptionText)
+            else if (component.ComponentType == ComponentType.OptionText)
             {
                 try
                 {
                     if (scanField != null)
                     {
                         int optVal = System.Convert.ToInt32(scanField);
-                        TextOption temp2 = (TextOption)temp.ComponentOptions[optVal];
+                        TextOption option = (TextOption)component.ComponentOptions[optVal];
                         // Choosing a text option also sets the slide type carried by the job.
-                        jobin.SlideType = temp2.SlideType;
-                        _parser.UpdateXMLComponent(temp.ComponentID, temp2.Name);
+                        jobIn.SlideType = option.SlideType;
+                        _parser.UpdateXMLComponent(component.ComponentID, option.Name);
                     }
                 }
                 catch (System.Exception e)
@@ -627,12 +627,12 @@ namespace QuaroTro
         /// Returns an empty string when the field is acceptable, otherwise a localized message that
         /// names the field. The log gets a sanitized copy of the field.
         /// </summary>
-        public string ValidateBarcodeComponent(string scanField, SVGComponent svgcomp)
+        public string ValidateBarcodeComponent(string scanField, SVGComponent component)
         {
 
-            _trace.LogMsg("Validating Barcode Component # " + svgcomp.ComponentID + "  scanField: " + Form1.SanitizeString(scanField));
+            _trace.LogMsg("Validating Barcode Component # " + component.ComponentID + "  scanField: " + Form1.SanitizeString(scanField));
             string msgOut = "";
-            if (svgcomp.ComponentType == ComponentType.Image)
+            if (component.ComponentType == ComponentType.Image)
             {
                 int optVal = 0;
                 try
@@ -643,18 +643,18 @@ namespace QuaroTro
                 {
                     // On a parse failure optVal is still 0, so the message shows 0 and not the
                     // scanned text.
-                    msgOut = _myStringHandler.GetString("ErrOptionOutOfRange").Replace("%SCANFIELD%", optVal.ToString()).Replace("%FIELDNAME%", svgcomp.ComponentID);
+                    msgOut = _myStringHandler.GetString("ErrOptionOutOfRange").Replace("%SCANFIELD%", optVal.ToString()).Replace("%FIELDNAME%", component.ComponentID);
                     _trace.LogException(msgOut, e);
                     return msgOut;
                 }
-                if (optVal < 0 || optVal >= svgcomp.ComponentOptions.Count)
+                if (optVal < 0 || optVal >= component.ComponentOptions.Count)
                 {
-                    msgOut = _myStringHandler.GetString("ErrOptionOutOfRange").Replace("%SCANFIELD%", optVal.ToString()).Replace("%FIELDNAME%", svgcomp.ComponentID);
+                    msgOut = _myStringHandler.GetString("ErrOptionOutOfRange").Replace("%SCANFIELD%", optVal.ToString()).Replace("%FIELDNAME%", component.ComponentID);
                     _trace.LogMsg(msgOut);
                     return msgOut;
                 }
             }
-            else if (svgcomp.ComponentType == ComponentType.Color)
+            else if (component.ComponentType == ComponentType.Color)
             {
                 bool colorFound = false;
                 bool invalidFound = false;
@@ -687,7 +687,7 @@ namespace QuaroTro
                 }
                 if (!invalidFound)
                 {
-                    foreach (ColorOption col in svgcomp.ComponentOptions)
+                    foreach (ColorOption col in component.ComponentOptions)
                     {
                         if (col.ColorValue == colVal)
                         {
@@ -698,17 +698,17 @@ namespace QuaroTro
                 }
                 if (!colorFound)
                 {
-                    msgOut = _myStringHandler.GetString("ErrColorFieldInvalid").Replace("%SCANFIELD%", scanField).Replace("%FIELDNAME%", svgcomp.ComponentID);
+                    msgOut = _myStringHandler.GetString("ErrColorFieldInvalid").Replace("%SCANFIELD%", scanField).Replace("%FIELDNAME%", component.ComponentID);
                     _trace.LogMsg(msgOut);
                     return msgOut;
                 }
             }
-            else if (svgcomp.ComponentType == ComponentType.DateText)
+            else if (component.ComponentType == ComponentType.DateText)
             {
             }    
-            else if (svgcomp.ComponentType == ComponentType.StaticText || svgcomp.ComponentType == ComponentType.Color || svgcomp.ComponentType == ComponentType.Image)
+            else if (component.ComponentType == ComponentType.StaticText || component.ComponentType == ComponentType.Color || component.ComponentType == ComponentType.Image)
             {
-                if (svgcomp.EnableCheckBox)
+                if (component.EnableCheckBox)
                 {
                     int optVal = -1;
                     try
@@ -717,7 +717,7 @@ namespace QuaroTro
                     }
                     catch (Exception e)
                     {
-                        msgOut = _myStringHandler.GetString("ErrOptionOutOfRange").Replace("%SCANFIELD%", optVal.ToString()).Replace("%FIELDNAME%", svgcomp.ComponentID);
+                        msgOut = _myStringHandler.GetString("ErrOptionOutOfRange").Replace("%SCANFIELD%", optVal.ToString()).Replace("%FIELDNAME%", component.ComponentID);
                         _trace.LogException(msgOut, e);
                         return msgOut;
                     }
@@ -727,25 +727,25 @@ namespace QuaroTro
                     }
                     else
                     {
-                        msgOut = _myStringHandler.GetString("ErrOptionOutOfRange").Replace("%SCANFIELD%", optVal.ToString()).Replace("%FIELDNAME%", svgcomp.ComponentID);
+                        msgOut = _myStringHandler.GetString("ErrOptionOutOfRange").Replace("%SCANFIELD%", optVal.ToString()).Replace("%FIELDNAME%", component.ComponentID);
                         _trace.LogMsg(msgOut);
                         return msgOut;
                     }
                 }
             }
-            else if (svgcomp.ComponentType == ComponentType.EditText)
+            else if (component.ComponentType == ComponentType.EditText)
             {
                 // A MaxNumberOfChars of zero or less means no length limit. Surrounding whitespace
                 // is not counted.
-                if ((svgcomp.MaxNumberOfChars) > 0 && svgcomp.MaxNumberOfChars < scanField.Trim().Length)
+                if ((component.MaxNumberOfChars) > 0 && component.MaxNumberOfChars < scanField.Trim().Length)
                 {
-                    msgOut = _myStringHandler.GetString("ErrTextTooLong").Replace("%SCANFIELD%", scanField).Replace("%FIELDNAME%", svgcomp.ComponentID);
-                    string tstOut = _myStringHandler.GetString("ErrTextTooLong").Replace("%SCANFIELD%", Form1.SanitizeString(scanField)).Replace("%FIELDNAME%", svgcomp.ComponentID);
-                    _trace.LogMsg(tstOut);
+                    msgOut = _myStringHandler.GetString("ErrTextTooLong").Replace("%SCANFIELD%", scanField).Replace("%FIELDNAME%", component.ComponentID);
+                    string textLogOut = _myStringHandler.GetString("ErrTextTooLong").Replace("%SCANFIELD%", Form1.SanitizeString(scanField)).Replace("%FIELDNAME%", component.ComponentID);
+                    _trace.LogMsg(textLogOut);
                     return msgOut;
                 }
             }
-            else if (svgcomp.ComponentType == ComponentType.OptionText)
+            else if (component.ComponentType == ComponentType.OptionText)
             {
                 int optVal = -1;
                 try
@@ -756,18 +756,18 @@ namespace QuaroTro
                 }
                 catch (Exception e)
                 {
-                    msgOut = _myStringHandler.GetString("ErrOptionOutOfRange").Replace("%SCANFIELD%", optVal.ToString()).Replace("%FIELDNAME%", svgcomp.ComponentID);
+                    msgOut = _myStringHandler.GetString("ErrOptionOutOfRange").Replace("%SCANFIELD%", optVal.ToString()).Replace("%FIELDNAME%", component.ComponentID);
                     _trace.LogException(msgOut, e);
                     return msgOut;
                 }
-                if (optVal < 0 || optVal >= svgcomp.ComponentOptions.Count)
+                if (optVal < 0 || optVal >= component.ComponentOptions.Count)
                 {
-                    msgOut = _myStringHandler.GetString("ErrOptionOutOfRange").Replace("%SCANFIELD%", optVal.ToString()).Replace("%FIELDNAME%", svgcomp.ComponentID);
+                    msgOut = _myStringHandler.GetString("ErrOptionOutOfRange").Replace("%SCANFIELD%", optVal.ToString()).Replace("%FIELDNAME%", component.ComponentID);
                     _trace.LogMsg(msgOut);
                     return msgOut;
                 }
             }
-            _trace.LogMsg("Validated Barcode Component " + svgcomp.ComponentID + "  scanField: " + Form1.SanitizeString(scanField));
+            _trace.LogMsg("Validated Barcode Component " + component.ComponentID + "  scanField: " + Form1.SanitizeString(scanField));
             return msgOut;
         }
     }

@@ -31,7 +31,7 @@ namespace QuaroTro
         private DevComponents.DotNetBar.LabelX labelXCompletedJobs;
         private DevComponents.DotNetBar.ButtonX buttonXPause;
         private DevComponents.DotNetBar.ButtonX buttonXClearCompleted;
-        private DevComponents.DotNetBar.ButtonX buttonXReprintMutliples;
+        private DevComponents.DotNetBar.ButtonX buttonXReprintMultiples;
         private DevComponents.DotNetBar.PanelEx panelExBackground;
         private DevComponents.DotNetBar.LabelX labelXCopies;
         private DevComponents.DotNetBar.ButtonX buttonXClearCurrent;
@@ -81,7 +81,7 @@ namespace QuaroTro
             buttonXClearCompleted.TextColor = Properties.Settings1.Default.OEMBtnDefaultText;
             buttonXPause.TextColor = Properties.Settings1.Default.OEMBtnDefaultText;
             buttonXReprint.TextColor = Properties.Settings1.Default.OEMBtnDefaultText;
-            buttonXReprintMutliples.TextColor = Properties.Settings1.Default.OEMBtnDefaultText;
+            buttonXReprintMultiples.TextColor = Properties.Settings1.Default.OEMBtnDefaultText;
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace QuaroTro
         public void UpdateStrings()
         {
             buttonXReprint.Text = _myStringHandler.GetString("Reprint");
-            buttonXReprintMutliples.Text = _myStringHandler.GetString("ReprintMultiples");
+            buttonXReprintMultiples.Text = _myStringHandler.GetString("ReprintMultiples");
             buttonXClearCompleted.Text = _myStringHandler.GetString("Clear");
             buttonXClearCurrent.Text = _myStringHandler.GetString("Clear");
             labelXCompletedJobs.Text = _myStringHandler.GetString("CompletedJobs");
@@ -127,7 +127,7 @@ namespace QuaroTro
             _scalingHelper.Init(this);
             // The same rule is added for each listed language and applies to these three
             // bottom-right buttons. Other languages get no rule.
-            string[] shortButtons = new string[] { buttonXClearCompleted.Name, buttonXReprint.Name, buttonXReprintMutliples.Name};
+            string[] shortButtons = new string[] { buttonXClearCompleted.Name, buttonXReprint.Name, buttonXReprintMultiples.Name};
             
             _scalingHelper.AddRule(new AdjustmentRule(AdjustmentRule.RuleType.Language, (int)LanguageEnum.DEU, 9, shortButtons));
             _scalingHelper.AddRule(new AdjustmentRule(AdjustmentRule.RuleType.Language, (int)LanguageEnum.ESP, 9, shortButtons));
@@ -151,7 +151,7 @@ namespace QuaroTro
             {
                 buttonXClearCompleted.Visible = false;
                 buttonXReprint.Visible = false;
-                buttonXReprintMutliples.Visible = false;
+                buttonXReprintMultiples.Visible = false;
                 buttonXCancelJob.Visible = false;
                 buttonXClearCurrent.Visible = false;
                 buttonXPause.Visible = false;
@@ -322,7 +322,7 @@ namespace QuaroTro
             _queue.ClearCompletedJobs();
         }
 
-        private void buttonXReprintMutliples_Click(object sender, EventArgs e)
+        private void buttonXReprintMultiples_Click(object sender, EventArgs e)
         {
             // The queue is paused so that reprints added while each dialog is open wait until
             // every selected job has been handled. A queue the user paused stays paused.
@@ -383,7 +383,7 @@ namespace QuaroTro
             this.labelXCompletedJobs = new DevComponents.DotNetBar.LabelX();
             this.buttonXPause = new DevComponents.DotNetBar.ButtonX();
             this.buttonXClearCompleted = new DevComponents.DotNetBar.ButtonX();
-            this.buttonXReprintMutliples = new DevComponents.DotNetBar.ButtonX();
+            this.buttonXReprintMultiples = new DevComponents.DotNetBar.ButtonX();
             this.panelExBackground = new DevComponents.DotNetBar.PanelEx();
             this.buttonXClearCurrent = new DevComponents.DotNetBar.ButtonX();
             this.labelXCopies = new DevComponents.DotNetBar.LabelX();
@@ -521,27 +521,27 @@ namespace QuaroTro
             this.buttonXClearCompleted.Text = "Clear";
             this.buttonXClearCompleted.Click += new System.EventHandler(this.buttonXClearCompleted_Click);
             // 
-            // buttonXReprintMutliples
+            // buttonXReprintMultiples
             // 
-            this.buttonXReprintMutliples.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-            this.buttonXReprintMutliples.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-            this.buttonXReprintMutliples.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
-            this.buttonXReprintMutliples.CustomColorName = "OEMColor";
-            this.buttonXReprintMutliples.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.buttonXReprintMutliples.Location = new System.Drawing.Point(795, 523);
-            this.buttonXReprintMutliples.Name = "buttonXReprintMutliples";
-            this.buttonXReprintMutliples.Size = new System.Drawing.Size(158, 38);
-            this.buttonXReprintMutliples.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.buttonXReprintMutliples.TabIndex = 76;
-            this.buttonXReprintMutliples.Text = "Reprint Multiples";
-            this.buttonXReprintMutliples.Click += new System.EventHandler(this.buttonXReprintMutliples_Click);
+            this.buttonXReprintMultiples.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.buttonXReprintMultiples.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+            this.buttonXReprintMultiples.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
+            this.buttonXReprintMultiples.CustomColorName = "OEMColor";
+            this.buttonXReprintMultiples.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.buttonXReprintMultiples.Location = new System.Drawing.Point(795, 523);
+            this.buttonXReprintMultiples.Name = "buttonXReprintMultiples";
+            this.buttonXReprintMultiples.Size = new System.Drawing.Size(158, 38);
+            this.buttonXReprintMultiples.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.buttonXReprintMultiples.TabIndex = 76;
+            this.buttonXReprintMultiples.Text = "Reprint Multiples";
+            this.buttonXReprintMultiples.Click += new System.EventHandler(this.buttonXReprintMultiples_Click);
             // 
             // panelExBackground
             // 
             this.panelExBackground.CanvasColor = System.Drawing.SystemColors.Control;
             this.panelExBackground.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.panelExBackground.Controls.Add(this.buttonXClearCurrent);
-            this.panelExBackground.Controls.Add(this.buttonXReprintMutliples);
+            this.panelExBackground.Controls.Add(this.buttonXReprintMultiples);
             this.panelExBackground.Controls.Add(this.labelXCopies);
             this.panelExBackground.Controls.Add(this.buttonXClearCompleted);
             this.panelExBackground.Controls.Add(this.itemPanelCurrentJobs);

@@ -607,7 +607,7 @@ namespace QuaroTro
                     PrintJob.CloneSlideJob(jobToUpdate, tempJob);
                     string completedDirectory = "";
                     string oldDirectory = "";
-                    string slideLabeFileLocation = "";
+                    string slideLabelFileLocation = "";
                     string thumbFileLocation = "";
                     try
                     {
@@ -616,7 +616,7 @@ namespace QuaroTro
                         // block below only logs it.
                         completedDirectory = Path.GetDirectoryName(_completedFile) + "\\" + tempJob.JobID;
                         oldDirectory = Path.GetDirectoryName(jobToUpdate.SVGFile);
-                        slideLabeFileLocation = completedDirectory + "\\" + Path.GetFileName(tempJob.SVGFile);
+                        slideLabelFileLocation = completedDirectory + "\\" + Path.GetFileName(tempJob.SVGFile);
                         thumbFileLocation = completedDirectory + "\\" + Path.GetFileNameWithoutExtension(tempJob.SVGFile) + ".bmp";
                     }
                     catch (Exception e)
@@ -635,7 +635,7 @@ namespace QuaroTro
                         // File.Copy is called without overwrite. It throws when the target already
                         // exists, for example when the same JobID completes twice, and the earlier
                         // files are kept.
-                        File.Copy(tempJob.SVGFile, slideLabeFileLocation);
+                        File.Copy(tempJob.SVGFile, slideLabelFileLocation);
                         File.Copy(tempJob.ImagePreview, thumbFileLocation);
                     }
                     catch (Exception e)
@@ -662,7 +662,7 @@ namespace QuaroTro
                         tempJob.LinkedFiles.Add(completedDirectory + "\\" + Path.GetFileName(linkedFile));
                     }
 
-                    tempJob.SVGFile = slideLabeFileLocation;
+                    tempJob.SVGFile = slideLabelFileLocation;
                     tempJob.ImagePreview = thumbFileLocation;
 
                     // Update for Completed List
@@ -714,9 +714,9 @@ namespace QuaroTro
                             directoriesToDelete.Add(Path.GetDirectoryName(displayItem.SVGFile));
                         }
                     }
-                    catch (Exception ignored)
+                    catch (Exception ex)
                     {
-                        _trace.LogMsg("Exception clearing completed job " + ignored.Message);
+                        _trace.LogMsg("Exception clearing completed job " + ex.Message);
                     }
                     QueuedJobs.RemoveAt(i);
                 }
@@ -1001,9 +1001,9 @@ namespace QuaroTro
                             directoriesToDelete.Add(Path.GetDirectoryName(displayItem.SVGFile));
                         }
                     }
-                    catch (Exception ignored)
+                    catch (Exception ex)
                     {
-                        _trace.LogMsg("Exception clearing completed job " + ignored.Message);
+                        _trace.LogMsg("Exception clearing completed job " + ex.Message);
                     }
                     CompletedJobs.RemoveAt(i);
                 }

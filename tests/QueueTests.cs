@@ -182,7 +182,7 @@ namespace QuaroTro.Tests
                 }
                 // Reprinting several keeps the queue as the user paused it.
                 click("buttonXPause");
-                var dialogs = AnswerNewForms(() => click("buttonXReprintMutliples"), f =>
+                var dialogs = AnswerNewForms(() => click("buttonXReprintMultiples"), f =>
                 {
                     Get<IntegerInput>(f, "integerInputSlidesToPrint").Value = 1;
                     Get<ButtonX>(f, "buttonXPrint").PerformClick();
