@@ -491,9 +491,8 @@ namespace QuaroTro
             // Visible is set only when HideByDefault is present. Any value other than the exact,
             // case-sensitive "True" makes the component visible. Without the attribute, Visible
             // keeps its value, which is true on a new instance.
-            XmlNode child = nodeIn;
-            if (child.Attributes != null)
-                foreach (XmlAttribute attr in child.Attributes)
+            if (nodeIn.Attributes != null)
+                foreach (XmlAttribute attr in nodeIn.Attributes)
                     if (attr.Name == "HideByDefault")
                     {
                         if (attr.Value == "True")

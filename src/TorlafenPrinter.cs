@@ -422,14 +422,13 @@ namespace QuaroTro
         }
 
         /// <summary>
-        /// Fails at once if SetupForNetworkFileAccess never registered sKey. Tries 2 times, or 20
+        /// Fails at once if SetupForNetworkFileAccess never registered filePath. Tries 2 times, or 20
         /// when waiting for a change, with 250 ms between tries: at most about 0.5 s or 5 s.
         /// </summary>
-        protected bool ReadBytesFromNetworkPrinter(byte[] bytes, int dwCount, ref int dwBytes, string sKey, bool fWaitForFileChange)
+        protected bool ReadBytesFromNetworkPrinter(byte[] bytes, int dwCount, ref int dwBytes, string filePath, bool fWaitForFileChange)
         {
-            string strFilePath = sKey;
             PrinterFileNetworkAccess networkFileAccess;
-            if (_networkFileAccess.TryGetValue(strFilePath, out networkFileAccess))
+            if (_networkFileAccess.TryGetValue(filePath, out networkFileAccess))
             {
                 int numTries = 2;
                 if (fWaitForFileChange)
@@ -439,11 +438,11 @@ namespace QuaroTro
 
                 for (int i = 0; i < numTries; ++i)
                 {
-                    if (File.Exists(strFilePath))
+                    if (File.Exists(filePath))
                     {
                         try
                         {
-                            using (FileStream pageFile = new FileStream( strFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1024, FileOptions.WriteThrough | FileFlagNoBuffering))
+                            using (FileStream pageFile = new FileStream( filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1024, FileOptions.WriteThrough | FileFlagNoBuffering))
                             {
                                 // The first four bytes are the sequence number and go into the
                                 // caller's buffer ahead of the payload.
