@@ -306,7 +306,7 @@ private void buttonXCheckForUpdates_Click(object sender, EventArgs e)
 				if (cp.IsAutoLoaderAttached)
 				{
 					robot = true;
-					strversion = cp.FWVersion.Substring(0, 4);
+					strversion = cp.RobotFirmware.Substring(0, 4);
 					sfwcommandlineargs += " -fwprinter\"" + prFW.PrinterName + "\"  -fwver" + strversion + " -fwcassette" + cassette + " -fwrobot" + robot;
 				}
 			}

@@ -355,14 +355,20 @@ namespace QuaroTro.Tests
                     Click(f, "buttonXTransferLicenseToUSB");
                     Assert.Equal("Licenses on this computer: 0", Get<LabelX>(f, "labelXLicenseInfo").Text);
 
+                    // The cassette printer is up to date; its robot (2.11) is not.
                     var boxes = AnswerNewForms(() => Click(f, "buttonXCheckForUpdates"), d => d.Close(), f);
+                    Assert.Contains(boxes, t => t.Contains("|An update is available. Install it now?"));
+
+                    string upToDate = latest.Replace("robot 3.05", "robot 2.11");
+                    File.WriteAllText(versions, upToDate);
+                    boxes = AnswerNewForms(() => Click(f, "buttonXCheckForUpdates"), d => d.Close(), f);
                     Assert.Contains(boxes, t => t.Contains("The software and firmware are up to date."));
 
-                    File.WriteAllText(versions, latest.Replace("slide 1.42", "slide 1.50"));
+                    File.WriteAllText(versions, upToDate.Replace("slide 1.42", "slide 1.50"));
                     boxes = AnswerNewForms(() => Click(f, "buttonXCheckForUpdates"), d => d.Close(), f);
                     Assert.Contains(boxes, t => t.Contains("An update is available. Install it now?"));
 
-                    File.WriteAllText(versions, latest.Replace("software 1.0.0.0", "software 1.1.0.0"));
+                    File.WriteAllText(versions, upToDate.Replace("software 1.0.0.0", "software 1.1.0.0"));
                     boxes = AnswerNewForms(() => Click(f, "buttonXCheckForUpdates"), d => d.Close(), f);
                     Assert.Contains(boxes, t => t.Contains("The program closes to install it."));
                 });
